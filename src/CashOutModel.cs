@@ -1,0 +1,42 @@
+ using UnityEngine;
+
+	[System.Serializable]
+public class CashOutModel
+{
+		[SerializeField]
+		public string Name;
+		[SerializeField]
+		public long Price;
+		[SerializeField]
+		public int Id;
+		[SerializeField]
+		public string Url;
+		public CashOutModel ()
+{
+		}
+
+		public void PasterDataInGame (System.Collections.IDictionary response)
+{
+			Id = int.Parse (response ["7"].ToString ());
+			// Parsed as int, so prices beyond int range throw OverflowException despite the long
+			// field.
+			Price = int.Parse (response ["c"].ToString ());
+			Name = response ["a"].ToString ();
+			if (response ["b"] != null) {
+				Url = response ["b"].ToString ();
+			}
+		}
+
+		/// <summary>
+		/// Same as in-game parsing, except the id comes from "id" and Url from "i".
+		/// </summary>
+		public void PasterDataVipPoint (System.Collections.IDictionary response)
+{
+			Id = int.Parse (response ["id"].ToString ());
+			Price = int.Parse (response ["c"].ToString ());
+			Name = response ["a"].ToString ();
+			if (response ["i"] != null) {
+				Url = response ["i"].ToString ();
+			}
+		}
+}

@@ -1,0 +1,47 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public class MiniPokerModel {
+    [SerializeField]
+    public string helpUrl = string.Empty;
+    public List<MiniPokerBetModel> listBetModel = new List<MiniPokerBetModel>();
+    public List<MiniPokerPriceModel> listPriceModel = new List<MiniPokerPriceModel>();
+    /// <summary>
+    /// Lists are appended, not cleared, so calling this twice duplicates entries.
+    /// </summary>
+    public void PasterData(IDictionary respone)
+    {
+        if (respone["b"]!=null)
+        {
+            helpUrl = respone["b"].ToString();
+        }
+        //-------List Bet Value--------
+        if (respone["a"]!=null)
+        {
+            IList listChat = (IList)respone["a"];
+            for (int i = 0; i < listChat.Count; i++)
+            {
+                MiniPokerBetModel item = new MiniPokerBetModel();
+                item.PasterData((IDictionary)listChat[i]);
+
+                listBetModel.Add(item);
+            }
+        }
+
+        if (respone["l"] != null)
+        {
+            IList listPrice = (IList)respone["l"];
+            for (int i = 0; i < listPrice.Count; i++)
+            {
+                MiniPokerPriceModel item = new MiniPokerPriceModel();
+                item.PasterData((IDictionary)listPrice[i]);
+                listPriceModel.Add(item);
+            }
+        }
+        // Sorted by rate descending; the -1 jackpot entry becomes 100000 in its parser and so
+        // comes first.
+        listPriceModel = listPriceModel.OrderByDescending(go => go.rate).ToList();
+    }
+}

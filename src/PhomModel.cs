@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no data or logic.
+/// </summary>
+public class PhomModel {
+
+}
