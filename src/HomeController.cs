@@ -5,7 +5,6 @@ using System;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
-using Stores;
 using BeardedManStudios.Threading;
 
 public class HomeController : BaseGameController

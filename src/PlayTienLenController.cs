@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using System;
-using DG.Tweening;
 using BeardedManStudios.Threading;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using BeardedManStudios.Forge.Networking;
 using BeardedManStudios.Threading;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Net.NetworkInformation;
 using Facebook.Unity;
-using ValdarexLib.Utils.Connection;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 /// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using ValdarexLib.Utils.Connection;
 using MiniJSON;
 using Facebook.Unity;
 

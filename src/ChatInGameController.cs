@@ -1,0 +1,13 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+public class ChatInGameController : MonoBehaviour
+{
+	public string _matchID;
+	public void UpdateChat(RoomChatModel chat) { }
+}

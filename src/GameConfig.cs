@@ -1,0 +1,24 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+public class GameConfig
+{
+	public string Currency;
+	public bool ForceUpdate;
+	public bool HasUpdate;
+	public string DownUrl;
+	public int hotMSG;
+	public string msgEventSafe;
+	public float percentSafe;
+	public bool CashOut;
+	public string HelpUrl;
+	public string HotLine;
+	public string HeadLine;
+	public string gameBet;
+	public List<MiniGameObject> listMiniGame;
+}

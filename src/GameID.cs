@@ -1,0 +1,21 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+public enum GameID
+{
+	xito = 2,
+	phom = 4,
+	tienlen = 8,
+	baucua = 10,
+	samloc = 12,
+	xocdia = 17,
+	chan = -1,
+	catte = -2,
+	tala = -3,
+	maubinh = -4,
+}

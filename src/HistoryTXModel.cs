@@ -1,0 +1,21 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+public class HistoryTXModel
+{
+	public int MatchNum;
+	public string Time;
+	public string Result;
+	public long WinMoney;
+	public string MatchID;
+	public long ReturnMoney;
+	public long MoneyBet;
+	public int Pot;
+	public string txDatCua;
+	public string txTraVe;
+}

@@ -1,0 +1,18 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+public enum InGameTag
+{
+	TagBack = 0,
+	TagChat = 1,
+	TagMoney = 2,
+	TagNetWork = 3,
+	TagInvited = 4,
+	TagBackBacay = 5,
+	TagSetting = 6,
+}

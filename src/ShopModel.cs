@@ -1,0 +1,14 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+public class ShopModel
+{
+	public int Type;
+	public List<ItemShopModel> ListShopModel;
+	public void PasterDataInGame(IDictionary response) { }
+}

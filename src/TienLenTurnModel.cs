@@ -1,0 +1,26 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+public class TienLenTurnModel
+{
+	public int action;
+	public int currID;
+	public int nextId;
+	public int remainCard;
+	public string cards;
+	public int nextNumbCard;
+	public string suguestCard;
+	public bool isGiveUp;
+	public bool isNewRound;
+	public List<TienLenToiListModel> toiList;
+	public bool isFight;
+	public int fighterID;
+	public int beFightedId;
+	public long money;
+	public void PasterdataMatchTurn(IDictionary response) { }
+}

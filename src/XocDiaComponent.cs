@@ -1,0 +1,13 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+public class XocDiaComponent
+{
+	public void Initcommon() { }
+	public void pasterDataMatch(IDictionary response) { }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the Unity engine (host): UnityEngine.AndroidJavaObject
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+	public class AndroidJavaObject : System.IDisposable
+	{
+		public void Call(string methodName, params object[] args) { }
+		public FieldType GetStatic<FieldType>(string fieldName) { return default; }
+		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return default; }
+		public void Dispose() { }
+	}
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine (host): UnityEngine.Debug
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+	public class Debug
+	{
+		public static void Log(object message) { }
+	}
+}

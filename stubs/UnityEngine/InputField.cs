@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine (host): UnityEngine.UI.InputField
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine.UI
+{
+	public class InputField : Selectable
+	{
+		public string text { get; set; }
+	}
+}

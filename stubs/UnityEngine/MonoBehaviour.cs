@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine (host): UnityEngine.MonoBehaviour
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+		public Coroutine StartCoroutine(IEnumerator routine) { return default; }
+		public void StopCoroutine(IEnumerator routine) { }
+		public void StopCoroutine(Coroutine routine) { }
+	}
+}

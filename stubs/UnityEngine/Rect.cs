@@ -1,0 +1,20 @@
+// Stand-in for the Unity engine (host): UnityEngine.Rect
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+	public struct Rect
+	{
+		public Rect(float x, float y, float width, float height) { }
+		public float x { get; set; }
+		public float y { get; set; }
+		public float width { get; set; }
+		public float height { get; set; }
+	}
+}

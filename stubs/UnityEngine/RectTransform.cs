@@ -1,0 +1,17 @@
+// Stand-in for the Unity engine (host): UnityEngine.RectTransform
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+	public sealed class RectTransform : Transform
+	{
+		public Rect rect { get; }
+		public Vector2 sizeDelta { get; set; }
+	}
+}

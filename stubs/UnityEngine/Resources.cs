@@ -1,0 +1,19 @@
+// Stand-in for the Unity engine (host): UnityEngine.Resources
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+	public sealed class Resources
+	{
+		public static Object Load(string path) { return default; }
+		public static Object Load(string path, System.Type systemTypeInstance) { return default; }
+		public static T Load<T>(string path) where T : Object { return default; }
+		public static AsyncOperation UnloadUnusedAssets() { return default; }
+	}
+}

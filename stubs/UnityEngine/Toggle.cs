@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine (host): UnityEngine.UI.Toggle
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine.UI
+{
+	public class Toggle : Selectable
+	{
+		public bool isOn { get; set; }
+	}
+}
