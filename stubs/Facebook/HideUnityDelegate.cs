@@ -1,11 +1,4 @@
 // Replacement for third-party Facebook: Facebook.Unity.HideUnityDelegate
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 
 namespace Facebook.Unity
 {

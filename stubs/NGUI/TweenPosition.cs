@@ -1,11 +1,5 @@
 // Replacement for third-party NGUI: TweenPosition
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 
 public class TweenPosition : UITweener
 {

@@ -1,11 +1,6 @@
 // Replacement for third-party NGUI: UITweener
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 
 public abstract class UITweener : MonoBehaviour
 {

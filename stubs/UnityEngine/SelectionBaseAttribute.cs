@@ -1,11 +1,4 @@
 // Stand-in for the Unity engine (host): UnityEngine.SelectionBaseAttribute
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
