@@ -724,7 +724,7 @@ public class BaseGameController : MonoBehaviour {
 	{
 		string _request = RequestDataModel.GetStringHttpRequest (form);
 		MPHelper.DebugLog ("Http Respones: " + _request);
-		WWW postRequest = new WWW ("http://api.game.example:8282/webhandler?" + _request);
+		WWW postRequest = new WWW (UDPConnection.WebHandlerUrl + _request);
 		while (!postRequest.isDone && postRequest.error == null)
 		{
 			yield return null;

@@ -5,5 +5,8 @@ namespace UnityEngine
 	public sealed class PlayerPrefs
 	{
 		public static void SetString(string key, string value) { }
+		public static void SetInt(string key, int value) { }
+		public static int GetInt(string key, int defaultValue) { return defaultValue; }
+		public static void Save() { }
 	}
 }
