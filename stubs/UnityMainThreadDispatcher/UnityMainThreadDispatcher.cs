@@ -1,8 +1,44 @@
-// Replacement for third-party UnityMainThreadDispatcher: UnityMainThreadDispatcher
+// Replaces the third-party UnityMainThreadDispatcher: actions enqueued from any thread run in a live
+// dispatcher's Update, on the frame loop.
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UnityMainThreadDispatcher : MonoBehaviour
 {
-	public static UnityMainThreadDispatcher Instance() { return default; }
-	public void Enqueue(System.Action action) { }
+	internal static readonly Queue<Action> queue = new Queue<Action>();
+	static UnityMainThreadDispatcher instance;
+
+	public static UnityMainThreadDispatcher Instance()
+	{
+		lock (StandIn.Sync)
+		{
+			if (instance == null) instance = new GameObject("UnityMainThreadDispatcher").AddComponent<UnityMainThreadDispatcher>();
+			return instance;
+		}
+	}
+
+	public void Enqueue(Action action)
+	{
+		lock (queue) queue.Enqueue(action);
+	}
+
+	void Awake()
+	{
+		if (instance == null) instance = this;
+	}
+
+	void Update()
+	{
+		while (true)
+		{
+			Action action;
+			lock (queue)
+			{
+				if (queue.Count == 0) return;
+				action = queue.Dequeue();
+			}
+			action();
+		}
+	}
 }

@@ -1,6 +1,0 @@
-// Replacement for third-party Facebook: Facebook.Unity.HideUnityDelegate
-
-namespace Facebook.Unity
-{
-	public delegate void HideUnityDelegate(bool isUnityShown);
-}

@@ -1,8 +1,0 @@
-// Stand-in for the Unity engine (host): UnityEngine.AudioClip
-
-namespace UnityEngine
-{
-	public sealed class AudioClip : Object
-	{
-	}
-}

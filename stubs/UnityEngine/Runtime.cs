@@ -1,0 +1,285 @@
+// Stands in for Unity: the player loop (StandIn, the host's handle on frames, scenes and recorded device
+// calls), Time, Debug and SceneManager.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+	public static class StandIn
+	{
+		public static readonly object Sync = new object();
+		public static float FrameTime = 0.02f;
+		public static bool Verbose;
+		public static string ResourcesFolder = DefaultResources;
+		public static readonly List<string> ScenesLoaded = new List<string>();
+		public static readonly List<string> OpenedUrls = new List<string>();
+		public static readonly List<string> AndroidCalls = new List<string>();
+		public static readonly List<string> Sounds = new List<string>();
+		public static readonly List<string> Logs = new List<string>();
+		public static bool QuitCalled;
+
+		static string DefaultResources { get { return System.IO.Path.Combine(AppContext.BaseDirectory, "Resources"); } }
+
+		internal static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly List<Component> comps = new List<Component>();
+		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		internal static readonly List<(Object obj, double time)> destroys = new List<(Object, double)>();
+		internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
+		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+		internal static double now;
+		internal static int frameCount, pending;
+		internal static bool building;
+		internal static string activeScene = "";
+
+		public static void RegisterScene(string name, Action build)
+		{
+			lock (Sync) scenes[name] = build;
+		}
+
+		public static void Frame() { Frame(FrameTime); }
+
+		public static void Frame(float dt)
+		{
+			lock (Sync)
+			{
+				frameCount++;
+				Time.deltaTime = dt * Time.timeScale;
+				now += Time.deltaTime;
+				while (loads.Count > 0 && loads[0].allowSceneActivation)
+				{
+					AsyncOperation op = loads[0];
+					loads.RemoveAt(0);
+					Load(op);
+				}
+				foreach (AsyncOperation op in loads) op.progress = 0.9f;
+				Component[] live = comps.ToArray();
+				foreach (Component c in live)
+					if (!c.started && c.isLive)
+					{
+						c.started = true;
+						Send(c, "Start");
+					}
+				foreach (Component c in live)
+					if (c.started && c.isLive) Send(c, "Update");
+				foreach (Coroutine co in coroutines.ToArray())
+					if (co.Ready) co.Step();
+				coroutines.RemoveAll(co => co.done);
+				for (var due = destroys.FindAll(d => d.time <= now + 1e-4); due.Count > 0; due = destroys.FindAll(d => d.time <= now + 1e-4))
+				{
+					destroys.RemoveAll(due.Contains);
+					foreach (var d in due) DestroyNow(d.obj);
+				}
+				comps.RemoveAll(c => c.destroyed);
+				objects.RemoveAll(g => g.destroyed);
+			}
+		}
+
+		public static void Run(float seconds)
+		{
+			for (double end = now + seconds - 1e-4; now < end; )
+			{
+				Frame();
+				if (Busy) Thread.Sleep(1);
+			}
+		}
+
+		public static bool RunUntil(Func<bool> condition, float maxSeconds)
+		{
+			for (double end = now + maxSeconds - 1e-4; !condition(); Thread.Sleep(1))
+			{
+				if (now >= end) return false;
+				Frame();
+			}
+			return true;
+		}
+
+		static bool Busy { get { return pending > 0 || ThreadPool.PendingWorkItemCount > 0 || UnityMainThreadDispatcher.queue.Count > 0; } }
+
+		public static void Reset()
+		{
+			lock (Sync)
+			{
+				foreach (GameObject go in objects)
+				{
+					go.destroyed = true;
+					foreach (Component c in go.components) c.destroyed = true;
+				}
+				objects.Clear();
+				comps.Clear();
+				coroutines.Clear();
+				destroys.Clear();
+				loads.Clear();
+				scenes.Clear();
+				ScenesLoaded.Clear();
+				OpenedUrls.Clear();
+				AndroidCalls.Clear();
+				Sounds.Clear();
+				Logs.Clear();
+				QuitCalled = false;
+				now = 0;
+				frameCount = 0;
+				building = false;
+				activeScene = "";
+				FrameTime = 0.02f;
+				ResourcesFolder = DefaultResources;
+				Time.deltaTime = 0;
+				Time.timeScale = 1;
+				EventSystem.current = null;
+				Application.Reset();
+				PlayerPrefs.DeleteAll();
+				Resources.cache.Clear();
+				UnityMainThreadDispatcher.queue.Clear();
+				Facebook.Unity.FB.Reset();
+			}
+		}
+
+		public static void Click(GameObject go)
+		{
+			if (EventSystem.current == null) EventSystem.current = new GameObject("EventSystem").AddComponent<EventSystem>();
+			EventSystem.current.SetSelectedGameObject(go);
+			Button button = go.GetComponent<Button>();
+			Toggle toggle = go.GetComponent<Toggle>();
+			if (!go.activeInHierarchy) return;
+			try
+			{
+				if (button != null && button.interactable && button.enabled) button.onClick.Invoke();
+				else if (button == null && toggle != null && toggle.interactable && toggle.enabled) toggle.Click();
+			}
+			catch (Exception e) { Error(e); }
+		}
+
+		public static void ApplicationPause(bool paused) { Broadcast("OnApplicationPause", paused); }
+		public static void ApplicationQuit() { Broadcast("OnApplicationQuit", null); }
+
+		static void Broadcast(string message, object arg)
+		{
+			lock (Sync)
+				foreach (Component c in comps.ToArray())
+					if (!c.destroyed && c.awoken && c.gameObject.activeInHierarchy) Send(c, message, arg);
+		}
+
+		internal static void LoadScene(AsyncOperation op)
+		{
+			lock (Sync)
+			{
+				ScenesLoaded.Add(op.scene);
+				loads.Add(op);
+			}
+		}
+
+		static void Load(AsyncOperation op)
+		{
+			foreach (GameObject go in objects.ToArray())
+				if (!go.destroyed && go.transform.parent == null && !go.keep) DestroyNow(go);
+			activeScene = op.scene;
+			scenes.TryGetValue(op.scene, out Action build);
+			building = true;
+			try { build?.Invoke(); }
+			finally { building = false; }
+			foreach (Component c in comps.ToArray())
+				if (!c.awoken && !c.destroyed && c.gameObject.activeInHierarchy) c.Wake();
+			op.progress = 1;
+			op.isDone = true;
+		}
+
+		internal static void DestroyNow(Object obj)
+		{
+			if (obj.destroyed) return;
+			if (obj is GameObject go)
+			{
+				go.Kill(go.inWorld && go.activeInHierarchy);
+				go.transform.Attach(null);
+			}
+			else if (obj is Component c)
+			{
+				if (!(c is Transform)) c.Kill(c.gameObject.inWorld && c.gameObject.activeInHierarchy);
+			}
+			else obj.destroyed = true;
+		}
+
+		internal static void StopCoroutines(Component owner)
+		{
+			lock (Sync)
+				foreach (Coroutine co in coroutines)
+					if (co.owner == (object)owner) co.done = true;
+		}
+
+		// Calls a Unity message found by name on the component's type (private or inherited).
+		internal static void Send(Component c, string message, object arg = null)
+		{
+			MethodInfo m = Message(c.GetType(), message);
+			if (m == null) return;
+			try
+			{
+				object r = m.Invoke(c, m.GetParameters().Length == 1 ? new[] { arg } : null);
+				if (r is System.Collections.IEnumerator e && c is MonoBehaviour mb) mb.StartCoroutine(e);
+			}
+			catch (TargetInvocationException e) { Error(e.InnerException); }
+		}
+
+		static MethodInfo Message(Type type, string name)
+		{
+			lock (messages)
+			{
+				if (messages.TryGetValue((type, name), out MethodInfo found)) return found;
+				for (Type t = type; t != null && found == null; t = t.BaseType)
+					found = t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+						.FirstOrDefault(m => m.Name == name && m.GetParameters().Length <= 1);
+				return messages[(type, name)] = found;
+			}
+		}
+
+		internal static void Error(Exception e)
+		{
+			Debug.Log("Exception: " + e);
+			Console.Error.WriteLine("Exception: " + e);
+		}
+	}
+
+	public class Time
+	{
+		public static float time { get { return (float)StandIn.now; } }
+		public static float deltaTime { get; internal set; }
+		public static float timeScale { get; set; } = 1;
+		public static int frameCount { get { return StandIn.frameCount; } }
+	}
+
+	public class Debug
+	{
+		public static void Log(object message)
+		{
+			string line = message == null ? "Null" : message.ToString();
+			lock (StandIn.Sync) StandIn.Logs.Add(line);
+			if (StandIn.Verbose) Console.WriteLine(line);
+		}
+	}
+}
+
+namespace UnityEngine.SceneManagement
+{
+	public struct Scene
+	{
+		public string name { get; internal set; }
+	}
+
+	public class SceneManager
+	{
+		public static void LoadScene(string sceneName) { LoadSceneAsync(sceneName); }
+
+		public static AsyncOperation LoadSceneAsync(string sceneName)
+		{
+			var op = new AsyncOperation { scene = sceneName };
+			StandIn.LoadScene(op);
+			return op;
+		}
+
+		public static Scene GetActiveScene() { return new Scene { name = StandIn.activeScene }; }
+	}
+}

@@ -1,8 +1,0 @@
-// Stand-in for the Unity engine (host): UnityEngine.SelectionBaseAttribute
-
-namespace UnityEngine
-{
-	public sealed class SelectionBaseAttribute : System.Attribute
-	{
-	}
-}
