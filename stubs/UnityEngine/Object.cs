@@ -53,19 +53,16 @@ namespace UnityEngine
 				o.m_Name += "(Clone)";
 				return o;
 			}
-			lock (StandIn.Sync)
-			{
-				var map = new Dictionary<Object, Object>();
-				GameObject copy = CloneTree(src, map);
-				foreach (var pair in map)
-					if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
-				copy.name = src.name + "(Clone)";
-				copy.transform.localPosition = position ?? src.transform.position;
-				copy.transform.eulerAngles = rotation.HasValue ? rotation.Value.eulerAngles : src.transform.eulerAngles;
-				copy.EnterWorld();
-				if (copy.activeInHierarchy) copy.Activate();
-				return original is GameObject ? (T)(Object)copy : (T)map[original];
-			}
+			var map = new Dictionary<Object, Object>();
+			GameObject copy = CloneTree(src, map);
+			foreach (var pair in map)
+				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
+			copy.name = src.name + "(Clone)";
+			copy.transform.localPosition = position ?? src.transform.position;
+			copy.transform.eulerAngles = rotation.HasValue ? rotation.Value.eulerAngles : src.transform.eulerAngles;
+			copy.EnterWorld();
+			if (copy.activeInHierarchy) copy.Activate();
+			return original is GameObject ? (T)(Object)copy : (T)map[original];
 		}
 
 		static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
@@ -133,15 +130,12 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
-			lock (StandIn.Sync)
+			if (active == value) return;
+			bool before = activeInHierarchy;
+			active = value;
+			if (inWorld && before != activeInHierarchy)
 			{
-				if (active == value) return;
-				bool before = activeInHierarchy;
-				active = value;
-				if (inWorld && before != activeInHierarchy)
-				{
-					if (value) Activate(); else Deactivate();
-				}
+				if (value) Activate(); else Deactivate();
 			}
 		}
 
@@ -165,16 +159,13 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
 		{
-			lock (StandIn.Sync)
+			Component c = Attach((Component)Activator.CreateInstance(type, true));
+			if (inWorld)
 			{
-				Component c = Attach((Component)Activator.CreateInstance(type, true));
-				if (inWorld)
-				{
-					StandIn.comps.Add(c);
-					if (activeInHierarchy && !StandIn.building) c.Wake();
-				}
-				return c;
+				lock (StandIn.Sync) StandIn.comps.Add(c);
+				if (activeInHierarchy && !StandIn.building) c.Wake();
 			}
+			return c;
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)
@@ -192,13 +183,13 @@ namespace UnityEngine
 
 		internal void EnterWorld()
 		{
+			inWorld = true;
 			lock (StandIn.Sync)
 			{
-				inWorld = true;
 				StandIn.objects.Add(this);
 				StandIn.comps.AddRange(components.Skip(1));
-				foreach (Transform child in transform.children) child.gameObject.EnterWorld();
 			}
+			foreach (Transform child in transform.children) child.gameObject.EnterWorld();
 		}
 
 		internal void Activate()

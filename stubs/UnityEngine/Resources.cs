@@ -20,7 +20,7 @@ namespace UnityEngine
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			Type type = systemTypeInstance == typeof(Object) ? typeof(GameObject) : systemTypeInstance;
-			lock (StandIn.Sync)
+			lock (cache)
 			{
 				if (cache.TryGetValue((path, type), out Object found)) return found;
 				Object asset = null;

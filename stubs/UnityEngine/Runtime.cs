@@ -33,7 +33,7 @@ namespace UnityEngine
 		internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
-		internal static double now;
+		internal static double now, clock;
 		internal static int frameCount, pending;
 		internal static bool building;
 		internal static string activeScene = "";
@@ -45,45 +45,63 @@ namespace UnityEngine
 
 		public static void Frame() { Frame(FrameTime); }
 
+		// Sync guards the lists only; game code is never called while it is held (worker threads take it too).
 		public static void Frame(float dt)
 		{
+			frameCount++;
+			clock += dt;
+			Time.deltaTime = dt * Time.timeScale;
+			now += Time.deltaTime;
+			for (AsyncOperation op; (op = NextLoad()) != null; ) Load(op);
+			foreach (Component c in Snapshot(comps))
+				if (!c.started && c.isLive)
+				{
+					c.started = true;
+					Send(c, "Start");
+				}
+			foreach (Component c in Snapshot(comps))
+				if (c.started && c.isLive) Send(c, "Update");
+			foreach (Coroutine co in Snapshot(coroutines))
+				if (co.Ready) co.Step();
+			while (true)
+			{
+				List<(Object obj, double time)> due;
+				lock (Sync)
+				{
+					due = destroys.FindAll(d => d.time <= now + 1e-4);
+					destroys.RemoveAll(due.Contains);
+				}
+				if (due.Count == 0) break;
+				foreach (var d in due) DestroyNow(d.obj);
+			}
 			lock (Sync)
 			{
-				frameCount++;
-				Time.deltaTime = dt * Time.timeScale;
-				now += Time.deltaTime;
-				while (loads.Count > 0 && loads[0].allowSceneActivation)
-				{
-					AsyncOperation op = loads[0];
-					loads.RemoveAt(0);
-					Load(op);
-				}
-				foreach (AsyncOperation op in loads) op.progress = 0.9f;
-				Component[] live = comps.ToArray();
-				foreach (Component c in live)
-					if (!c.started && c.isLive)
-					{
-						c.started = true;
-						Send(c, "Start");
-					}
-				foreach (Component c in live)
-					if (c.started && c.isLive) Send(c, "Update");
-				foreach (Coroutine co in coroutines.ToArray())
-					if (co.Ready) co.Step();
 				coroutines.RemoveAll(co => co.done);
-				for (var due = destroys.FindAll(d => d.time <= now + 1e-4); due.Count > 0; due = destroys.FindAll(d => d.time <= now + 1e-4))
-				{
-					destroys.RemoveAll(due.Contains);
-					foreach (var d in due) DestroyNow(d.obj);
-				}
 				comps.RemoveAll(c => c.destroyed);
 				objects.RemoveAll(g => g.destroyed);
 			}
 		}
 
+		internal static T[] Snapshot<T>(List<T> list)
+		{
+			lock (Sync) return list.ToArray();
+		}
+
+		static AsyncOperation NextLoad()
+		{
+			lock (Sync)
+			{
+				foreach (AsyncOperation waiting in loads) waiting.progress = 0.9f;
+				if (loads.Count == 0 || !loads[0].allowSceneActivation) return null;
+				AsyncOperation op = loads[0];
+				loads.RemoveAt(0);
+				return op;
+			}
+		}
+
 		public static void Run(float seconds)
 		{
-			for (double end = now + seconds - 1e-4; now < end; )
+			for (double end = clock + seconds - 1e-4; clock < end; )
 			{
 				Frame();
 				if (Busy) Thread.Sleep(1);
@@ -92,9 +110,9 @@ namespace UnityEngine
 
 		public static bool RunUntil(Func<bool> condition, float maxSeconds)
 		{
-			for (double end = now + maxSeconds - 1e-4; !condition(); Thread.Sleep(1))
+			for (double end = clock + maxSeconds - 1e-4; !condition(); Thread.Sleep(1))
 			{
-				if (now >= end) return false;
+				if (clock >= end) return false;
 				Frame();
 			}
 			return true;
@@ -123,7 +141,7 @@ namespace UnityEngine
 				Sounds.Clear();
 				Logs.Clear();
 				QuitCalled = false;
-				now = 0;
+				now = clock = 0;
 				frameCount = 0;
 				building = false;
 				activeScene = "";
@@ -134,8 +152,8 @@ namespace UnityEngine
 				EventSystem.current = null;
 				Application.Reset();
 				PlayerPrefs.DeleteAll();
-				Resources.cache.Clear();
-				UnityMainThreadDispatcher.queue.Clear();
+				lock (Resources.cache) Resources.cache.Clear();
+				lock (UnityMainThreadDispatcher.queue) UnityMainThreadDispatcher.queue.Clear();
 				Facebook.Unity.FB.Reset();
 			}
 		}
@@ -160,9 +178,8 @@ namespace UnityEngine
 
 		static void Broadcast(string message, object arg)
 		{
-			lock (Sync)
-				foreach (Component c in comps.ToArray())
-					if (!c.destroyed && c.awoken && c.gameObject.activeInHierarchy) Send(c, message, arg);
+			foreach (Component c in Snapshot(comps))
+				if (!c.destroyed && c.awoken && c.gameObject.activeInHierarchy) Send(c, message, arg);
 		}
 
 		internal static void LoadScene(AsyncOperation op)
@@ -176,14 +193,14 @@ namespace UnityEngine
 
 		static void Load(AsyncOperation op)
 		{
-			foreach (GameObject go in objects.ToArray())
+			foreach (GameObject go in Snapshot(objects))
 				if (!go.destroyed && go.transform.parent == null && !go.keep) DestroyNow(go);
 			activeScene = op.scene;
 			scenes.TryGetValue(op.scene, out Action build);
 			building = true;
 			try { build?.Invoke(); }
 			finally { building = false; }
-			foreach (Component c in comps.ToArray())
+			foreach (Component c in Snapshot(comps))
 				if (!c.awoken && !c.destroyed && c.gameObject.activeInHierarchy) c.Wake();
 			op.progress = 1;
 			op.isDone = true;

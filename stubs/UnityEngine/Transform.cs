@@ -36,17 +36,14 @@ namespace UnityEngine
 		// Keeps the world position, as Unity's SetParent(parent) does.
 		public void SetParent(Transform parent)
 		{
-			lock (StandIn.Sync)
+			GameObject go = gameObject;
+			bool before = go.activeInHierarchy;
+			Vector3 world = position;
+			Attach(parent);
+			position = world;
+			if (go.inWorld && before != go.activeInHierarchy)
 			{
-				GameObject go = gameObject;
-				bool before = go.activeInHierarchy;
-				Vector3 world = position;
-				Attach(parent);
-				position = world;
-				if (go.inWorld && before != go.activeInHierarchy)
-				{
-					if (before) go.Deactivate(); else go.Activate();
-				}
+				if (before) go.Deactivate(); else go.Activate();
 			}
 		}
 
@@ -64,9 +61,12 @@ namespace UnityEngine
 
 		internal void Attach(Transform parent)
 		{
-			m_Parent?.children.Remove(this);
-			m_Parent = parent;
-			parent?.children.Add(this);
+			lock (StandIn.Sync)
+			{
+				m_Parent?.children.Remove(this);
+				m_Parent = parent;
+				parent?.children.Add(this);
+			}
 		}
 
 		internal virtual void CopyFrom(Transform src)
