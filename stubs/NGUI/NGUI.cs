@@ -1,5 +1,4 @@
-// Replaces third-party NGUI: UITweener with TweenScale / TweenPosition / TweenRotation (animated over
-// simulated time in Update, then onFinished) and EventDelegate.
+// Replaces the third-party NGUI: UITweener, TweenScale / TweenPosition / TweenRotation and EventDelegate.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
-// Replaces the third-party UIWidgets sample ListViewImages: SetData downloads the item's image with WWW and
-// shows it on the row's Image.
+// Replaces the third-party UIWidgets sample ListViewImages: SetData downloads the image with WWW.
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
-// Stands in for Unity: the device and platform (Application, Screen, SystemInfo, PlayerPrefs, WWW over a real
-// HttpClient, and an Android bridge that records every call).
+// Stands in for Unity: Application, Screen, SystemInfo, PlayerPrefs, WWW (real HTTP) and the Android bridge.
 using System;
 using System.Collections;
 using System.Collections.Generic;

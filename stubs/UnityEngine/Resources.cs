@@ -1,5 +1,4 @@
-// Stands in for Unity: Resources (prefabs from <ResourcesFolder>/<path>.json, blank art placeholders) and the
-// asset types Sprite, Texture, Texture2D, AudioClip.
+// Stands in for Unity: Resources (prefabs from JSON files, blank art placeholders) and the asset types.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -151,6 +150,7 @@ namespace UnityEngine
 				object found = t == typeof(GameObject) ? go : go?.GetComponent(t);
 				return found ?? throw new Exception("Prefab " + prefab + ": no " + t.Name + " at '" + path + "'");
 			}
+			if (typeof(Object).IsAssignableFrom(t)) return Resources.Load(v.GetString(), t);
 			if (t.IsArray)
 			{
 				Array array = Array.CreateInstance(t.GetElementType(), v.GetArrayLength());

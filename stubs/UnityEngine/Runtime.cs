@@ -1,5 +1,4 @@
-// Stands in for Unity: the player loop (StandIn, the host's handle on frames, scenes and recorded device
-// calls), Time, Debug and SceneManager.
+// Stands in for Unity: the player loop and the host's handle on it (StandIn), Time, Debug and SceneManager.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Stands in for Unity: UnityEvent, the uGUI components and event system, Canvas, Camera, CanvasGroup,
-// Animator and AudioSource.
+// Stands in for Unity: UnityEvent, uGUI and the event system, Canvas, Camera, CanvasGroup, Animator, AudioSource.
 using System.Collections.Generic;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

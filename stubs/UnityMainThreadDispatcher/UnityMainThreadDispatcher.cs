@@ -1,5 +1,4 @@
-// Replaces the third-party UnityMainThreadDispatcher: actions enqueued from any thread run in a live
-// dispatcher's Update, on the frame loop.
+// Replaces the third-party UnityMainThreadDispatcher: queued actions run in its Update, on the frame loop.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
