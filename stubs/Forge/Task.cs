@@ -4,12 +4,20 @@ namespace BeardedManStudios.Threading
 {
 	public class Task
 	{
+		internal static int running;
+
 		public static Task Run(System.Action expression, int delayOrSleep = 0)
 		{
+			System.Threading.Interlocked.Increment(ref running);
 			System.Threading.Tasks.Task.Run(async () =>
 			{
-				if (delayOrSleep > 0) await System.Threading.Tasks.Task.Delay(delayOrSleep);
-				expression();
+				try
+				{
+					if (delayOrSleep > 0) await System.Threading.Tasks.Task.Delay(delayOrSleep);
+					expression();
+				}
+				catch (System.Exception e) { UnityEngine.StandIn.Error(e); }
+				finally { System.Threading.Interlocked.Decrement(ref running); }
 			});
 			return new Task();
 		}

@@ -102,8 +102,8 @@ namespace UnityEngine
 		{
 			for (double end = clock + seconds - 1e-4; clock < end; )
 			{
+				Settle();
 				Frame();
-				if (Busy) Thread.Sleep(1);
 			}
 		}
 
@@ -112,12 +112,18 @@ namespace UnityEngine
 			for (double end = clock + maxSeconds - 1e-4; !condition(); Thread.Sleep(1))
 			{
 				if (clock >= end) return false;
+				Settle();
 				Frame();
 			}
 			return true;
 		}
 
-		static bool Busy { get { return pending > 0 || ThreadPool.PendingWorkItemCount > 0 || UnityMainThreadDispatcher.queue.Count > 0; } }
+		// Simulated time waits (up to 5 real seconds) for HTTP replies and worker threads in flight, so runs repeat.
+		static void Settle()
+		{
+			var watch = System.Diagnostics.Stopwatch.StartNew();
+			while ((pending > 0 || BeardedManStudios.Threading.Task.running > 0 || ThreadPool.PendingWorkItemCount > 0) && watch.ElapsedMilliseconds < 5000) Thread.Sleep(1);
+		}
 
 		public static void Reset()
 		{
@@ -170,6 +176,18 @@ namespace UnityEngine
 				else if (button == null && toggle != null && toggle.interactable && toggle.enabled) toggle.Click();
 			}
 			catch (Exception e) { Error(e); }
+		}
+
+		/// <summary>The host's look into the world: the first active object of that name, or null.</summary>
+		public static GameObject Find(string name)
+		{
+			lock (Sync) return objects.FirstOrDefault(g => !g.destroyed && g.name == name && g.activeInHierarchy);
+		}
+
+		/// <summary>Every live component of type T in the world's active objects.</summary>
+		public static List<T> FindAll<T>()
+		{
+			lock (Sync) return comps.Where(c => !c.destroyed && c.gameObject.activeInHierarchy).OfType<T>().ToList();
 		}
 
 		public static void ApplicationPause(bool paused) { Broadcast("OnApplicationPause", paused); }
