@@ -12,5 +12,5 @@ public enum EventID
 	GET_PROFILE = 67,
 	CHAT = 70,
 	POPUP_MONEY = 97,
-	TU_CHIEN_WIN = -1,
+	TU_CHIEN_WIN = 80,
 }

@@ -2,5 +2,5 @@
 public static class EventParams
 {
 	public const string ID_EVENT = "0";
-	public const string SENDER = "?sender";
+	public const string SENDER = "9";
 }

@@ -3,13 +3,13 @@ namespace TienLenBeta.Tienlen
 {
 	public enum GameAction
 	{
-		MATCH_JOINED = 0,
-		KICK_OUT = 1,
-		MATCH_CANCEL = 2,
-		MATCH_READY = 3,
-		GET_POKER = 4,
-		MATCH_TURN = 5,
-		MATCH_END = 6,
-		MATCH_CHAT = 7,
+		MATCH_JOINED = 60,
+		KICK_OUT = 63,
+		MATCH_CANCEL = 6,
+		MATCH_READY = 61,
+		GET_POKER = 3,
+		MATCH_TURN = 4,
+		MATCH_END = 5,
+		MATCH_CHAT = 70,
 	}
 }

@@ -7,8 +7,8 @@ public enum GameID
 	baucua = 10,
 	samloc = 12,
 	xocdia = 17,
-	chan = -1,
-	catte = -2,
-	tala = -3,
-	maubinh = -4,
+	chan = 5,
+	catte = 6,
+	tala = 9,
+	maubinh = 11,
 }

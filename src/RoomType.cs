@@ -1,7 +1,7 @@
 
 public enum RoomType
 {
-	TypeTapSu = 0,
-	TypeDaiGia = 1,
-	TypeVip = 2,
+	TypeTapSu = 1,
+	TypeDaiGia = 2,
+	TypeVip = 3,
 }
