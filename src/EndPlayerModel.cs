@@ -1,4 +1,5 @@
 
+[System.Serializable]
 public class EndPlayerModel
 {
 	public long uid;

@@ -1,4 +1,5 @@
+using UnityEngine;
 
-public class EventCellCompoment
+public class EventCellCompoment : MonoBehaviour
 {
 }

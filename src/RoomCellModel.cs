@@ -1,4 +1,5 @@
 
+[System.Serializable]
 public class RoomCellModel
 {
 	public long Money;

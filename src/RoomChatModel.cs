@@ -1,4 +1,5 @@
 
+[System.Serializable]
 public class RoomChatModel
 {
 	public string userName;

@@ -1,4 +1,5 @@
 
+[System.Serializable]
 public class TienLenToiListModel
 {
 	public int uid;
