@@ -15,10 +15,10 @@ public class HistoryTXModel
 	public string txTraVe = string.Empty;
 
 	/// <summary>
-	/// One entry of reply 95's list "l": "b" round number, "8" match id, "t" time, "c" result,
-	/// "6" bet (positive Tai, negative Xiu), "d" won, "e" returned and "f" side returned (0 none,
-	/// 1 Tai, 2 Xiu) are required; "g" bets and "h" returns per side ("Tai#Xiu") are read when
-	/// present.
+	/// One row of the Tai Xiu history (reply 95): "b" round number, "8" match id, "t" time,
+	/// "c" result, "6" bet (positive Tai, negative Xiu), "d" won, "e" returned and "f" side
+	/// returned (0 none, 1 Tai, 2 Xiu) are required; "g" bets and "h" returns per side ("Tai#Xiu")
+	/// are read when present.
 	/// </summary>
 	public void PasterDataInGame(IDictionary response)
 	{
