@@ -72,6 +72,7 @@ namespace StandInServer
 				try { data = udp.Receive(ref from); }
 				catch (ObjectDisposedException) { return; }
 				catch (SocketException) { continue; }
+				if (data.Length == 0) continue;
 				lastClient = from;
 				string text = Encoding.UTF8.GetString(data);
 				Record("udp " + text);
