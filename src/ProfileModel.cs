@@ -6,7 +6,6 @@ public class ProfileModel
 	public int Uid;
 	public string UserName;
 	public long Money;
-	public string Avatar;
 	public string VipPoint;
 	public string PhoneNumber;
 	public string EmailAdress;
@@ -15,19 +14,15 @@ public class ProfileModel
 	public int Sex;
 
 	/// <summary>
-	/// Reply 67: "3" uid, "4" user name and "5" money are required; "h" avatar, "i" VIP points and
-	/// the keys request 68 sends ("a" full name, "b" e-mail, "c" phone, "d" id card,
-	/// "g" sex, 0 male) are read when present.
+	/// Reply 67: "3" uid, "4" user name and "5" money are required; "i" VIP points and the keys
+	/// request 68 sends ("a" full name, "b" e-mail, "c" phone, "d" id card, "g" sex, 0 male) are
+	/// read when present.
 	/// </summary>
 	public void PasterDataInGame(IDictionary response)
 	{
 		Uid = int.Parse(response["3"].ToString());
 		UserName = response["4"].ToString();
 		Money = long.Parse(response["5"].ToString());
-		if (response["h"] != null)
-		{
-			Avatar = response["h"].ToString();
-		}
 		if (response["i"] != null)
 		{
 			VipPoint = response["i"].ToString();
