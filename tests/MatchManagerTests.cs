@@ -83,4 +83,39 @@ public class MatchManagerTests
 		Assert.Equal("27", match.phomComponent.lastCard);
 		Assert.Equal((true, true, false, true), (match.ListPlayer[0].Owner, match.ListPlayer[0].Ready, match.ListPlayer[1].Owner, match.ListPlayer[1].Ready));
 	}
+
+	[Fact]
+	public void ResortWithOrderDropsTheAbsentPlayerAndSeatsMeFirst()
+	{
+		UnityEngine.StandIn.Reset();
+		MatchManager match = Table(8);
+		foreach (int uid in new[] { 10, 11, 12 })
+		{
+			var seat = new UnityEngine.GameObject().AddComponent<IngamePlayerController>();
+			seat.UserUI = new UnityEngine.GameObject();
+			match.ListPlayer.Add(new UserModel { Uid = uid, IsObserve = true, PlayerUI = seat.gameObject });
+		}
+		UserModel absent = match.ListPlayer[0];
+		match.ResortPlayerWithOrder((IList)MiniJSON.Json.Deserialize("[{'7':12},{'7':11}]".Replace('\'', '"')));
+		Assert.Equal(new[] { 11, 12 }, match.ListPlayer.Select(p => p.Uid));
+		Assert.Equal(new[] { 0, 1 }, match.ListPlayer.Select(p => p.Seat));
+		Assert.All(match.ListPlayer, p => Assert.False(p.IsObserve));
+		Assert.False(absent.PlayerUI.GetComponent<IngamePlayerController>().UserUI.activeSelf);
+	}
+
+	[Fact]
+	public void CardPlaySoundFollowsWhatIsPlayed()
+	{
+		UnityEngine.StandIn.Reset();
+		MatchManager match = Table(8);
+		BaseGameController.appConfig.InGameSound = true;
+		foreach (string cards in new[] { "15", "41", "5", "1#14#27#40", "1#14#27#41", "3#4", "3#4#5#6#7#8" })
+		{
+			match.CheckCardPlaySound(cards, 0);
+		}
+		match.CheckCardPlaySound("3#4#5#6#7#8", 2);
+		BaseGameController.appConfig.InGameSound = false;
+		match.CheckCardPlaySound("41", 0);
+		Assert.Equal(new[] { "Heo", "HaiCo", "myturn", "tuquy", "myturn", "myturn", "BoNay", "ChatNay" }.Select(n => "Sound/" + n), UnityEngine.StandIn.Sounds);
+	}
 }
