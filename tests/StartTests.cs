@@ -113,6 +113,14 @@ public class StartTests
 		Assert.True(Play.Until(() => Asked("HomeScene")));
 		Assert.Equal(LoginUid, BaseGameController.myPlayer.Uid);
 		Assert.True(UDPConnection.getInstance().isLogged);
+
+		// The next scene's controller pings while logged in; quitting disconnects.
+		StandIn.Frame();
+		Play.Add<BaseGameController>(Play.Obj("Home"));
+		Play.Run(5);
+		Assert.True(Play.Until(() => Play.Sent(0).Length == 2, 1));
+		StandIn.ApplicationQuit();
+		Assert.False(UDPConnection.getInstance().isLogged);
 	}
 
 	// The login reply's keys are UserModel.PasterDataLogin's.
