@@ -403,6 +403,10 @@ public class BaseGameController : MonoBehaviour {
 				if (Profile != null) {
 					Profile.pasterDataResponse (response);
 				}
+				CashOutController cashOut = currentPopup.GetComponent<CashOutController> ();
+				if (cashOut != null) {
+					cashOut.pasterDataResponse (response);
+				}
 			}
 			break;
 		case 56:  //GIFTCODE

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>The change-password popup's fields, read by ProfileControll.SubmitPassword.</summary>
 public class ChangePassController : MonoBehaviour
 {
 	public InputField TxtPassOld;

@@ -1,7 +1,25 @@
 using System.Collections;
 using UnityEngine;
 
+/// <summary>The events popup (Popups/PopupEvent): the replies routed to it, 73 and 74.</summary>
 public class EventController : MonoBehaviour
 {
-	public void pasterDataResponse(IDictionary response) { }
+	/// <summary>73: the thank-you message "2"; 74: the lucky wheel's result, message "2" and balance "5".</summary>
+	public void pasterDataResponse(IDictionary response)
+	{
+		switch (int.Parse(response["0"].ToString()))
+		{
+			case 73:
+				BaseGameController.topController.showNotificationmsg(response["2"].ToString());
+				break;
+			case 74:
+				BaseGameController.myPlayer.Money = long.Parse(response["5"].ToString());
+				if (BaseGameController.topController.PlayerUI != null)
+				{
+					BaseGameController.topController.PlayerUI.GetComponent<OutGamePlayerController>().UpdatePlayerMoney(BaseGameController.myPlayer);
+				}
+				BaseGameController.topController.showNotificationmsg(response["2"].ToString());
+				break;
+		}
+	}
 }
