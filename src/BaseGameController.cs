@@ -297,13 +297,13 @@ public class BaseGameController : MonoBehaviour {
 			});
 			break;
 		case 51: //Event
-			Task.Run (() => {
 				if (response ["a"] != null) {
 					string message = response ["2"].ToString ();
 					float an = float.Parse (response ["a"].ToString ());
 					appConfig.gameConFig.msgEventSafe = message;
 					appConfig.gameConFig.percentSafe = an;
 				}
+			Task.Run (() => {
 				ListShop.Clear ();
 				UnityMainThreadDispatcher.Instance().Enqueue(() => {
 					if (response ["j"] == null) {
