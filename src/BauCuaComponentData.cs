@@ -1,33 +1,7 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
+/// <summary>
+/// Bau Cua's table: money on each of six faces, kept and read as Xoc Dia's six doors.
+/// </summary>
 [System.Serializable]
-public class BauCuaComponentData
+public class BauCuaComponentData : XocDiaComponent
 {
-	public List<long> ListBet = new List<long>();
-
-	/// <summary>
-	/// A fresh table: nothing bet on any of the six faces.
-	/// </summary>
-	public void Initcommon()
-	{
-		ListBet = new List<long>(new long[6]);
-	}
-
-	/// <summary>
-	/// Join reply: "r", when present, holds the money on each face, "#"-separated in face order.
-	/// </summary>
-	public void pasterDataMatch(IDictionary response)
-	{
-		Initcommon();
-		if (response["r"] != null)
-		{
-			string[] bets = response["r"].ToString().Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
-			for (int i = 0; i < bets.Length && i < ListBet.Count; i++)
-			{
-				ListBet[i] = long.Parse(bets[i]);
-			}
-		}
-	}
 }
