@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using StandInServer;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The one test helper: a fresh world and game statics, the server stand-in on 127.0.0.1, objects with
@@ -125,5 +126,32 @@ static class Play
 	public static string[] Errors()
 	{
 		lock (StandIn.Sync) return StandIn.Logs.Where(l => l.StartsWith("Exception")).ToArray();
+	}
+
+	/// <summary>A fresh world with the screen's controller and its player panel, then the player (42, 1,000) logged in.</summary>
+	public static BaseGameController Host()
+	{
+		Begin();
+		BaseGameController.appConfig.gameConFig = new GameConfig { CashOut = true, Currency = "Gold" };
+		GameObject home = Obj("Home");
+		GameObject panel = Obj("Player", home);
+		Add<OutGamePlayerController>(panel, "txtName", Add<Text>(Obj("Name", panel)), "txtMoney", Add<Text>(Obj("Money", panel)));
+		BaseGameController host = Add<BaseGameController>(home, "PlayerUI", panel);
+		StandIn.Frame();
+		BaseGameController.myPlayer = new UserModel { Uid = 42, UserName = "an", Money = 1000 };
+		return host;
+	}
+
+	public static string Money { get { return BaseGameController.topController.PlayerUI.GetComponent<OutGamePlayerController>().txtMoney.text; } }
+
+	/// <summary>Whether an open dialog shows this message.</summary>
+	public static bool Said(string msg)
+	{
+		return StandIn.FindAll<DialogManager>().Any(d => d.contentText != null && d.contentText.text == msg);
+	}
+
+	public static T Dialog<T>(string popup)
+	{
+		return Popup(popup).GetComponent<CanvasManager>().Dialog.GetComponent<T>();
 	}
 }

@@ -3,37 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The screen's controller as the scene holds it, for the popups it opens.</summary>
-static class Host
-{
-	/// <summary>A fresh world with the screen's controller and its player panel, then the player (42, 1,000) logged in.</summary>
-	public static BaseGameController Begin()
-	{
-		Play.Begin();
-		BaseGameController.appConfig.gameConFig = new GameConfig { CashOut = true, Currency = "Gold" };
-		GameObject home = Play.Obj("Home");
-		GameObject panel = Play.Obj("Player", home);
-		Play.Add<OutGamePlayerController>(panel, "txtName", Play.Add<Text>(Play.Obj("Name", panel)), "txtMoney", Play.Add<Text>(Play.Obj("Money", panel)));
-		BaseGameController host = Play.Add<BaseGameController>(home, "PlayerUI", panel);
-		StandIn.Frame();
-		BaseGameController.myPlayer = new UserModel { Uid = 42, UserName = "an", Money = 1000 };
-		return host;
-	}
-
-	public static string Money { get { return BaseGameController.topController.PlayerUI.GetComponent<OutGamePlayerController>().txtMoney.text; } }
-
-	/// <summary>Whether an open dialog shows this message.</summary>
-	public static bool Said(string msg)
-	{
-		return StandIn.FindAll<DialogManager>().Any(d => d.contentText != null && d.contentText.text == msg);
-	}
-
-	public static T Dialog<T>(string popup)
-	{
-		return Play.Popup(popup).GetComponent<CanvasManager>().Dialog.GetComponent<T>();
-	}
-}
-
 /// <summary>Job 14, the profile, and job 18, the popups that routed replies reach.</summary>
 public class ProfileTests
 {
@@ -43,7 +12,7 @@ public class ProfileTests
 	{
 		Play.Answer(67, Profile);
 		host.OutGameAction((int)GameTagAction.TagMyProfile);
-		ProfileControll profile = Host.Dialog<ProfileControll>("PopupProfile");
+		ProfileControll profile = Play.Dialog<ProfileControll>("PopupProfile");
 		Assert.True(Play.Until(() => profile.GetComponentInChildren<ProfileCompoment>().txtName.text == "an"));
 		return profile;
 	}
@@ -61,7 +30,7 @@ public class ProfileTests
 	[Fact]
 	public void OpeningLoadsTheProfileAndTheSecurityTabMasksThePhone()
 	{
-		BaseGameController host = Host.Begin();
+		BaseGameController host = Play.Host();
 		ProfileControll profile = Open(host);
 		ProfileCompoment view = profile.GetComponentInChildren<ProfileCompoment>();
 		Assert.Equal(new[] { "an", "42", "1,000", "150" }, new[] { view.txtName.text, view.txtUid.text, view.txtMoney.text, view.txtVipPoint.text });
@@ -82,10 +51,10 @@ public class ProfileTests
 	[Fact]
 	public void ChangePasswordRefusesEachBadEntryElseSends68AndItsReplyCloses()
 	{
-		BaseGameController host = Host.Begin();
+		BaseGameController host = Play.Host();
 		ProfileControll profile = Open(host);
 		profile.SelectPopupChangePassword();
-		ChangePassController form = Host.Dialog<ChangePassController>("PopupChangePassword");
+		ChangePassController form = Play.Dialog<ChangePassController>("PopupChangePassword");
 		void Submit(string old, string pass, string again)
 		{
 			form.TxtPassOld.text = old;
@@ -94,23 +63,23 @@ public class ProfileTests
 			StandIn.Click(form.GetComponent<DialogManager>().btn2);
 		}
 		Submit("", "", "x");
-		Assert.True(Host.Said("Mật khẩu cũ không được để trống"));
-		Assert.False(Host.Said("Mật khẩu không được để trống"));
+		Assert.True(Play.Said("Mật khẩu cũ không được để trống"));
+		Assert.False(Play.Said("Mật khẩu không được để trống"));
 		Submit("old", "", "x");
-		Assert.True(Host.Said("Mật khẩu không được để trống"));
-		Assert.False(Host.Said("Mật khẩu không giống nhau"));
+		Assert.True(Play.Said("Mật khẩu không được để trống"));
+		Assert.False(Play.Said("Mật khẩu không giống nhau"));
 		Submit("old", "new", "x");
-		Assert.True(Host.Said("Mật khẩu không giống nhau"));
+		Assert.True(Play.Said("Mật khẩu không giống nhau"));
 		Play.Answer(68, "{\"0\":68,\"9\":1,\"2\":\"Đã đổi mật khẩu\"}");
 		Submit("old", "new", "new");
-		Assert.True(Play.Until(() => Host.Said("Đã đổi mật khẩu") && Play.Popup("PopupChangePassword") == null));
+		Assert.True(Play.Until(() => Play.Said("Đã đổi mật khẩu") && Play.Popup("PopupChangePassword") == null));
 		Assert.Equal(new[] { "old:new" }, Play.Sent(68).Select(r => r["e"] + ":" + r["f"]));
 	}
 
 	[Fact]
 	public void UpdateInfoRefusesEachOverLongFieldElseSends68AndTheOldPhoneMustMatch()
 	{
-		BaseGameController host = Host.Begin();
+		BaseGameController host = Play.Host();
 		ProfileControll profile = Open(host);
 		Tab(profile, "Button Bao Mat");
 		foreach (var (name, max, msg) in new[] { ("Email", 50, "Email phải dưới 50 ký tự."), ("FullName", 100, "Tên đầy đủ phải dưới 100 ký tự"),
@@ -120,7 +89,7 @@ public class ProfileTests
 			string kept = field.text;
 			field.text = new string('1', max + 1);
 			profile.UpdateInfo();
-			Assert.True(Host.Said(msg));
+			Assert.True(Play.Said(msg));
 			field.text = kept;
 		}
 		profile.UpdateInfo();
@@ -131,7 +100,7 @@ public class ProfileTests
 		Field<InputField>(profile, "txtNewPhone").text = "0987654321";
 		Field<InputField>(profile, "txtOldPhone").text = "0900000000";
 		profile.CheckOldMobilePhone();
-		Assert.True(Host.Said("Số điện thoại cũ không đúng."));
+		Assert.True(Play.Said("Số điện thoại cũ không đúng."));
 		Field<InputField>(profile, "txtOldPhone").text = "0912345678";
 		profile.CheckOldMobilePhone();
 		Assert.Equal("0987654321", Field<InputField>(profile, "Phone").text);
@@ -142,73 +111,73 @@ public class ProfileTests
 	[Fact]
 	public void TheVipPointPopupShowsThePointsItsRewardsAndAnExchange()
 	{
-		BaseGameController host = Host.Begin();
+		BaseGameController host = Play.Host();
 		ProfileControll profile = Open(host);
 		Play.Answer(28, "{\"0\":28,\"9\":1,\"l\":[{\"id\":5,\"a\":\"Thẻ 10K\",\"c\":100}]}");
 		Play.Answer(29, "{\"0\":29,\"9\":1,\"2\":\"Đổi thành công\",\"5\":2000}");
 		profile.VippointAction();
-		CashOutController cashOut = Host.Dialog<CashOutController>("PopupDoiVipPoint");
+		CashOutController cashOut = Play.Dialog<CashOutController>("PopupDoiVipPoint");
 		Assert.Equal("150", cashOut.txtVipPoint.text);
 		Assert.True(Play.Until(() => cashOut.ListCashOutUI.transform.childCount == 1));
 		Assert.Equal("1", Play.Sent(28)[0]["a"].ToString());
 		GameObject row = cashOut.ListCashOutUI.transform.GetChild(0).gameObject;
 		Assert.Equal("Thẻ 10K - 100", row.GetComponentInChildren<Text>().text);
 		StandIn.Click(row);
-		Assert.True(Play.Until(() => Host.Said("Đổi thành công")));
+		Assert.True(Play.Until(() => Play.Said("Đổi thành công")));
 		Assert.Equal("5", Play.Sent(29)[0]["7"].ToString());
-		Assert.Equal("2,000", Host.Money);
+		Assert.Equal("2,000", Play.Money);
 		Assert.Empty(Play.Errors());
 	}
 
 	[Fact]
 	public void TheCashOutPopupListsRewardsExchangesOneAndShowsOtherResults()
 	{
-		BaseGameController host = Host.Begin();
+		BaseGameController host = Play.Host();
 		Play.Answer(28, "{\"0\":28,\"9\":1,\"l\":[{\"7\":4,\"a\":\"Thẻ 50K\",\"c\":60000}]}");
 		Play.Answer(29, "{\"0\":29,\"9\":1,\"2\":\"Đổi thưởng thành công\",\"5\":400}");
 		host.OutGameAction((int)GameTagAction.TagCashOut);
-		CashOutController cashOut = Host.Dialog<CashOutController>("PopupDoiThuong");
+		CashOutController cashOut = Play.Dialog<CashOutController>("PopupDoiThuong");
 		Assert.True(Play.Until(() => cashOut.ListCashOutUI.transform.childCount == 1));
 		GameObject row = cashOut.ListCashOutUI.transform.GetChild(0).gameObject;
 		Assert.Equal("Thẻ 50K - 60,000", row.GetComponentInChildren<Text>().text);
 		StandIn.Click(row);
-		Assert.True(Play.Until(() => Host.Said("Đổi thưởng thành công")));
+		Assert.True(Play.Until(() => Play.Said("Đổi thưởng thành công")));
 		Assert.Equal("4", Play.Sent(29)[0]["7"].ToString());
-		Assert.Equal("400", Host.Money);
+		Assert.Equal("400", Play.Money);
 		Play.Reply("{\"0\":64,\"9\":1,\"2\":\"Mã OTP đã gửi\"}");
-		Assert.True(Play.Until(() => Host.Said("Mã OTP đã gửi")));
+		Assert.True(Play.Until(() => Play.Said("Mã OTP đã gửi")));
 	}
 
 	[Fact]
 	public void TheTopListsItsPlayersAndARowOpensTheirProfile()
 	{
-		BaseGameController host = Host.Begin();
+		BaseGameController host = Play.Host();
 		Play.Answer(52, "{\"0\":52,\"9\":1,\"l\":[{\"3\":7,\"4\":\"binh\",\"5\":900},{\"3\":8,\"4\":\"chi\",\"5\":800}]}");
 		Play.Answer(67, "{\"0\":67,\"9\":1,\"3\":8,\"4\":\"chi\",\"5\":800}");
 		host.OutGameAction((int)GameTagAction.TagTop);
-		TopController top = Host.Dialog<TopController>("PopupTop");
+		TopController top = Play.Dialog<TopController>("PopupTop");
 		Assert.True(Play.Until(() => top.ListTopUI.transform.childCount == 2));
 		StandIn.Click(top.ListTopUI.transform.GetChild(1).gameObject);
 		Assert.True(Play.Until(() => Play.Popup("PopupUserProfile") != null));
 		Assert.Equal("8", Play.Sent(67)[0]["3"].ToString());
-		Assert.Equal("chi", Host.Dialog<ProfileCompoment>("PopupUserProfile").txtName.text);
+		Assert.Equal("chi", Play.Dialog<ProfileCompoment>("PopupUserProfile").txtName.text);
 	}
 
 	[Fact]
 	public void FriendsAndMessagesListAndReadingAMessageLowersTheUnreadCount()
 	{
-		BaseGameController host = Host.Begin();
+		BaseGameController host = Play.Host();
 		GameObject header = Play.Obj("Header");
 		header.tag = "HeaderOutGame";
 		HeaderOutGameController badge = Play.Add<HeaderOutGameController>(header, "badgeUnread", Play.Obj("Badge", header), "txtUnread", Play.Add<Text>(Play.Obj("Count", header)));
 		BaseGameController.myPlayer.UnreadMsg = 1;
 		Play.Answer(53, "{\"0\":53,\"9\":1,\"l\":[{\"7\":7,\"4\":\"binh\",\"5\":900,\"b\":3,\"c\":\"a7\"}]}");
 		host.OutGameAction((int)GameTagAction.TagFriends);
-		FriendsController friends = Host.Dialog<FriendsController>("PopupFriends");
+		FriendsController friends = Play.Dialog<FriendsController>("PopupFriends");
 		Assert.True(Play.Until(() => friends.ListUI.transform.childCount == 1));
 		Assert.Equal("binh", friends.ListUI.GetComponentInChildren<Text>().text);
 		Play.Reply("{\"0\":55,\"9\":1,\"2\":\"Đã kết bạn\"}");
-		Assert.True(Play.Until(() => Host.Said("Đã kết bạn")));
+		Assert.True(Play.Until(() => Play.Said("Đã kết bạn")));
 		friends.GetComponent<DialogManager>().CloseAction();
 		Play.Answer(54, "{\"0\":54,\"9\":1,\"l\":[{\"7\":3,\"b\":\"binh\",\"c\":\"a7\",\"h\":\"Chào\",\"d\":\"01/01\",\"a\":0}]}");
 		host.OutGameAction((int)GameTagAction.TagMessages);
@@ -228,11 +197,11 @@ public class ProfileTests
 	[Fact]
 	public void EventRepliesShowTheirMessageAndTheWheelsBalance()
 	{
-		BaseGameController host = Host.Begin();
+		BaseGameController host = Play.Host();
 		host.OutGameAction((int)GameTagAction.TagEvent);
 		Play.Reply("{\"0\":73,\"9\":1,\"2\":\"Cảm ơn bạn\"}");
 		Play.Reply("{\"0\":74,\"9\":1,\"2\":\"Bạn quay được 500\",\"5\":1500}");
-		Assert.True(Play.Until(() => Host.Said("Cảm ơn bạn") && Host.Said("Bạn quay được 500")));
-		Assert.Equal("1,500", Host.Money);
+		Assert.True(Play.Until(() => Play.Said("Cảm ơn bạn") && Play.Said("Bạn quay được 500")));
+		Assert.Equal("1,500", Play.Money);
 	}
 }

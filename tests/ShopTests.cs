@@ -31,7 +31,7 @@ public class ShopTests
 	[Fact]
 	public void TheOpeningTabFollowsCardIapSmsAndHidesAbsentTypes()
 	{
-		ShopController shop = Open(Host.Begin(), Sms, Card);
+		ShopController shop = Open(Play.Host(), Sms, Card);
 		GameObject popup = shop.gameObject;
 		Assert.True(shop.Card.isOn);
 		Assert.False(shop.SMS.isOn);
@@ -41,12 +41,12 @@ public class ShopTests
 		Assert.True(Child(popup, "Dialog/Thecao").activeSelf);
 		ItemMenhGia item = Child(popup, "Dialog/Thecao/MenhGiaGroup/List").GetComponentInChildren<ItemMenhGia>();
 		Assert.Equal("10,000 VNĐ|110,000 Gold", item.the.text + "|" + item.menhGia.text);
-		shop = Open(Host.Begin(), Sms, Iap);
+		shop = Open(Play.Host(), Sms, Iap);
 		Assert.True(shop.IAP.isOn);
 		Assert.False(shop.Card.gameObject.activeSelf);
 		Assert.False(Child(shop.gameObject, "Dialog/Thecao").activeSelf);
 		Assert.Equal("Gói 1", Child(shop.gameObject, "Dialog/List").GetComponentInChildren<ShopCellCompoment>().txtName.text);
-		shop = Open(Host.Begin(), Sms);
+		shop = Open(Play.Host(), Sms);
 		Assert.True(shop.SMS.isOn);
 		Assert.True(Child(shop.gameObject, "Dialog/ChuY").activeSelf);
 	}
@@ -54,7 +54,7 @@ public class ShopTests
 	[Fact]
 	public void TheCardFlowRefusesAnEmptyPinOrSerialElseSends69WhoseReplyClosesIt()
 	{
-		BaseGameController host = Host.Begin();
+		BaseGameController host = Play.Host();
 		ShopController shop = Open(host, Card);
 		StandIn.Click(Child(shop.gameObject, "Dialog/Thecao"));
 		shop.SelectItemList(2);
@@ -63,19 +63,19 @@ public class ShopTests
 		GameObject nap = card.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn2;
 		card.TxtSerial.text = "S1";
 		StandIn.Click(nap);
-		Assert.True(Host.Said("Mã thẻ không hợp lệ"));
+		Assert.True(Play.Said("Mã thẻ không hợp lệ"));
 		card.TxtSerial.text = "";
 		card.TxtPin.text = "P1";
 		StandIn.Click(nap);
-		Assert.True(Host.Said("Số serial thẻ không hợp lệ"));
+		Assert.True(Play.Said("Số serial thẻ không hợp lệ"));
 		card.TxtSerial.text = "S1";
 		StandIn.Click(nap);
 		Assert.True(Play.Until(() => Play.Sent(69).Length == 1));
 		IDictionary sent = Play.Sent(69)[0];
 		Assert.Equal("S1|P1|3", sent["serial"] + "|" + sent["pin"] + "|" + sent["type"]);
 		Play.Reply("{\"0\":69,\"9\":1,\"30\":201000,\"2\":\"Nạp thẻ thành công\"}");
-		Assert.True(Play.Until(() => Host.Said("Nạp thẻ thành công") && Play.Popup("PopUpCard") == null));
-		Assert.Equal("201,000", Host.Money);
+		Assert.True(Play.Until(() => Play.Said("Nạp thẻ thành công") && Play.Popup("PopUpCard") == null));
+		Assert.Equal("201,000", Play.Money);
 		Assert.Single(StandIn.FindAll<CoinAnim>());
 		Assert.Empty(Play.Errors());
 	}
@@ -83,7 +83,7 @@ public class ShopTests
 	[Fact]
 	public void AnSmsItemAsksTheNetworkAndSendsItsSyntax()
 	{
-		ShopController shop = Open(Host.Begin(), Sms);
+		ShopController shop = Open(Play.Host(), Sms);
 		GameObject cell = Child(shop.gameObject, "Dialog/List").GetComponentInChildren<ShopCellCompoment>().gameObject;
 		foreach (string network in new[] { "Viettel", "MobiPhone" })
 		{
@@ -99,16 +99,16 @@ public class ShopTests
 	public void AnIapItemIsRefusedByTheUnpaidStoreAndThePlayerIsTold()
 	{
 		lock (Store.Asked) Store.Asked.Clear();
-		ShopController shop = Open(Host.Begin(), Iap);
+		ShopController shop = Open(Play.Host(), Iap);
 		StandIn.Click(Child(shop.gameObject, "Dialog/List").GetComponentInChildren<ShopCellCompoment>().gameObject);
 		Assert.Equal(new[] { "3" }, Store.Asked);
-		Assert.True(Host.Said("Giao dịch không thành công."));
+		Assert.True(Play.Said("Giao dịch không thành công."));
 	}
 
 	[Fact]
 	public void SelectCardOutlinesTheNetworkAndClosingClearsTheSerialPopup()
 	{
-		ShopController shop = Open(Host.Begin(), Card);
+		ShopController shop = Open(Play.Host(), Card);
 		GameObject popup = shop.gameObject;
 		shop.SelectCard(2);
 		Assert.Equal("Nạp Thẻ Mobiphone", Child(popup, "Dialog/PopupSeri/Title").GetComponent<Text>().text);

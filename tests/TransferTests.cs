@@ -9,7 +9,7 @@ public class TransferTests
 	static MoveMoneyController Open(BaseGameController host)
 	{
 		host.OutGameAction((int)GameTagAction.TagMoveMoney);
-		return Host.Dialog<MoveMoneyController>("PopupMoveMoney");
+		return Play.Dialog<MoveMoneyController>("PopupMoveMoney");
 	}
 
 	static T Field<T>(MoveMoneyController transfer, string name) { return (T)Play.Get(transfer, name); }
@@ -17,13 +17,13 @@ public class TransferTests
 	[Fact]
 	public void ATransferIsCheckedThenConfirmedByItsOtpAndUpdatesTheBalance()
 	{
-		MoveMoneyController transfer = Open(Host.Begin());
+		MoveMoneyController transfer = Open(Play.Host());
 		transfer.SeclectVerifile();
-		Assert.True(Host.Said("Số điện thoại không được để trống."));
+		Assert.True(Play.Said("Số điện thoại không được để trống."));
 		transfer.MobileNumber.text = "0912345678";
 		transfer.NguoiNhan.text = "binh";
 		transfer.SeclectVerifile();
-		Assert.True(Host.Said("Người nhận và số tiền chuyển không được để trống."));
+		Assert.True(Play.Said("Người nhận và số tiền chuyển không được để trống."));
 		Play.Answer(20, "{\"0\":20,\"9\":1,\"s\":1,\"6\":500,\"5\":1000,\"f\":10,\"o\":\"4321\"}");
 		transfer.SoTienChuyen.text = "500";
 		transfer.SeclectVerifile();
@@ -36,7 +36,7 @@ public class TransferTests
 		Play.Answer(20, "{\"0\":20,\"9\":1,\"s\":2,\"5\":490,\"2\":\"Chuyển thành công\"}");
 		transfer.IdOTP2.text = "4321";
 		transfer.SeclectComplete();
-		Assert.True(Play.Until(() => Host.Said("Chuyển thành công") && Host.Money == "490"));
+		Assert.True(Play.Until(() => Play.Said("Chuyển thành công") && Play.Money == "490"));
 		System.Collections.IDictionary step2 = Play.Sent(20)[1];
 		Assert.Equal("2|4321|binh|500", step2["s"] + "|" + step2["o"] + "|" + step2["d"] + "|" + step2["6"]);
 		Assert.False(Field<GameObject>(transfer, "ImgFalse").activeSelf);
@@ -47,7 +47,7 @@ public class TransferTests
 	[Fact]
 	public void TheAgenciesAndHistoryTabsLoadTheirRowsAndAnAgencyFillsTheReceiverOrIsCalled()
 	{
-		MoveMoneyController transfer = Open(Host.Begin());
+		MoveMoneyController transfer = Open(Play.Host());
 		Play.Answer(22, "{\"0\":22,\"9\":1,\"l\":[{\"t\":\"01/01 10:00\",\"4\":\"binh\",\"6\":-500,\"n\":\"quà\"}]}");
 		StandIn.Click(StandIn.Find("Lich Su Giao Dich"));
 		transfer.SelectTap(3);
