@@ -1,6 +1,16 @@
 using UnityEngine;
 
-public class PhomPlayerController : MonoBehaviour
+/// <summary>A phom seat: the Tien Len seat plus the rows of cards a phom round lays down by it.</summary>
+public class PhomPlayerController : IngamePlayerController
 {
-	public void ResetPhomPlayer() { }
+	[SerializeField]
+	OnhandCardController[] PhomCards;
+
+	public void ResetPhomPlayer()
+	{
+		foreach (OnhandCardController cards in PhomCards)
+		{
+			cards.ClearOnHandCard();
+		}
+	}
 }
