@@ -70,6 +70,7 @@ public class IngamePlayerController : MonoBehaviour
 	public void SetNumberCardOnhand(int count)
 	{
 		txtNumberCard.text = count.ToString();
+		ShowCardTlmn(true);
 	}
 
 	public void ShowCardTlmn(bool show)

@@ -27,7 +27,7 @@ public class OnhandCardController : MonoBehaviour
 	}
 
 	/// <summary>Tien Len order: rank 3 lowest ... king, ace, two highest, then by suit (hearts highest).</summary>
-	public static int CardOrder(int code)
+	static int CardOrder(int code)
 	{
 		int rank = code % 13;
 		return (rank < 3 ? rank + 13 : rank) * 4 + (code - 1) / 13;

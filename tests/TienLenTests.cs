@@ -6,25 +6,28 @@ using Xunit;
 /// <summary>Job 10: the Tien Len table (PlayTienLenController on BaseGamePlayController, the seats, hands and centre).</summary>
 public class TienLenTests
 {
+	static BaseGamePlayController<IngamePlayerController> view;
 	static PlayTienLenController table;
 	static GameObject[] seats;
 
 	static void R(string json) { Play.Reply(json.Replace('\'', '"')); }
 
-	static GameObject Seat(GameObject t, int i)
+	static GameObject Seat(GameObject t, int i, bool phom = false)
 	{
 		GameObject s = Play.Obj("Seat" + i, t);
 		GameObject O(string n) { return Play.Obj(n, s); }
 		Text T(string n) { return Play.Add<Text>(O(n)); }
 		GameObject H(string n) { return Play.Add<OnhandCardController>(O(n)).gameObject; }
-		Play.Add<IngamePlayerController>(s, "UserUI", O("User"), "OnHandCardView", H("Hand"), "FullCards", H("Full"), "txtName", T("Name"), "txtMoney", T("Money"),
-			"txtNumberCard", T("Count"), "txtStatus", T("Status"), "txtRank", T("Rank"), "txtChat", T("Chat"), "OwnerIcon", O("Owner"), "ReadyIcon", O("Ready"), "Thinking", O("Thinking"));
+		object[] f = { "UserUI", O("User"), "OnHandCardView", H("Hand"), "FullCards", H("Full"), "txtName", T("Name"), "txtMoney", T("Money"),
+			"txtNumberCard", T("Count"), "txtStatus", T("Status"), "txtRank", T("Rank"), "txtChat", T("Chat"), "OwnerIcon", O("Owner"), "ReadyIcon", O("Ready"), "Thinking", O("Thinking") };
+		if (phom) Play.Add<PhomPlayerController>(s, f.Concat(new object[] { "PhomCards", new[] { H("Phom").GetComponent<OnhandCardController>() } }).ToArray());
+		else Play.Add<IngamePlayerController>(s, f);
 		foreach (string n in new[] { "Count", "Status", "Rank", "Chat", "Owner", "Ready", "Thinking" }) s.transform.Find(n).gameObject.SetActive(false);
 		return s;
 	}
 
-	/// <summary>The TienLen scene as Unity's would hold it: seats, deck, centre, buttons, notice, loading and chat.</summary>
-	static void Build()
+	/// <summary>The play scene as Unity's would hold it: seats, deck, centre, buttons, notice, loading and chat.</summary>
+	static void Build<T>() where T : BaseGamePlayController<IngamePlayerController>
 	{
 		GameObject t = Play.Obj("Table");
 		seats = Enumerable.Range(0, 4).Select(i => Seat(t, i)).ToArray();
@@ -35,25 +38,26 @@ public class TienLenTests
 		Play.Add<NotificationController>(note, "contentText", Play.Add<Text>(Play.Obj("Text", note)));
 		note.SetActive(false);
 		Play.Add<ChatInGameController>(chat, "Content", Play.Obj("Content", chat), "inputChat", Play.Add<InputField>(Play.Obj("Input", chat)));
-		table = Play.Add<PlayTienLenController>(t, "ListPlayerUI", seats, "CenterCard", Play.Obj("Deck", t), "CenterPlayingCard", Play.Add<CenterCardPlaying>(Play.Obj("Centre", t)).gameObject,
-			"BtnDanh", B("Danh"), "BtnXepBai", B("XepBai"), "BtnBoLuot", B("BoLuot"), "BtnBoChon", B("BoChon"), "BtnStart", B("Start"), "BtnReady", B("Ready"), "btnTemd", B("Temp"),
-			"notification", note, "LoadingIngame", loading, "PopupChatInGame", chat, "TxtMatchDetail", Play.Add<Text>(Play.Obj("Detail", t)));
+		view = Play.Add<T>(t, "ListPlayerUI", seats, "CenterCard", Play.Obj("Deck", t), "CenterPlayingCard", Play.Add<CenterCardPlaying>(Play.Obj("Centre", t)).gameObject,
+			"BtnStart", B("Start"), "BtnReady", B("Ready"), "btnTemd", B("Temp"), "notification", note, "LoadingIngame", loading, "PopupChatInGame", chat, "TxtMatchDetail", Play.Add<Text>(Play.Obj("Detail", t)));
+		table = view as PlayTienLenController;
+		if (table != null) foreach (string b in new[] { "BtnDanh", "BtnXepBai", "BtnBoLuot", "BtnBoChon" }) Play.Set(table, b, B(b));
 	}
 
-	/// <summary>From the room: reply 58 or 59 loads the TienLen scene and the table is built from it.</summary>
-	static void Enter(string reply)
+	/// <summary>From the room: reply 58 or 59 loads the game's play scene and the table is built from it.</summary>
+	static void Enter(string reply, int game = 8)
 	{
 		Play.Begin();
-		table = null;
+		view = null;
 		OnhandCardController.IsChiaBai = false;
 		BaseGameController.myPlayer = new UserModel { Uid = 11, UserName = "me", Money = 900 };
-		BaseGameController.appConfig.gameID = 8;
+		BaseGameController.appConfig.gameID = game;
 		BaseGameController.appConfig.gameConFig = new GameConfig { Currency = "Gold" };
 		BaseGameController.ListShop.Add(new ShopModel());
-		StandIn.RegisterScene("TienLen", Build);
+		StandIn.RegisterScene(MPHelper.getNameScenePlay(game), game == 8 ? Build<PlayTienLenController> : Build<PlayXiToViewController>);
 		Play.Add<BaseGameController>(Play.Obj("Room"));
 		R(reply);
-		Assert.True(Play.Until(() => table != null && table.isFinishLoad));
+		Assert.True(Play.Until(() => view != null && view.isFinishLoad));
 	}
 
 	const string Three = "'t':[{'3':10,'4':'an','5':5000,'f':13},{'3':11,'4':'me','5':900,'f':13},{'3':12,'4':'binh','5':700,'f':13}]";
@@ -63,6 +67,7 @@ public class TienLenTests
 		Enter("{'0':59,'9':1,'8':'77','c':1000,'d':4,'e':" + playing + ",'f':8,'b':5,'a':10," + Three + more + "}");
 	}
 
+	static string Detail() { return view.transform.Find("Detail").GetComponent<Text>().text; }
 	static string Txt(int i, string n) { return seats[i].transform.Find(n).GetComponent<Text>().text; }
 	static bool On(int i, string n) { return seats[i].transform.Find(n).gameObject.activeSelf; }
 	static OnhandCardController Hand(int i) { return seats[i].transform.Find("Hand").GetComponent<OnhandCardController>(); }
@@ -75,7 +80,7 @@ public class TienLenTests
 		Assert.Equal(new[] { "TienLen" }, StandIn.ScenesLoaded);
 		Assert.Equal(("me", "2,000", true, false), (Txt(0, "Name"), Txt(0, "Money"), On(0, "Owner"), On(0, "Ready")));
 		Assert.Equal(new[] { true, false, false, false }, seats.Select(s => s.GetComponent<IngamePlayerController>().UserUI.activeSelf));
-		Assert.Equal("Tiến Lên Miền Nam - Bàn 0 - Cược 1,000", table.transform.Find("Detail").GetComponent<Text>().text);
+		Assert.Equal("Tiến Lên Miền Nam - Bàn 0 - Cược 1,000", Detail());
 		Assert.False(table.BtnDanh.activeSelf);
 
 		Joined(1, ",'g':10,'n':'3#16#29','o':'5#18'");
@@ -83,7 +88,7 @@ public class TienLenTests
 		Assert.True(On(2, "Owner"));
 		Assert.True(Play.Until(() => Hand(0).ListCard.Count == 3));
 		Assert.Equal("5#18", Cards(table.CenterPlayingCard.transform));
-		Assert.Equal(("13", true, false), (Txt(1, "Count"), On(2, "Thinking"), table.BtnDanh.GetComponent<Button>().interactable));
+		Assert.Equal(("13", true, true, false), (Txt(1, "Count"), On(1, "Count"), On(2, "Thinking"), table.BtnDanh.GetComponent<Button>().interactable));
 		Assert.Empty(Play.Errors());
 	}
 
@@ -256,5 +261,29 @@ public class TienLenTests
 		Assert.Equal(("1,900", "Bạn đã nhận được 1,000 Gold, số tiền sẽ được cập nhật sau khi kết thúc ván chơi."), (Txt(0, "Money"), Popup("NotificationOutGame")));
 		Assert.Empty(Play.Sent(62));
 		Assert.Empty(Play.Errors());
+	}
+
+	[Fact]
+	public void AJoinIntoTheOpenXiToTableRedrawsItInPlace()
+	{
+		Enter("{'0':58,'9':1,'8':'77','5':2000,'a':1000,'b':4}", 2);
+		R("{'0':59,'9':1,'8':'79','c':200,'d':4,'e':0,'f':2,'b':9,'a':10," + Three + "}");
+		Assert.True(Play.Until(() => Txt(2, "Name") == "an"));
+		Assert.Equal(new[] { "Xi To" }, StandIn.ScenesLoaded);
+		Assert.Equal(("Xì Tố - Bàn 9 - Cược 200", "binh"), (Detail(), Txt(1, "Name")));
+		Assert.Empty(Play.Errors());
+	}
+
+	[Fact]
+	public void APhomPlayerLeavingEmptiesTheSeatAndTheCardsLaidByIt()
+	{
+		Play.Begin();
+		GameObject seat = Seat(Play.Obj("Table"), 0, true);
+		OnhandCardController laid = seat.transform.Find("Phom").GetComponent<OnhandCardController>();
+		laid.DrawCardEndGame("1#14#27", seat);
+		UserModel user = new UserModel { Uid = 12, PlayerUI = seat };
+		MatchManager match = new MatchManager { GameId = 4, ListPlayer = { user } };
+		match.RemovePlayerOut(user);
+		Assert.Equal((0, 0, false), (match.ListPlayer.Count, laid.ListCard.Count, seat.GetComponent<IngamePlayerController>().UserUI.activeSelf));
 	}
 }
