@@ -91,9 +91,7 @@ public class MatchManagerTests
 		MatchManager match = Table(8);
 		foreach (int uid in new[] { 10, 11, 12 })
 		{
-			var seat = new UnityEngine.GameObject().AddComponent<IngamePlayerController>();
-			seat.UserUI = new UnityEngine.GameObject();
-			match.ListPlayer.Add(new UserModel { Uid = uid, IsObserve = true, PlayerUI = seat.gameObject });
+			match.ListPlayer.Add(new UserModel { Uid = uid, IsObserve = true, PlayerUI = TienLenTests.Seat(Play.Obj("Table"), uid) });
 		}
 		UserModel absent = match.ListPlayer[0];
 		match.ResortPlayerWithOrder((IList)MiniJSON.Json.Deserialize("[{'7':12},{'7':11}]".Replace('\'', '"')));

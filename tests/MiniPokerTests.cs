@@ -48,7 +48,7 @@ public class MiniPokerTests
 
 	static int Http(int command)
 	{
-		lock (Play.Server.Requests) return Play.Server.Requests.Count(r => r.StartsWith("http 0=" + command + "&"));
+		lock (Play.Requests()) return Play.Requests().Count(r => r.StartsWith("http 0=" + command + "&"));
 	}
 
 	static string Sprite(GameObject card) { return card.GetComponent<Image>().sprite?.name; }

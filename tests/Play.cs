@@ -36,6 +36,7 @@ static class Play
 		GlobalData.newGame = null;
 		GlobalData.matchManager = null;
 		MPHelper.AdminTool = false;
+		OnhandCardController.IsChiaBai = false;
 		if (server == null)
 		{
 			Directory.CreateDirectory(replies);
@@ -61,9 +62,21 @@ static class Play
 		lock (GlobalData.ListRespone.SyncRoot) GlobalData.ListRespone.Enqueue(MiniJSON.Json.Deserialize(json));
 	}
 
+	/// <summary>Every request the server stand-in got, one line each ("udp {...}" or "http 0=50&amp;...").</summary>
+	public static string[] Requests()
+	{
+		lock (server.Requests) return server.Requests.ToArray();
+	}
+
 	/// <summary>The requests the server stand-in got with command N ("0"), as dictionaries.</summary>
 	public static IDictionary[] Sent(int command)
 	{
+		// Datagrams may still be on their way to the server's thread: wait until its count holds still.
+		for (int seen = -1, i = 0; i < 50 && seen != server.Requests.Count; i++)
+		{
+			seen = server.Requests.Count;
+			System.Threading.Thread.Sleep(2);
+		}
 		lock (server.Requests)
 			return server.Requests.Where(r => r.StartsWith("udp "))
 				.Select(r => (IDictionary)MiniJSON.Json.Deserialize(r.Substring(4)))

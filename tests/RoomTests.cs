@@ -112,12 +112,12 @@ public class RoomTests
 		Assert.Equal(new[] { "12", "13", "11" }, cells.Select(c => c.name));
 		Assert.Equal(new[] { "3/6", "1/4", "1/4" }, cells.Select(c => c.Find("Players").GetComponent<Text>().text));
 		StandIn.Click(cells[0].gameObject);
-		Assert.True(Play.Until(() => StandIn.Find("Detail") != null));
+		// Reply 31 fills the detail on a worker thread (Task.Run), after showing it.
+		Assert.True(Play.Until(() => StandIn.Find("Detail") != null && StandIn.Find("Detail").transform.Find("Players").GetComponent<Text>().text == "an - 1,500\n"));
 		GameObject detail = StandIn.Find("Detail");
-		Assert.Equal("an - 1,500\n", detail.transform.Find("Players").GetComponent<Text>().text);
 		detail.GetComponent<DetailMatchComponent>().CancelAction();
-		Assert.True(Play.Until(() => Play.Server.Requests.Count(r => r.StartsWith("http 0=30&")) == 2 && detail == null));
-		Assert.Contains("http 0=32&a=8&8=12", Play.Server.Requests);
+		Assert.True(Play.Until(() => Play.Requests().Count(r => r.StartsWith("http 0=30&")) == 2 && detail == null));
+		Assert.Contains("http 0=32&a=8&8=12", Play.Requests());
 		Assert.Empty(Play.Errors());
 	}
 

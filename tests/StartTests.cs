@@ -36,7 +36,7 @@ public class StartTests
 		Assert.Equal(3, PlayerPrefs.GetInt("configVer", 0));
 		Assert.Contains("\"v\":3", PlayerPrefs.GetString("SaveAppconFig"));
 		Assert.Equal("Gold", BaseGameController.appConfig.gameConFig.Currency);
-		Assert.Contains(Play.Server.Requests, r => r.StartsWith("http 0=50&"));
+		Assert.Contains(Play.Requests(), r => r.StartsWith("http 0=50&"));
 		Assert.Empty(Play.Errors());
 	}
 
@@ -80,7 +80,7 @@ public class StartTests
 		BaseGameController.appConfig.gameConFig = new GameConfig();
 		Splash(out Slider slider, out Text percent);
 		Assert.True(Play.Until(() => Asked("LoginScene"), 5));
-		Assert.DoesNotContain(Play.Server.Requests, r => r.StartsWith("http"));
+		Assert.DoesNotContain(Play.Requests(), r => r.StartsWith("http"));
 	}
 
 	[Fact]

@@ -12,7 +12,7 @@ public class TienLenTests
 
 	static void R(string json) { Play.Reply(json.Replace('\'', '"')); }
 
-	static GameObject Seat(GameObject t, int i, bool phom = false)
+	internal static GameObject Seat(GameObject t, int i, bool phom = false)
 	{
 		GameObject s = Play.Obj("Seat" + i, t);
 		GameObject O(string n) { return Play.Obj(n, s); }
