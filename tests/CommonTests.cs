@@ -140,7 +140,6 @@ public class CommonTests
 		Play.Run(1.2f);
 		Assert.Equal(new[] { "http://127.0.0.1/help", "tel://1900", "fb://page/000000000000000", "https://www.facebook.com/examplefanpage/" }, StandIn.OpenedUrls);
 		Assert.Empty(Play.Errors());
-		// ProfileControll and ShopController read fields of their full prefabs: only the opening is checked.
 		c.OutGameAction(10);
 		Assert.Equal("PopupProfile(Clone)", c.currentPopup.transform.parent.name);
 		BaseGameController.ListShop.Add(new ShopModel { Type = 2 });
@@ -150,6 +149,7 @@ public class CommonTests
 		StandIn.Frame();
 		Assert.Equal(new[] { "LuckySpinScene" }, StandIn.ScenesLoaded);
 		Assert.NotNull(Play.Popup("PopUpMoney"));
+		Assert.Empty(Play.Errors());
 	}
 
 	[Fact]
@@ -180,9 +180,10 @@ public class CommonTests
 		StandIn.Frame();
 		Assert.True(taiXiu == null);
 		// With the popup open, 59 for Tai Xiu and 91 go to its controller, not to MatchManager or a scene.
-		Play.Reply("{\"0\":59,\"9\":1,\"v\":18}");
+		Play.Reply("{\"0\":59,\"9\":1,\"v\":18,\"8\":\"tx9\"}");
 		Play.Reply("{\"0\":91,\"9\":1,\"5\":900,\"6\":800}");
 		Play.Run(0.5f);
+		Assert.Equal("tx9", Play.Get(Play.Popup("PopupTaiXiu").GetComponent<CanvasManager>().Dialog.GetComponent<TaiXiuPopupController>(), "matchID"));
 		Assert.Null(GlobalData.matchManager);
 		Assert.Empty(StandIn.ScenesLoaded);
 		Assert.NotNull(Play.Popup("PopupTaiXiu"));
