@@ -59,11 +59,7 @@ public class CashOutController : MonoBehaviour
 			case 25:
 				if (response["5"] != null)
 				{
-					BaseGameController.myPlayer.Money = long.Parse(response["5"].ToString());
-					if (BaseGameController.topController.PlayerUI != null)
-					{
-						BaseGameController.topController.PlayerUI.GetComponent<OutGamePlayerController>().UpdatePlayerMoney(BaseGameController.myPlayer);
-					}
+					OutGamePlayerController.SetMyMoney(long.Parse(response["5"].ToString()));
 				}
 				BaseGameController.topController.showNotificationmsg(response["2"].ToString());
 				break;

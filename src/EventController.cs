@@ -13,11 +13,7 @@ public class EventController : MonoBehaviour
 				BaseGameController.topController.showNotificationmsg(response["2"].ToString());
 				break;
 			case 74:
-				BaseGameController.myPlayer.Money = long.Parse(response["5"].ToString());
-				if (BaseGameController.topController.PlayerUI != null)
-				{
-					BaseGameController.topController.PlayerUI.GetComponent<OutGamePlayerController>().UpdatePlayerMoney(BaseGameController.myPlayer);
-				}
+				OutGamePlayerController.SetMyMoney(long.Parse(response["5"].ToString()));
 				BaseGameController.topController.showNotificationmsg(response["2"].ToString());
 				break;
 		}

@@ -44,11 +44,17 @@ public class OnhandCardController : MonoBehaviour
 		ClearOnHandCard();
 		foreach (int code in Codes(cards))
 		{
-			GameObject card = CreateCard(code, centerCard.transform.position, transform);
-			card.GetComponent<Button>().onClick.AddListener(() => SelectCard(card));
-			ListCard.Add(card);
+			AddCard(code, centerCard.transform.position);
 		}
 		StartCoroutine(Deal());
+	}
+
+	/// <summary>A card of the local player's hand, selected by a click.</summary>
+	void AddCard(int code, Vector3 position)
+	{
+		GameObject card = CreateCard(code, position, transform);
+		card.GetComponent<Button>().onClick.AddListener(() => SelectCard(card));
+		ListCard.Add(card);
 	}
 
 	IEnumerator Deal()
@@ -171,9 +177,7 @@ public class OnhandCardController : MonoBehaviour
 		}
 		foreach (string code in cards.Where(code => !ListCard.Exists(c => c.name == code)))
 		{
-			GameObject card = CreateCard(int.Parse(code), transform.position, transform);
-			card.GetComponent<Button>().onClick.AddListener(() => SelectCard(card));
-			ListCard.Add(card);
+			AddCard(int.Parse(code), transform.position);
 		}
 		ArrangeCard(0);
 	}

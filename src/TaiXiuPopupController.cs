@@ -123,10 +123,6 @@ public class TaiXiuPopupController : MonoBehaviour
 
 	void SetMoney(IDictionary response)
 	{
-		BaseGameController.myPlayer.Money = long.Parse(response["5"].ToString());
-		if (BaseGameController.topController.PlayerUI != null)
-		{
-			BaseGameController.topController.PlayerUI.GetComponent<OutGamePlayerController>().UpdatePlayerMoney(BaseGameController.myPlayer);
-		}
+		OutGamePlayerController.SetMyMoney(long.Parse(response["5"].ToString()));
 	}
 }
