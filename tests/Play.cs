@@ -53,7 +53,10 @@ static class Play
 	/// <summary>The server stand-in answers command N with this JSON (an object, or an array of replies).</summary>
 	public static void Answer(int command, string json)
 	{
-		File.WriteAllText(Path.Combine(replies, command + ".json"), json);
+		// Written aside and moved in whole: the server's threads may be reading the file this moment.
+		string file = Path.Combine(replies, command + ".json");
+		File.WriteAllText(file + ".tmp", json);
+		File.Move(file + ".tmp", file, true);
 	}
 
 	/// <summary>A reply as the receive thread queues it, for BaseGameController.Update to hand on.</summary>
@@ -100,22 +103,17 @@ static class Play
 
 	public static void Set(object target, string field, object value)
 	{
-		for (Type t = target.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null) { f.SetValue(target, value); return; }
-		}
-		throw new ArgumentException(target.GetType().Name + " has no field " + field);
+		Field(target, field).SetValue(target, value);
 	}
 
 	public static object Get(object target, string field)
 	{
-		for (Type t = target.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null) return f.GetValue(target);
-		}
-		throw new ArgumentException(target.GetType().Name + " has no field " + field);
+		return Field(target, field).GetValue(target);
+	}
+
+	static FieldInfo Field(object target, string field)
+	{
+		return StandIn.Field(target, field) ?? throw new ArgumentException(target.GetType().Name + " has no field " + field);
 	}
 
 	/// <summary>Runs frames until the condition holds; false after maxSeconds of simulated time.</summary>

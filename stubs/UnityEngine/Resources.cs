@@ -119,14 +119,11 @@ namespace UnityEngine
 
 		static void Set(object target, string name, JsonElement v, GameObject root, string prefab)
 		{
-			for (Type t = target.GetType(); t != null; t = t.BaseType)
+			FieldInfo f = StandIn.Field(target, name);
+			if (f != null)
 			{
-				FieldInfo f = t.GetField(name, Members);
-				if (f != null)
-				{
-					f.SetValue(target, Value(v, f.FieldType, root, prefab));
-					return;
-				}
+				f.SetValue(target, Value(v, f.FieldType, root, prefab));
+				return;
 			}
 			for (Type t = target.GetType(); t != null; t = t.BaseType)
 			{

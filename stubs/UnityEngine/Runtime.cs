@@ -178,6 +178,15 @@ namespace UnityEngine
 			catch (Exception e) { Error(e); }
 		}
 
+		/// <summary>A serialized field by name, private or inherited, as the Inspector sets it; null when none.</summary>
+		public static FieldInfo Field(object target, string name)
+		{
+			FieldInfo f = null;
+			for (Type t = target.GetType(); t != null && f == null; t = t.BaseType)
+				f = t.GetField(name, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			return f;
+		}
+
 		/// <summary>The host's look into the world: the first active object of that name, or null.</summary>
 		public static GameObject Find(string name)
 		{
