@@ -34,7 +34,8 @@ public class DialogManager : MonoBehaviour
 		contentText.text = text;
 	}
 
-	/// <summary>Hides the dialog and destroys its popup once the hide has played.</summary>
+	/// <summary>Hides the dialog, then deactivates its popup (the CanvasManager object), which can open
+	/// again; callers that want the popup gone destroy it.</summary>
 	public void CloseAction()
 	{
 		showDialog(false);
@@ -43,6 +44,6 @@ public class DialogManager : MonoBehaviour
 		{
 			popup = popup.parent;
 		}
-		Destroy(popup.gameObject, 0.3f);
+		popup.gameObject.SetActive(false);
 	}
 }

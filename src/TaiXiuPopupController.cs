@@ -27,7 +27,14 @@ public class TaiXiuPopupController : MonoBehaviour
 
 	void Start()
 	{
+		Timer.myMultiDelegate = AskMatchInfo;
 		UDPConnection.getInstance().sendRequest(RequestDataModel.JoinGameTaiXiu(false, matchID, 18, "0"));
+	}
+
+	/// <summary>When the countdown ends, asks for the round's info (48).</summary>
+	void AskMatchInfo()
+	{
+		UDPConnection.getInstance().sendRequest(RequestDataModel.TaiXiuMatchInfo(matchID));
 	}
 
 	/// <summary>Pot 1 bets the typed amount on Tai, any other pot on Xiu.</summary>

@@ -97,11 +97,14 @@ public class MiniGameTests
 		Assert.True(Play.Until(() => pot.text == "2.5K"));
 		Assert.Equal(new object[] { "18", 1L }, new[] { "a", "d" }.Select(k => Play.Sent(59).Single()[k]));
 		Assert.Equal("30", ((CounterLabel)Play.Get(popup, "Timer")).CounterTime.text);
+		// When the countdown ends, the popup asks for its round's info.
+		Play.Run(30.5f);
+		Assert.Equal("900", Play.Sent(48).Single()["8"]);
 
 		((InputField)Play.Get(popup, "BetMoney")).text = "500";
-		popup.BetAction(1);
+		StandIn.Click(popup.transform.Find("BtnTai").gameObject);
 		((InputField)Play.Get(popup, "BetMoney")).text = "300";
-		popup.BetAction(2);
+		StandIn.Click(popup.transform.Find("BtnXiu").gameObject);
 		Assert.True(Play.Until(() => Play.Sent(17).Length == 2));
 		Assert.Equal(new[] { "900|500", "900|-300" }, Play.Sent(17).Select(d => d["8"] + "|" + d["a"]));
 		Play.Reply("{\"0\":17,\"9\":1,\"6\":500,\"5\":9500}");
@@ -109,7 +112,7 @@ public class MiniGameTests
 		Assert.True(Play.Until(() => BaseGameController.myPlayer.Money == 9200));
 		Assert.Equal("300", ((Text)Play.Get(popup, "BetXiu")).text);
 
-		popup.HistoryAction();
+		StandIn.Click(popup.transform.Find("BtnHistory").gameObject);
 		GameObject list = (GameObject)Play.Get(popup, "HistoryList");
 		Assert.True(Play.Until(() => list.transform.childCount == 2));
 		HistoryTxComponent[] rows = list.GetComponentsInChildren<HistoryTxComponent>();
@@ -118,8 +121,8 @@ public class MiniGameTests
 
 		Play.Reply("{\"0\":91,\"9\":1,\"5\":9700}");
 		Assert.True(Play.Until(() => BaseGameController.myPlayer.Money == 9700));
-		popup.QuitAction();
-		Assert.True(Play.Until(() => BaseGameController.PopupTaiXiu == null));
+		StandIn.Click(popup.transform.Find("BtnQuit").gameObject);
+		Assert.True(Play.Until(() => !BaseGameController.PopupTaiXiu.activeSelf));
 		Assert.Equal("900", Play.Sent(6).Single()["8"]);
 		Assert.Empty(Play.Errors());
 	}

@@ -44,6 +44,7 @@ static class Play
 			server.Log = line => { };
 		}
 		foreach (string file in Directory.GetFiles(replies)) File.Delete(file);
+		Settle();
 		lock (server.Requests) server.Requests.Clear();
 		UDPConnection.Host = "127.0.0.1";
 		UDPConnection.Port = server.UdpPort;
@@ -74,16 +75,21 @@ static class Play
 	/// <summary>The requests the server stand-in got with command N ("0"), as dictionaries.</summary>
 	public static IDictionary[] Sent(int command)
 	{
-		// Datagrams may still be on their way to the server's thread: wait until its count holds still.
+		Settle();
+		lock (server.Requests)
+			return server.Requests.Where(r => r.StartsWith("udp "))
+				.Select(r => (IDictionary)MiniJSON.Json.Deserialize(r.Substring(4)))
+				.Where(d => d != null && d["0"] != null && d["0"].ToString() == command.ToString()).ToArray();
+	}
+
+	// Datagrams may still be on their way to the server's thread: wait until its count holds still.
+	static void Settle()
+	{
 		for (int seen = -1, i = 0; i < 50 && seen != server.Requests.Count; i++)
 		{
 			seen = server.Requests.Count;
 			System.Threading.Thread.Sleep(2);
 		}
-		lock (server.Requests)
-			return server.Requests.Where(r => r.StartsWith("udp "))
-				.Select(r => (IDictionary)MiniJSON.Json.Deserialize(r.Substring(4)))
-				.Where(d => d != null && d["0"] != null && d["0"].ToString() == command.ToString()).ToArray();
 	}
 
 	public static GameObject Obj(string name, GameObject parent = null)

@@ -116,8 +116,11 @@ public class RoomTests
 		Assert.True(Play.Until(() => StandIn.Find("Detail") != null && StandIn.Find("Detail").transform.Find("Players").GetComponent<Text>().text == "an - 1,500\n"));
 		GameObject detail = StandIn.Find("Detail");
 		detail.GetComponent<DetailMatchComponent>().CancelAction();
-		Assert.True(Play.Until(() => Play.Requests().Count(r => r.StartsWith("http 0=30&")) == 2 && detail == null));
+		Assert.True(Play.Until(() => Play.Requests().Count(r => r.StartsWith("http 0=30&")) == 2 && !detail.activeInHierarchy));
 		Assert.Contains("http 0=32&a=8&8=12", Play.Requests());
+		// The closed detail opens again for the next match.
+		StandIn.Click(Cells(list)[1].gameObject);
+		Assert.True(Play.Until(() => StandIn.Find("Detail") == detail));
 		Assert.Empty(Play.Errors());
 	}
 

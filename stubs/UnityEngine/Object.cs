@@ -91,7 +91,12 @@ namespace UnityEngine
 		static object Remap(object v, Dictionary<Object, Object> map)
 		{
 			if (v is Object o) return map.TryGetValue(o, out Object m) ? m : o;
-			if (v is Events.UnityEventBase) return Activator.CreateInstance(v.GetType());
+			if (v is Events.UnityEventBase e)
+			{
+				var r = (Events.UnityEventBase)Activator.CreateInstance(v.GetType());
+				foreach (var (target, method, argument) in e.persistent) r.persistent.Add(((Object)Remap(target, map), method, Remap(argument, map)));
+				return r;
+			}
 			if (v is Array a && a.Rank == 1)
 			{
 				var r = (Array)a.Clone();

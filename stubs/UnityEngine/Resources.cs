@@ -148,6 +148,22 @@ namespace UnityEngine
 				return found ?? throw new Exception("Prefab " + prefab + ": no " + t.Name + " at '" + path + "'");
 			}
 			if (typeof(Object).IsAssignableFrom(t)) return Resources.Load(v.GetString(), t);
+			if (typeof(Events.UnityEventBase).IsAssignableFrom(t))
+			{
+				// Stored listeners: [{ "target": path, "type": component, "method": name, "argument": at most one }].
+				var e = (Events.UnityEventBase)Activator.CreateInstance(t);
+				foreach (JsonElement call in v.EnumerateArray())
+				{
+					string type = call.GetProperty("type").GetString(), name = call.GetProperty("method").GetString();
+					Type target = FindType(type) ?? throw new Exception("Prefab " + prefab + ": unknown component type '" + type + "'");
+					bool fixedArgument = call.TryGetProperty("argument", out JsonElement argument);
+					MethodInfo method = target.GetMethods().FirstOrDefault(m => m.Name == name && m.GetParameters().Length == (fixedArgument ? 1 : 0))
+						?? throw new Exception("Prefab " + prefab + ": " + type + " has no public " + name + (fixedArgument ? " with one argument" : "()"));
+					e.persistent.Add(((Object)Value(call.GetProperty("target"), target, root, prefab), method,
+						fixedArgument ? Value(argument, method.GetParameters()[0].ParameterType, root, prefab) : null));
+				}
+				return e;
+			}
 			if (t.IsArray)
 			{
 				Array array = Array.CreateInstance(t.GetElementType(), v.GetArrayLength());

@@ -1,5 +1,7 @@
 // Stands in for Unity: UnityEvent, uGUI and the event system, Canvas, Camera, CanvasGroup, Animator, AudioSource.
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -10,6 +12,17 @@ namespace UnityEngine.Events
 
 	public abstract class UnityEventBase
 	{
+		// The listeners a prefab stores (Unity's persistent calls): target, method, its fixed argument.
+		// They run before the runtime ones; Instantiate copies them with the target and argument remapped.
+		internal readonly List<(Object target, MethodInfo method, object argument)> persistent = new List<(Object, MethodInfo, object)>();
+
+		internal void InvokePersistent()
+		{
+			foreach (var (target, method, argument) in persistent.ToArray())
+				if (target != null)
+					try { method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { argument }); }
+					catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+		}
 	}
 
 	public class UnityEvent : UnityEventBase
@@ -18,7 +31,11 @@ namespace UnityEngine.Events
 		public void AddListener(UnityAction call) { calls.Add(call); }
 		public void RemoveListener(UnityAction call) { calls.Remove(call); }
 		public void RemoveAllListeners() { calls.Clear(); }
-		public void Invoke() { foreach (UnityAction call in calls.ToArray()) call(); }
+		public void Invoke()
+		{
+			InvokePersistent();
+			foreach (UnityAction call in calls.ToArray()) call();
+		}
 	}
 
 	public class UnityEvent<T0> : UnityEventBase
@@ -27,7 +44,11 @@ namespace UnityEngine.Events
 		public void AddListener(UnityAction<T0> call) { calls.Add(call); }
 		public void RemoveListener(UnityAction<T0> call) { calls.Remove(call); }
 		public void RemoveAllListeners() { calls.Clear(); }
-		public void Invoke(T0 arg0) { foreach (UnityAction<T0> call in calls.ToArray()) call(arg0); }
+		public void Invoke(T0 arg0)
+		{
+			InvokePersistent();
+			foreach (UnityAction<T0> call in calls.ToArray()) call(arg0);
+		}
 	}
 }
 
