@@ -9,7 +9,9 @@ using UnityEngine.UI;
 public abstract class CardBaseGame : BaseGameController
 {
     protected MatchManager _MatchManager;
+    [SerializeField]
     private GameObject notification;
+    [SerializeField]
     private GameObject LoadingIngame;
 
     protected bool isPlaying;

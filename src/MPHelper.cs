@@ -41,9 +41,10 @@ public static class MPHelper
 		double[] sizes = { 1e9, 1e6, 1e3 };
 		for (int i = 0; i < sizes.Length; i++)
 		{
-			if (System.Math.Abs(money) >= sizes[i])
+			double shown = System.Math.Round(money / sizes[i], 1, System.MidpointRounding.AwayFromZero);
+			if (System.Math.Abs(shown) >= 1)
 			{
-				return System.Math.Round(money / sizes[i], 1).ToString("0.#", CultureInfo.InvariantCulture) + units[i];
+				return shown.ToString("0.#", CultureInfo.InvariantCulture) + units[i];
 			}
 		}
 		return money.ToString("0", CultureInfo.InvariantCulture);

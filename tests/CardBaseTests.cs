@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Job 11: the card table base (CardBaseGame), library-style, through a minimal table of the test's own.</summary>
@@ -37,7 +38,14 @@ public class CardBaseTests
 		BaseGameController.myPlayer = new UserModel { Uid = 11, UserName = "me" };
 		BaseGameController.appConfig.gameID = 8;
 		BaseGameController.ListShop.Add(new ShopModel());
-		StandIn.RegisterScene("TienLen", () => table = Play.Add<Table>(Play.Obj("Table")));
+		StandIn.RegisterScene("TienLen", () =>
+		{
+			// The scene sets the table's notice template and in-game loading popup.
+			GameObject scene = Play.Obj("Table"), notice = Play.Obj("Notice", scene);
+			notice.SetActive(false);
+			Play.Add<NotificationController>(notice, "contentText", Play.Add<Text>(Play.Obj("Text", notice)));
+			table = Play.Add<Table>(scene, "notification", notice, "LoadingIngame", Object.Instantiate(Resources.Load<GameObject>("Popups/PopUpLoading")));
+		});
 		Play.Add<BaseGameController>(Play.Obj("Room"));
 		R(reply);
 		Assert.True(Play.Until(() => table != null && table.Ready));
@@ -75,6 +83,10 @@ public class CardBaseTests
 		Assert.True(Play.Until(() => Play.Sent(6).Length == 1));
 		Assert.Equal(new[] { "77", "77", "77" }, new[] { 61, 62, 6 }.Select(c => Play.Sent(c).Single()["8"].ToString()));
 		Assert.Equal("Thoát game...", BaseGameController.popupLoading.GetComponent<LoadingController>().Content.text);
+		table.ShowNotificatonOnGame("Hết lượt");
+		table.ShowProgressLoadingIngame("Đang tải");
+		Assert.Equal("Hết lượt", StandIn.Find("Notice(Clone)").GetComponentInChildren<Text>().text);
+		Assert.True(Play.Said("Đang tải"));
 		Assert.Empty(Play.Errors());
 	}
 }

@@ -156,8 +156,7 @@ public class HomeTests
 		Assert.Same(home.PopupInvited, Play.Popup("Popup Invited Play"));
 		InvitedCellComponent[] rows = Rows();
 		Assert.Equal(("m8", "an mời bạn"), (((Text)Play.Get(rows[1], "TxtMatchID")).text, ((Text)Play.Get(rows[1], "Txtcontent")).text));
-		rows[0].AgreeAction();
-		rows[1].AgreeAction();
+		foreach (InvitedCellComponent row in rows) StandIn.Click(row.transform.Find("BtnAgree").gameObject);
 		Assert.Equal("Đang tải dữ liệu ...", BaseGameController.popupLoading.GetComponent<LoadingController>().Content.text);
 		Assert.True(Play.Until(() => Play.Sent(59).Length == 2));
 		Assert.Equal(new object[] { "m4", "4", 1L, "m8", "8", 1L }, Play.Sent(59).SelectMany(r => new[] { r["8"], r["d"], r["c"] }));
@@ -166,15 +165,14 @@ public class HomeTests
 		Toggle toggle = (Toggle)Play.Get(invited, "_toggleShowPopup");
 		Assert.False(toggle.isOn);
 		StandIn.Click(toggle.gameObject);
-		invited.DisableShowPopupInvited(toggle);
 		Assert.False(BaseGameController.appConfig.Invited);
 		Play.Reply(Invite(8, "m9"));
 		Play.Run(0.5f);
 		Assert.Equal(2, Rows().Length);
-		rows[0].CancelAction();
+		StandIn.Click(rows[0].transform.Find("BtnCancel").gameObject);
 		Play.Run(0.6f);
 		Assert.True(home.PopupInvited.GetComponent<CanvasManager>().Dialog.activeSelf);
-		rows[1].CancelAction();
+		StandIn.Click(rows[1].transform.Find("BtnCancel").gameObject);
 		Play.Run(0.6f);
 		Assert.True(home.PopupInvited == null);
 		Play.Reply(Invite(8, "m9"));

@@ -271,6 +271,12 @@ public class MiniPokerTests
 		Assert.Equal(new[] { "09:00|1,000|an|500,000" }, Rows(list("ListHuThuongUI")));
 		Play.Run(1);
 		Assert.Equal(new[] { 1, 1, 1 }, new[] { Http(93), Http(16), Http(23) });
+		// Closed, the popup opens again.
+		s.Dialog.GetComponent<DialogManager>().CloseAction();
+		Play.Run(0.5f);
+		Assert.False(s.Top.activeSelf);
+		s.Game.TopUserAction();
+		Assert.True(s.Top.activeSelf && s.Dialog.activeSelf);
 		Assert.Empty(Play.Errors());
 	}
 }

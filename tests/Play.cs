@@ -103,7 +103,12 @@ static class Play
 	public static T Add<T>(GameObject go, params object[] fields) where T : Component
 	{
 		T component = go.AddComponent<T>();
-		for (int i = 0; i < fields.Length; i += 2) Set(component, (string)fields[i], fields[i + 1]);
+		for (int i = 0; i < fields.Length; i += 2)
+		{
+			FieldInfo f = Field(component, (string)fields[i]);
+			if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) throw new ArgumentException(typeof(T).Name + "." + f.Name + " is not serialized");
+			f.SetValue(component, fields[i + 1]);
+		}
 		return component;
 	}
 

@@ -15,8 +15,14 @@ public class WidgetTests
 		Play.Begin();
 		BaseGameController.appConfig.gameConFig = new GameConfig { Currency = "Gold" };
 		Text cell = T(), name = T(), rate = T(), chip = T(), time = T(), bet = T(), winner = T(), win = T(), the = T(), menhGia = T(), money = T(), exp = T();
-		Play.Add<TableCellItemController>(Play.Obj("Cell"), "Money", cell).LoadDataMatch(new RoomCellModel { Money = 1500 });
+		var level = Play.Add<TableCellItemController>(Play.Obj("Cell"), "Money", cell);
+		level.LoadDataMatch(new RoomCellModel { Money = 1500 });
 		Assert.Equal("1.5K", cell.text);
+		// Rounded before the unit is chosen, halves up.
+		level.LoadDataMatch(new RoomCellModel { Money = 999999 });
+		Assert.Equal("1M", cell.text);
+		level.LoadDataMatch(new RoomCellModel { Money = 1250 });
+		Assert.Equal("1.3K", cell.text);
 		var price = Play.Add<MiniPokerPriceComponent>(Play.Obj("Price"), "namePrice", name, "rate", rate);
 		price.setData(new MiniPokerPriceModel { name = "Thung", rate = 50 });
 		Assert.Equal(("Thung", "x50"), (name.text, rate.text));
