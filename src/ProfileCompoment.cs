@@ -24,4 +24,9 @@ public class ProfileCompoment : MonoBehaviour
 		txtMoney.text = MPHelper.FormatGameMoney(profile.Money);
 		txtVipPoint.text = VP;
 	}
+
+	public void KickAction()
+	{
+		UDPConnection.getInstance().sendRequest(RequestDataModel.KickOutAction(_matchID, int.Parse(txtUid.text)));
+	}
 }

@@ -221,6 +221,15 @@ public class RequestDataModel
 		return jSONObject;
 	}
 
+	public static JSONObject KickOutAction(string matchID, int uid)
+	{
+		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
+		jSONObject.AddField("0", 63);
+		jSONObject.AddField("8", matchID);
+		jSONObject.AddField("3", uid);
+		return jSONObject;
+	}
+
 	public static JSONObject StartMatchAction(string matchID)
 	{
 		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);

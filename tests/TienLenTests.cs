@@ -199,6 +199,9 @@ public class TienLenTests
 		R("{'0':67,'9':1,'3':12,'4':'binh','5':700}");
 		Assert.True(Play.Until(() => Play.Popup("PopupUserProfile") != null));
 		Assert.True(Play.Popup("PopupUserProfile").transform.Find("Dialog/BtnKick").gameObject.activeSelf);
+		StandIn.Click(Play.Popup("PopupUserProfile").transform.Find("Dialog/BtnKick").gameObject);
+		Assert.True(Play.Until(() => Play.Sent(63).Length == 1));
+		Assert.Equal(("77", "12"), (Play.Sent(63)[0]["8"].ToString(), Play.Sent(63)[0]["3"].ToString()));
 		R("{'0':8,'9':1,'a':2}");
 		Assert.True(Play.Until(() => StandIn.Find("Time") != null));
 		Assert.Equal("2", StandIn.Find("Time").GetComponent<Text>().text);
