@@ -41,6 +41,12 @@ public class ShopTests
 		Assert.True(Child(popup, "Dialog/Thecao").activeSelf);
 		ItemMenhGia item = Child(popup, "Dialog/Thecao/MenhGiaGroup/List").GetComponentInChildren<ItemMenhGia>();
 		Assert.Equal("10,000 VNĐ|110,000 Gold", item.the.text + "|" + item.menhGia.text);
+		StandIn.Click(Child(popup, "Dialog/Thecao/BtnMenhGia"));
+		Assert.False(Child(popup, "Dialog/Thecao/MenhGiaGroup").activeSelf);
+		StandIn.Click(shop.SMS.gameObject);
+		Assert.Equal(new[] { false, true, false, true }, new[] { "Tabs/SMS/Background", "Tabs/Card/Background", "Thecao", "ChuY" }.Select(p => Child(popup, "Dialog/" + p).activeSelf));
+		StandIn.Click(shop.Card.gameObject);
+		Assert.True(Child(popup, "Dialog/Thecao").activeSelf && !shop.SMS.isOn);
 		shop = Open(Play.Host(), Sms, Iap);
 		Assert.True(shop.IAP.isOn);
 		Assert.False(shop.Card.gameObject.activeSelf);
@@ -49,6 +55,7 @@ public class ShopTests
 		shop = Open(Play.Host(), Sms);
 		Assert.True(shop.SMS.isOn);
 		Assert.True(Child(shop.gameObject, "Dialog/ChuY").activeSelf);
+		Assert.Empty(Play.Errors());
 	}
 
 	[Fact]
@@ -56,10 +63,9 @@ public class ShopTests
 	{
 		BaseGameController host = Play.Host();
 		ShopController shop = Open(host, Card);
-		StandIn.Click(Child(shop.gameObject, "Dialog/Thecao"));
-		shop.SelectItemList(2);
+		StandIn.Click(Child(shop.gameObject, "Dialog/Thecao/MenhGiaGroup/List").GetComponentInChildren<ItemMenhGia>().gameObject);
 		MoneyController card = Play.Popup("PopUpCard").GetComponent<MoneyController>();
-		card.SelectTap(3);
+		StandIn.Click(card.transform.Find("Dialog/Vina").gameObject);
 		GameObject nap = card.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn2;
 		card.TxtSerial.text = "S1";
 		StandIn.Click(nap);
@@ -106,18 +112,23 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void SelectCardOutlinesTheNetworkAndClosingClearsTheSerialPopup()
+	public void ANetworkPressOutlinesItsSerialPopupSendsItsCardAndClosingClearsIt()
 	{
 		ShopController shop = Open(Play.Host(), Card);
 		GameObject popup = shop.gameObject;
-		shop.SelectCard(2);
+		StandIn.Click(Child(popup, "Dialog/Thecao/Mobi"));
 		Assert.Equal("Nạp Thẻ Mobiphone", Child(popup, "Dialog/PopupSeri/Title").GetComponent<Text>().text);
 		Assert.Equal(new[] { false, true, false }, new[] { "Viettel", "Mobi", "Vina" }.Select(b => Child(popup, "Dialog/Thecao/" + b).GetComponent<Outline>().enabled));
 		Assert.True(Child(popup, "Dialog/PopupSeri").activeSelf);
+		Child(popup, "Dialog/PopupSeri/Card").GetComponent<InputField>().text = "P1";
 		Child(popup, "Dialog/PopupSeri/Serial").GetComponent<InputField>().text = "S1";
-		shop.ClosePopupSeriAction();
+		StandIn.Click(Child(popup, "Dialog/PopupSeri/BtnNap"));
+		Assert.True(Play.Until(() => Play.Sent(69).Length == 1));
+		Assert.Equal("S1|P1|2", Play.Sent(69)[0]["serial"] + "|" + Play.Sent(69)[0]["pin"] + "|" + Play.Sent(69)[0]["type"]);
+		StandIn.Click(Child(popup, "Dialog/PopupSeri/BtnClose"));
 		Assert.False(Child(popup, "Dialog/PopupSeri").activeSelf);
 		Assert.False(Child(popup, "Dialog/Thecao/Mobi").GetComponent<Outline>().enabled);
 		Assert.Equal("", Child(popup, "Dialog/PopupSeri/Serial").GetComponent<InputField>().text);
+		Assert.Empty(Play.Errors());
 	}
 }
