@@ -18,29 +18,32 @@ public class TransferTests
 	public void ATransferIsCheckedThenConfirmedByItsOtpAndUpdatesTheBalance()
 	{
 		MoveMoneyController transfer = Open(Play.Host());
-		transfer.SeclectVerifile();
+		StandIn.Click(StandIn.Find("BtnVerify"));
 		Assert.True(Play.Said("Số điện thoại không được để trống."));
 		transfer.MobileNumber.text = "0912345678";
 		transfer.NguoiNhan.text = "binh";
-		transfer.SeclectVerifile();
+		StandIn.Click(StandIn.Find("BtnVerify"));
 		Assert.True(Play.Said("Người nhận và số tiền chuyển không được để trống."));
 		Play.Answer(20, "{\"0\":20,\"9\":1,\"s\":1,\"6\":500,\"5\":1000,\"f\":10,\"o\":\"4321\"}");
 		transfer.SoTienChuyen.text = "500";
-		transfer.SeclectVerifile();
+		StandIn.Click(StandIn.Find("BtnVerify"));
 		Assert.True(Play.Until(() => Field<Text>(transfer, "IdOTP1").text == "4321"));
 		Assert.Equal("SetTrigger(Toggle)", Field<GameObject>(transfer, "OTP").GetComponent<Animator>().Calls[0]);
 		Assert.Equal("binh|500|10|1,000", string.Join("|", new[] { "NguoiNhanTien", "SoTienDaChuyen", "PhiGD", "SoDuHienTai" }.Select(f => Field<Text>(transfer, f).text)));
 		transfer.IdOTP2.text = "1111";
-		transfer.SeclectComplete();
+		StandIn.Click(StandIn.Find("BtnComplete"));
 		Assert.True(Field<GameObject>(transfer, "ImgFalse").activeSelf);
+		StandIn.Click(StandIn.Find("BtnBack"));
+		Assert.False(Field<GameObject>(transfer, "ImgFalse").activeSelf);
+		Assert.Equal("", transfer.MobileNumber.text + transfer.IdOTP2.text);
 		Play.Answer(20, "{\"0\":20,\"9\":1,\"s\":2,\"5\":490,\"2\":\"Chuyển thành công\"}");
 		transfer.IdOTP2.text = "4321";
-		transfer.SeclectComplete();
+		StandIn.Click(StandIn.Find("BtnComplete"));
 		Assert.True(Play.Until(() => Play.Said("Chuyển thành công") && Play.Money == "490"));
 		System.Collections.IDictionary step2 = Play.Sent(20)[1];
 		Assert.Equal("2|4321|binh|500", step2["s"] + "|" + step2["o"] + "|" + step2["d"] + "|" + step2["6"]);
 		Assert.False(Field<GameObject>(transfer, "ImgFalse").activeSelf);
-		Assert.Equal(2, Field<GameObject>(transfer, "Info").GetComponent<Animator>().Calls.Count);
+		Assert.Equal(3, Field<GameObject>(transfer, "Info").GetComponent<Animator>().Calls.Count);
 		Assert.Empty(Play.Errors());
 	}
 
@@ -50,14 +53,14 @@ public class TransferTests
 		MoveMoneyController transfer = Open(Play.Host());
 		Play.Answer(22, "{\"0\":22,\"9\":1,\"l\":[{\"t\":\"01/01 10:00\",\"4\":\"binh\",\"6\":-500,\"n\":\"quà\"}]}");
 		StandIn.Click(StandIn.Find("Lich Su Giao Dich"));
-		transfer.SelectTap(3);
 		Assert.True(Play.Until(() => StandIn.FindAll<HisMoneyCellComponent>().Count == 1));
 		HisMoneyCellComponent his = StandIn.FindAll<HisMoneyCellComponent>()[0];
 		Assert.Equal("01/01 10:00|binh|-500|quà", his.txtTime.text + "|" + his.txtName.text + "|" + his.txtMoney.text + "|" + his.txtNote.text);
+		StandIn.Click(StandIn.Find("Chuyen Gem"));
+		Assert.True(Field<GameObject>(transfer, "ChuyenGem").activeSelf && !Field<GameObject>(transfer, "LichSu").activeSelf && transfer.IdTab == 1);
 		Play.Answer(21, "{\"0\":21,\"9\":1,\"l\":[{\"4\":\"daily1\",\"m\":\"0988000111\"}]}");
 		StandIn.Click(StandIn.Find("Dai Ly"));
-		transfer.SelectTap(2);
-		Assert.True(Play.Until(() => StandIn.FindAll<AgencyCellComponent>().Count == 1));
+		Assert.True(Play.Until(() => StandIn.FindAll<AgencyCellComponent>().Count == 1) && transfer.IdTab == 2);
 		AgencyCellComponent agency = StandIn.FindAll<AgencyCellComponent>()[0];
 		StandIn.Click(agency.btnCallPhone.gameObject);
 		StandIn.Click(agency.btnChuyenGem.gameObject);
