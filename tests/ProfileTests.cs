@@ -21,11 +21,7 @@ public class ProfileTests
 
 	static T Field<T>(ProfileControll profile, string name) { return (T)Play.Get(profile, name); }
 
-	static void Tab(ProfileControll profile, string button)
-	{
-		StandIn.Click(StandIn.Find(button));
-		profile.SelectTap(0);
-	}
+	static void Press(ProfileControll profile, string path) { StandIn.Click(profile.transform.Find(path).gameObject); }
 
 	[Fact]
 	public void OpeningLoadsTheProfileAndTheSecurityTabMasksThePhone()
@@ -35,15 +31,20 @@ public class ProfileTests
 		ProfileCompoment view = profile.GetComponentInChildren<ProfileCompoment>();
 		Assert.Equal(new[] { "an", "42", "1,000", "150" }, new[] { view.txtName.text, view.txtUid.text, view.txtMoney.text, view.txtVipPoint.text });
 		Assert.Equal("42", Play.Sent(67)[0]["3"].ToString());
-		Tab(profile, "Button Bao Mat");
+		Press(profile, "Button Bao Mat");
 		GameObject check = Field<GameObject>(profile, "BtnMobileCheck");
 		Assert.Equal("*******678", check.GetComponentInChildren<Text>().text);
 		Assert.Equal("an@mail.vn", Field<InputField>(profile, "Email").text);
 		Assert.True(Field<Toggle>(profile, "Nu").isOn);
+		Play.Answer(67, Profile.Replace("0912345678", "0911111222"));
+		Press(profile, "Button Thong Tin");
+		Assert.True(Play.Until(() => Model(profile).PhoneNumber == "0911111222"));
+		Press(profile, "Button Bao Mat");
+		Assert.Equal("*******222", check.GetComponentInChildren<Text>().text);
 		Play.Answer(67, Profile.Replace("0912345678", ""));
-		Tab(profile, "Button Thong Tin");
+		Press(profile, "Button Thong Tin");
 		Assert.True(Play.Until(() => Model(profile).PhoneNumber == ""));
-		Tab(profile, "Button Bao Mat");
+		Press(profile, "Button Bao Mat");
 		Assert.False(check.activeSelf);
 		Assert.Empty(Play.Errors());
 	}
@@ -53,7 +54,8 @@ public class ProfileTests
 	{
 		BaseGameController host = Play.Host();
 		ProfileControll profile = Open(host);
-		profile.SelectPopupChangePassword();
+		Press(profile, "Button Bao Mat");
+		Press(profile, "BaoMat/BtnChangePassword");
 		ChangePassController form = Play.Dialog<ChangePassController>("PopupChangePassword");
 		void Submit(string old, string pass, string again)
 		{
@@ -81,31 +83,34 @@ public class ProfileTests
 	{
 		BaseGameController host = Play.Host();
 		ProfileControll profile = Open(host);
-		Tab(profile, "Button Bao Mat");
+		Press(profile, "Button Bao Mat");
 		foreach (var (name, max, msg) in new[] { ("Email", 50, "Email phải dưới 50 ký tự."), ("FullName", 100, "Tên đầy đủ phải dưới 100 ký tự"),
 			("CMND", 20, "CMTND phải dưới 20 ký tự"), ("Phone", 15, "Số điện thoại  phải dưới 15 ký tự") })
 		{
 			InputField field = Field<InputField>(profile, name);
 			string kept = field.text;
 			field.text = new string('1', max + 1);
-			profile.UpdateInfo();
+			Press(profile, "BaoMat/BtnUpdate");
 			Assert.True(Play.Said(msg));
 			field.text = kept;
 		}
-		profile.UpdateInfo();
+		Press(profile, "BaoMat/Nam");
+		Press(profile, "BaoMat/Nu");
+		Press(profile, "BaoMat/BtnUpdate");
 		Assert.True(Play.Until(() => Play.Sent(68).Length == 1));
 		System.Collections.IDictionary sent = Play.Sent(68)[0];
 		Assert.Equal("An|an@mail.vn|0912345678|123|1", string.Join("|", "abcdg".Select(k => sent[k.ToString()])));
-		profile.showPopupCheckMobile();
+		Press(profile, "BtnMobileCheck");
 		Field<InputField>(profile, "txtNewPhone").text = "0987654321";
 		Field<InputField>(profile, "txtOldPhone").text = "0900000000";
-		profile.CheckOldMobilePhone();
+		Press(profile, "PopupCheckMobile/BtnCheck");
 		Assert.True(Play.Said("Số điện thoại cũ không đúng."));
 		Field<InputField>(profile, "txtOldPhone").text = "0912345678";
-		profile.CheckOldMobilePhone();
+		Press(profile, "PopupCheckMobile/BtnCheck");
 		Assert.Equal("0987654321", Field<InputField>(profile, "Phone").text);
 		Assert.False(Field<GameObject>(profile, "BtnMobileCheck").activeSelf);
 		Assert.False(Field<GameObject>(profile, "popupCheckMobilePhone").activeSelf);
+		Assert.Empty(Play.Errors());
 	}
 
 	[Fact]
@@ -115,7 +120,7 @@ public class ProfileTests
 		ProfileControll profile = Open(host);
 		Play.Answer(28, "{\"0\":28,\"9\":1,\"l\":[{\"id\":5,\"a\":\"Thẻ 10K\",\"c\":100}]}");
 		Play.Answer(29, "{\"0\":29,\"9\":1,\"2\":\"Đổi thành công\",\"5\":2000}");
-		profile.VippointAction();
+		Press(profile, "ThongTin/BtnVipPoint");
 		CashOutController cashOut = Play.Dialog<CashOutController>("PopupDoiVipPoint");
 		Assert.Equal("150", cashOut.txtVipPoint.text);
 		Assert.True(Play.Until(() => cashOut.ListCashOutUI.transform.childCount == 1));
@@ -184,8 +189,8 @@ public class ProfileTests
 		Assert.True(Play.Until(() => StandIn.FindAll<MsgComponet>().Count == 1));
 		MsgComponet msg = StandIn.FindAll<MsgComponet>()[0];
 		Assert.Equal("Chào", ((Text)Play.Get(msg, "Msg")).text);
-		msg.deleteItem();
-		msg.deleteItem();
+		StandIn.Click(msg.gameObject);
+		StandIn.Click(msg.gameObject);
 		Assert.True(Play.Until(() => Play.Sent(75).Length == 2));
 		Assert.Equal("3", Play.Sent(75)[0]["7"].ToString());
 		Assert.Equal(0, BaseGameController.myPlayer.UnreadMsg);
