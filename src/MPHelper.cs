@@ -35,19 +35,18 @@ public static class MPHelper
 		return FormatShort(money);
 	}
 
+	// The unit follows the value's size; only a value that would show as 1000 of a unit moves up one.
 	static string FormatShort(double money)
 	{
-		string[] units = { "B", "M", "K" };
-		double[] sizes = { 1e9, 1e6, 1e3 };
-		for (int i = 0; i < sizes.Length; i++)
+		string[] units = { "", "K", "M", "B" };
+		int i = 0;
+		double shown = System.Math.Round(money, 0, System.MidpointRounding.AwayFromZero);
+		while (i + 1 < units.Length && System.Math.Abs(shown) >= 1000)
 		{
-			double shown = System.Math.Round(money / sizes[i], 1, System.MidpointRounding.AwayFromZero);
-			if (System.Math.Abs(shown) >= 1)
-			{
-				return shown.ToString("0.#", CultureInfo.InvariantCulture) + units[i];
-			}
+			i++;
+			shown = System.Math.Round(money / System.Math.Pow(1000, i), 1, System.MidpointRounding.AwayFromZero);
 		}
-		return money.ToString("0", CultureInfo.InvariantCulture);
+		return shown.ToString("0.#", CultureInfo.InvariantCulture) + units[i];
 	}
 
 	/// <summary>An avatar given as a URL stays; a name becomes the server's avatar URL.</summary>

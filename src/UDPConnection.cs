@@ -69,9 +69,12 @@ public class UDPConnection
 			{
 				bytes = socket.Receive(ref from);
 			}
+			catch (System.Exception) when (socket.Client == null)
+			{
+				return; // closed by disconnectServer: whatever the socket throws then ends the thread quietly
+			}
 			catch (SocketException)
 			{
-				if (socket.Client == null) return;
 				continue;
 			}
 			catch (System.ObjectDisposedException)

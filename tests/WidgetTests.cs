@@ -18,11 +18,14 @@ public class WidgetTests
 		var level = Play.Add<TableCellItemController>(Play.Obj("Cell"), "Money", cell);
 		level.LoadDataMatch(new RoomCellModel { Money = 1500 });
 		Assert.Equal("1.5K", cell.text);
-		// Rounded before the unit is chosen, halves up.
-		level.LoadDataMatch(new RoomCellModel { Money = 999999 });
-		Assert.Equal("1M", cell.text);
-		level.LoadDataMatch(new RoomCellModel { Money = 1250 });
-		Assert.Equal("1.3K", cell.text);
+		// The unit follows the size; only what would show as 1000 of a unit moves up one. Halves round up.
+		var shown = new List<string>();
+		foreach (long m in new long[] { 990000, 999999, 1250, 1000, 999 })
+		{
+			level.LoadDataMatch(new RoomCellModel { Money = m });
+			shown.Add(cell.text);
+		}
+		Assert.Equal(new[] { "990K", "1M", "1.3K", "1K", "999" }, shown);
 		var price = Play.Add<MiniPokerPriceComponent>(Play.Obj("Price"), "namePrice", name, "rate", rate);
 		price.setData(new MiniPokerPriceModel { name = "Thung", rate = 50 });
 		Assert.Equal(("Thung", "x50"), (name.text, rate.text));
