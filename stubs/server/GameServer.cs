@@ -54,7 +54,10 @@ namespace StandInServer
 			string file = Path.Combine(replies, command + ".json");
 			var list = new List<string>();
 			if (command == null || !File.Exists(file)) return list;
-			using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
+			string text;
+			try { text = File.ReadAllText(file); }
+			catch (FileNotFoundException) { return list; } // deleted since File.Exists: no reply, as if it never was
+			using (JsonDocument doc = JsonDocument.Parse(text))
 			{
 				if (doc.RootElement.ValueKind == JsonValueKind.Array)
 					foreach (JsonElement e in doc.RootElement.EnumerateArray()) list.Add(e.GetRawText());
