@@ -18,9 +18,7 @@ public class CashOutModel
 		public void PasterDataInGame (System.Collections.IDictionary response)
 {
 			Id = int.Parse (response ["7"].ToString ());
-			// Parsed as int, so prices beyond int range throw OverflowException despite the long
-			// field.
-			Price = int.Parse (response ["c"].ToString ());
+			Price = long.Parse (response ["c"].ToString ());
 			Name = response ["a"].ToString ();
 			if (response ["b"] != null) {
 				Url = response ["b"].ToString ();
@@ -33,7 +31,7 @@ public class CashOutModel
 		public void PasterDataVipPoint (System.Collections.IDictionary response)
 {
 			Id = int.Parse (response ["id"].ToString ());
-			Price = int.Parse (response ["c"].ToString ());
+			Price = long.Parse (response ["c"].ToString ());
 			Name = response ["a"].ToString ();
 			if (response ["i"] != null) {
 				Url = response ["i"].ToString ();

@@ -34,8 +34,7 @@ public class ItemShopModel {
 
         if (response["a"] != null)
         {
-            // float.Parse uses the current culture, so a comma-decimal locale can misread "1.5".
-            percentRate = float.Parse(response["a"].ToString());
+            percentRate = System.Convert.ToSingle(response["a"], System.Globalization.CultureInfo.InvariantCulture);
       
         }
         if (type == 1)

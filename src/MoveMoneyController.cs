@@ -92,7 +92,7 @@ public class MoveMoneyController : MonoBehaviour
 
     public void SeclectComplete()
     {
-        if (!(IdOTP2.text.Equals(IdOTP1.text)))
+        if (IdOTP2.text.Length == 0)
         {
             ImgFalse.SetActive(true);
         }
@@ -162,7 +162,7 @@ public class MoveMoneyController : MonoBehaviour
         data.AddField("0", (int)MINIGAME_BASE_TYPE.TRANSFER_MONEY);
         data.AddField("d", userName);
         data.AddField("n", note);
-        data.AddField("6", (float)money);
+        data.AddField("6", money.ToString());
         data.AddField("s", 1);
         data.AddField("m", mobileNumber);
         return data;
@@ -181,7 +181,7 @@ public class MoveMoneyController : MonoBehaviour
         data.AddField("0", (int)MINIGAME_BASE_TYPE.TRANSFER_MONEY);
         data.AddField("d", userName);
         data.AddField("n", note);
-        data.AddField("6", (float)money);
+        data.AddField("6", money.ToString());
         data.AddField("o", OTP);
         data.AddField("s", 2);
         return data;
@@ -292,7 +292,7 @@ public class MoveMoneyController : MonoBehaviour
         switch (int.Parse(msgCode))
         {
             case (int)MINIGAME_BASE_TYPE.TOP_GET_AGENCY:
-                Task.Run(() =>
+                UnityMainThreadDispatcher.Instance().Enqueue(() =>
                 {
                     ListAgency.Clear();
 
@@ -358,7 +358,7 @@ public class MoveMoneyController : MonoBehaviour
 
             case (int)MINIGAME_BASE_TYPE.HISTORY_GSTR:
 
-                Task.Run(() =>
+                UnityMainThreadDispatcher.Instance().Enqueue(() =>
                 {
                     ListHis.Clear();
 

@@ -329,14 +329,14 @@ public class ProfileControll : BaseGameController
         switch (int.Parse(eventCode))
         {
             case 67:
-                // The parsing runs off the main thread, and the UI work is queued back onto it
-                // through the dispatcher.
+                // The parsing and the UI work are queued onto the main thread through the
+                // dispatcher, where the tabs also read profileModel.
                 Task.Run(() =>
                 {
                     
-                    profileModel.PasterDataInGame(response);
                     UnityMainThreadDispatcher.Instance().Enqueue(() =>
                     {
+                        profileModel.PasterDataInGame(response);
                         StartCoroutine(LoadProfileUI());
                     });
                 }, 0);

@@ -265,8 +265,10 @@ public class ShopController : MonoBehaviour
 				Invoker = jc.CallStatic<AndroidJavaObject>("instance");
 				Invoker.Call("setContext", currentActivity);
 				Invoker.Call("sendSMS", new string[] { phoneNo, msg});
+				Invoker.Dispose();
 			}
 		}
+		currentActivity.Dispose();
 	}
 
 	void ShopCard ()

@@ -40,7 +40,9 @@ public class ModelTests
 		Assert.Equal((4, 50000L, "The 50k", (string)null), (reward.Id, reward.Price, reward.Name, reward.Url));
 		reward.PasterDataVipPoint(J("{'id':6,'c':200,'a':'Ao','i':'http://img','b':'x'}"));
 		Assert.Equal((6, 200L, "Ao", "http://img"), (reward.Id, reward.Price, reward.Name, reward.Url));
-		Assert.Throws<OverflowException>(() => reward.PasterDataInGame(J("{'7':4,'c':3000000000,'a':'x'}")));
+		reward.PasterDataInGame(J("{'7':4,'c':3000000000,'a':'x'}"));
+		reward.PasterDataVipPoint(J("{'id':6,'c':3000000000,'a':'x'}"));
+		Assert.Equal(3000000000L, reward.Price);
 	}
 
 	[Fact]

@@ -24,15 +24,20 @@ public class TransferTests
 		transfer.NguoiNhan.text = "binh";
 		StandIn.Click(StandIn.Find("BtnVerify"));
 		Assert.True(Play.Said("Người nhận và số tiền chuyển không được để trống."));
-		Play.Answer(20, "{\"0\":20,\"9\":1,\"s\":1,\"6\":500,\"5\":1000,\"f\":10,\"o\":\"4321\"}");
-		transfer.SoTienChuyen.text = "500";
+		Play.Answer(20, "{\"0\":20,\"9\":1,\"s\":1,\"6\":20000001,\"5\":30000000,\"f\":10,\"o\":\"4321\"}");
+		transfer.SoTienChuyen.text = "20000001";
 		StandIn.Click(StandIn.Find("BtnVerify"));
 		Assert.True(Play.Until(() => Field<Text>(transfer, "IdOTP1").text == "4321"));
 		Assert.Equal("SetTrigger(Toggle)", Field<GameObject>(transfer, "OTP").GetComponent<Animator>().Calls[0]);
-		Assert.Equal("binh|500|10|1,000", string.Join("|", new[] { "NguoiNhanTien", "SoTienDaChuyen", "PhiGD", "SoDuHienTai" }.Select(f => Field<Text>(transfer, f).text)));
-		transfer.IdOTP2.text = "1111";
+		Assert.Equal("binh|20,000,001|10|30,000,000", string.Join("|", new[] { "NguoiNhanTien", "SoTienDaChuyen", "PhiGD", "SoDuHienTai" }.Select(f => Field<Text>(transfer, f).text)));
 		StandIn.Click(StandIn.Find("BtnComplete"));
 		Assert.True(Field<GameObject>(transfer, "ImgFalse").activeSelf);
+		// A typed code goes to the server, whose reply decides.
+		Play.Answer(20, "{\"0\":20,\"9\":0,\"s\":2,\"2\":\"Sai mã OTP\"}");
+		transfer.IdOTP2.text = "1111";
+		StandIn.Click(StandIn.Find("BtnComplete"));
+		Assert.True(Play.Until(() => Play.Said("Sai mã OTP")) && BaseGameController.myPlayer.Money == 1000);
+		Assert.Equal("1111", Play.Sent(20)[1]["o"]);
 		StandIn.Click(StandIn.Find("BtnBack"));
 		Assert.False(Field<GameObject>(transfer, "ImgFalse").activeSelf);
 		Assert.Equal("", transfer.MobileNumber.text + transfer.IdOTP2.text);
@@ -40,8 +45,8 @@ public class TransferTests
 		transfer.IdOTP2.text = "4321";
 		StandIn.Click(StandIn.Find("BtnComplete"));
 		Assert.True(Play.Until(() => Play.Said("Chuyển thành công") && Play.Money == "490"));
-		System.Collections.IDictionary step2 = Play.Sent(20)[1];
-		Assert.Equal("2|4321|binh|500", step2["s"] + "|" + step2["o"] + "|" + step2["d"] + "|" + step2["6"]);
+		System.Collections.IDictionary step2 = Play.Sent(20)[2];
+		Assert.Equal("2|4321|binh|20000001|20000001", step2["s"] + "|" + step2["o"] + "|" + step2["d"] + "|" + step2["6"] + "|" + Play.Sent(20)[0]["6"]);
 		Assert.False(Field<GameObject>(transfer, "ImgFalse").activeSelf);
 		Assert.Equal(3, Field<GameObject>(transfer, "Info").GetComponent<Animator>().Calls.Count);
 		Assert.Empty(Play.Errors());
