@@ -18,7 +18,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
     public MatchManager _MatchManager;
     /// <summary>
     /// Server events that arrive before loading finishes or while the app is paused wait here. They
-    /// are replayed in arrival order once the app resumes.
+    /// are replayed in arrival order once loading finishes or the app resumes.
     /// </summary>
     public List<IDictionary> listRespone = new List<IDictionary>();
     [SerializeField]
@@ -216,10 +216,11 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
             PopupChatInGame.GetComponent<ChatInGameController>()._matchID = this._MatchManager.Match_id;
         }
         // isFinishLoad stays false for 0.2s after the UI is built. Events received in that window
-        // go to listRespone. They are replayed only in OnApplicationPause, not here.
+        // go to listRespone. OnApplicationPause(false), the resume path, then sets isFinishLoad and
+        // replays them.
         yield return new WaitForSeconds(0.2f);
         MPHelper.DebugLog("isFinishLoad");
-        isFinishLoad = true;
+        OnApplicationPause(false);
         if (_MatchManager.GameId == (int)GameID.xito || _MatchManager.GameId == (int)GameID.samloc || _MatchManager.GameId == (int)GameID.tienlen)
         {
             if (MiniGame != null)
@@ -451,8 +452,8 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                     {
                         UserModel _playerJoined = new UserModel();
                         // A player who is already listed is someone returning, so only the left
-                        // flag is cleared. A new player is added to the list on the worker thread,
-                        // and a seat is assigned later on the main thread.
+                        // flag is cleared. A new player is added to the list and given a seat on
+                        // the main thread.
                         _playerJoined.PasterDataJoined(response);
                        
                         UserModel _player = _MatchManager.GetPlayerByUid(_playerJoined.Uid);
@@ -462,14 +463,15 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                         }
                         else
                         {
-                            _MatchManager.ListPlayer.Add(_playerJoined);
                             MPHelper.DebugLog("MATCH_JOINED: " + _playerJoined.UserName);
                             UnityMainThreadDispatcher.Instance().Enqueue(() =>
                             {
+                                _MatchManager.ListPlayer.Add(_playerJoined);
                                 MPSoundManager.getInstance().PlaySound("join");
-                                // getEmtySlotOnTable returns null when the table is full, and the
-                                // next line then throws.
+                                // getEmtySlotOnTable returns null when the table is full; the
+                                // player is then listed without a seat, as UpdateUI does.
                                 GameObject userUiJoin = getEmtySlotOnTable();
+                                if (userUiJoin == null) return;
                                 userUiJoin.GetComponent<IngamePlayerController>().UserUI.SetActive(true);
                                 userUiJoin.GetComponent<IngamePlayerController>().UpdateData(_playerJoined);
                                 userUiJoin.GetComponent<IngamePlayerController>().ResetUI();
@@ -741,15 +743,15 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                                 {
                                     _MatchManager.ListPlayer[j].Owner = _MatchManager.ListPlayer[j].Uid == newOwner ? true : false;
                                 }
+                                // The notice branches compare against the previous owner. The
+                                // queued callback runs on a later frame, after OwnerID may already
+                                // have been set below, so the previous owner is kept here.
+                                int oldOwner = _MatchManager.OwnerID;
                                 UnityMainThreadDispatcher.Instance().Enqueue(() =>
                                 {
                                     _newOwner.Ready = true;
                                     _newOwner.Owner = true;
-                                    // The notice branches compare against the previous OwnerID.
-                                    // The queued callback runs on a later frame, after OwnerID may
-                                    // already have been set below, except in chan, where OwnerID
-                                    // is not updated.
-                                    if (_MatchManager.OwnerID == myPlayer.Uid && _newOwner.Uid != myPlayer.Uid)
+                                    if (oldOwner == myPlayer.Uid && _newOwner.Uid != myPlayer.Uid)
                                     {
                                         ShowNotificatonOnGame("Bạn đã mất quyền " + textTemp + ".");
                                         myPlayer.Owner = false;
@@ -766,7 +768,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                                         }
                                         myPlayer.Owner = true;
                                     }
-                                    else if (_newOwner.Uid != _MatchManager.OwnerID)
+                                    else if (_newOwner.Uid != oldOwner)
                                     {
                                         ShowNotificatonOnGame("Người chơi " + _newOwner.UserName + " đã trở thành " + textTemp + ".");
                                     }
@@ -813,11 +815,12 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                                 {
                                     _MatchManager.ListPlayer[j].Owner = _MatchManager.ListPlayer[j].Uid == newOwner ? true : false;
                                 }
+                                int oldOwner = _MatchManager.OwnerID;
                                 UnityMainThreadDispatcher.Instance().Enqueue(() =>
                                 {
                                     _newOwner.Ready = true;
                                     _newOwner.Owner = true;
-                                    if (_MatchManager.OwnerID == myPlayer.Uid && _newOwner.Uid != myPlayer.Uid)
+                                    if (oldOwner == myPlayer.Uid && _newOwner.Uid != myPlayer.Uid)
                                     {
                                         ShowNotificatonOnGame("Bạn đã mất quyền " + textTemp + ".");
                                         myPlayer.Owner = false;
@@ -834,7 +837,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                                         }
                                         myPlayer.Owner = true;
                                     }
-                                    else if (_newOwner.Uid != _MatchManager.OwnerID)
+                                    else if (_newOwner.Uid != oldOwner)
                                     {
                                         ShowNotificatonOnGame("Người chơi " + _newOwner.UserName + " đã trở thành " + textTemp + ".");
                                     }

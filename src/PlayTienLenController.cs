@@ -21,6 +21,7 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
 
     bool sendData;
     int turnCount;
+    Coroutine reloading;
 
     /// <summary>
     /// While false, Update returns early and skips base.Update. isDoneRespone2 clears it for a
@@ -163,8 +164,8 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
             _MatchManager.TienLenComponent = null;
         }
 
-        // Responses that arrived before loading finished are replayed here in arrival order, then
-        // dropped so they are not applied twice.
+        // Responses still waiting in listRespone are replayed here in arrival order, then dropped
+        // so they are not applied twice.
         if (listRespone.Count > 0)
         {
             foreach (IDictionary respone in listRespone)
@@ -323,9 +324,10 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
                         //set card debug
                         if (MPHelper.AdminTool)
                         {
-                            // This StartCoroutine call runs on the worker task, not inside the
-                            // main-thread dispatch.
-                            StartCoroutine(GetOtherPlayerCards());
+                            UnityMainThreadDispatcher.Instance().Enqueue(() =>
+                            {
+                                StartCoroutine(GetOtherPlayerCards());
+                            });
                         }
 
                     });
@@ -423,10 +425,12 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
             // out of sync, so the match is reloaded and the turn is not applied.
             if (currPlayerTurn == null && !_myplayer.IsObserve)
             {
-                // StopCoroutine is given a new enumerator, so it does not stop an earlier
-                // reloadMatch that is still running.
-                StopCoroutine(reloadMatch());
-                StartCoroutine(reloadMatch());
+                // An earlier reloadMatch that is still running is stopped first.
+                if (reloading != null)
+                {
+                    StopCoroutine(reloading);
+                }
+                reloading = StartCoroutine(reloadMatch());
                 showProgressLoading("Đang tải dữ liệu ...");
                 yield break;
             }
@@ -492,8 +496,11 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
             {
                 MPSoundManager.getInstance().PlaySound("fold");
                 // currPlayerTurn may be null here when the local player is observing, since the
-                // null check above applies only to non-observers.
-                currPlayerTurn.PlayerUI.GetComponent<IngamePlayerController>().UpdateBetStatus(5);
+                // null check above applies only to non-observers; no seat then shows the pass.
+                if (currPlayerTurn != null)
+                {
+                    currPlayerTurn.PlayerUI.GetComponent<IngamePlayerController>().UpdateBetStatus(5);
+                }
                 if (_turnModel.currID == myPlayer.Uid)
                 {
                     BoChonAction();

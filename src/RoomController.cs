@@ -143,7 +143,7 @@ public class RoomController : BaseGameController {
 	private IEnumerator PrepareLoadScene()
 	{
 		yield return new WaitForSeconds(0.5f);
-		Task.Run(() =>
+		UnityMainThreadDispatcher.Instance().Enqueue(() =>
 		{
 			MPHelper.DebugLog("PrepareLoadScene");
 			string nameScene = MPHelper.getNameScenePlay(appConfig.gameID);
@@ -151,7 +151,7 @@ public class RoomController : BaseGameController {
 			// replace the lobby until something else allows it.
 			loadSceneAsync = Application.LoadLevelAsync(nameScene);
 			loadSceneAsync.allowSceneActivation = false;
-		}, 0);
+		});
 		yield return new WaitForSeconds(1);
 
 	}
@@ -381,7 +381,7 @@ public class RoomController : BaseGameController {
 			case 30:
 				Task.Run(() =>
 				{
-					ListMatchAdmin.Clear();
+					List<RoomModel> rooms = new List<RoomModel>();
 					IList _Rooms = (IList)response["l"];
 					for (var i = 0; i < _Rooms.Count; i++)
 					{
@@ -393,15 +393,17 @@ public class RoomController : BaseGameController {
                         {
 							_invited.Capacity = appConfig.GetCapacityGame(appConfig.gameID);
 						}
-						ListMatchAdmin.Add(_invited);
+						rooms.Add(_invited);
 					}
 					// The second sort replaces the first one's order; because OrderByDescending is
 					// stable, rows with the same player count stay in ascending min-bet order.
-					ListMatchAdmin = ListMatchAdmin.OrderBy(go => go.MinBet).ToList();
-					ListMatchAdmin = ListMatchAdmin.OrderByDescending(go => go.NumberPlayer).ToList();
+					rooms = rooms.OrderBy(go => go.MinBet).ToList();
+					rooms = rooms.OrderByDescending(go => go.NumberPlayer).ToList();
 			
+					// The list the main thread draws from is replaced only on the main thread.
 					UnityMainThreadDispatcher.Instance().Enqueue(() =>
 					{
+						ListMatchAdmin = rooms;
 						StartCoroutine(LoadUIListMatchAdmin());
 					});
 				}, 0);
@@ -409,14 +411,14 @@ public class RoomController : BaseGameController {
 				
 			//get Detail match for Admin
 			case 31:
-				Task.Run(() =>
+				UnityMainThreadDispatcher.Instance().Enqueue(() =>
 				{
 					if (detailMatchPopup != null) {
 						detailMatchPopup.SetActive(true);
 						detailMatchPopup.GetComponent<DetailMatchComponent>().SetMatchData(response, Money);
 						detailMatchPopup.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
 					}
-				}, 0);
+				});
 				
 				break;
 			case 32:

@@ -112,7 +112,7 @@ public class RoomTests
 		Assert.Equal(new[] { "12", "13", "11" }, cells.Select(c => c.name));
 		Assert.Equal(new[] { "3/6", "1/4", "1/4" }, cells.Select(c => c.Find("Players").GetComponent<Text>().text));
 		StandIn.Click(cells[0].gameObject);
-		// Reply 31 fills the detail on a worker thread (Task.Run), after showing it.
+		// Reply 31 shows and fills the detail on the main thread.
 		Assert.True(Play.Until(() => StandIn.Find("Detail") != null && StandIn.Find("Detail").transform.Find("Players").GetComponent<Text>().text == "an - 1,500\n"));
 		GameObject detail = StandIn.Find("Detail");
 		detail.GetComponent<DetailMatchComponent>().CancelAction();

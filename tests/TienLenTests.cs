@@ -163,6 +163,14 @@ public class TienLenTests
 	}
 
 	[Fact]
+	public void AnObserverSeesAPassByAnUnseatedPlayerEndTheRound()
+	{
+		Enter("{'0':59,'9':1,'8':'77','c':1000,'d':4,'e':1,'f':8,'b':5,'a':10,'g':10," + Three.Replace("'me','5':900,'f':13", "'me','5':900,'e':1") + ",'o':'5#18'}");
+		Turn("'3':99,'b':1,'c':12,'e':11,'g':1", () => On(1, "Thinking") && Cards(table.CenterPlayingCard.transform) == "");
+		Assert.Empty(Play.Errors());
+	}
+
+	[Fact]
 	public void MatchEndsShowRanksAndMoneyAndTheLeaverGoesThenAPerfectWin()
 	{
 		Dealt();
@@ -223,6 +231,31 @@ public class TienLenTests
 		R("{'0':6,'9':1,'3':11,'5':1500}");
 		Assert.True(Play.Until(() => StandIn.ScenesLoaded.Last() == "RoomScene"));
 		Assert.Equal(1500L, BaseGameController.myPlayer.Money);
+		Assert.Empty(Play.Errors());
+	}
+
+	[Fact]
+	public void AnOwnerLosingTheTableAtAMatchEndIsToldAndOthersHearOfTheNextOne()
+	{
+		Enter("{'0':58,'9':1,'8':'77','5':2000,'a':1000,'b':4}");
+		R("{'0':60,'9':1,'3':12,'4':'binh','5':700}");
+		R("{'0':60,'9':1,'3':13,'4':'cuong','5':800}");
+		Assert.True(Play.Until(() => Txt(2, "Name") == "cuong"));
+		R("{'0':5,'9':1,'3':11,'d':[],'z':12}");
+		Assert.True(Play.Until(() => Notice() == "Bạn đã mất quyền chủ bàn."));
+		R("{'0':80,'9':1,'a':13}");
+		Assert.True(Play.Until(() => Notice() == "Người chơi cuong đã trở thành chủ bàn."));
+		Assert.Empty(Play.Errors());
+	}
+
+	[Fact]
+	public void AJoinAtAFullTableListsThePlayerWithoutASeat()
+	{
+		Enter("{'0':58,'9':1,'8':'77','5':2000,'a':1000,'b':4}");
+		foreach (int uid in new[] { 12, 13, 14, 15 }) R("{'0':60,'9':1,'3':" + uid + ",'4':'p" + uid + "','5':700}");
+		Assert.True(Play.Until(() => view._MatchManager.ListPlayer.Count == 5));
+		Play.Run(0.2f);
+		Assert.Equal("p14", Txt(3, "Name"));
 		Assert.Empty(Play.Errors());
 	}
 
