@@ -18,7 +18,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
     public MatchManager _MatchManager;
     /// <summary>
     /// Server events that arrive before loading finishes or while the app is paused wait here. They
-    /// are replayed in arrival order once loading finishes or the app resumes.
+    /// are replayed in arrival order once the app resumes.
     /// </summary>
     public List<IDictionary> listRespone = new List<IDictionary>();
     [SerializeField]
@@ -216,11 +216,10 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
             PopupChatInGame.GetComponent<ChatInGameController>()._matchID = this._MatchManager.Match_id;
         }
         // isFinishLoad stays false for 0.2s after the UI is built. Events received in that window
-        // go to listRespone. OnApplicationPause(false), the resume path, then sets isFinishLoad and
-        // replays them.
+        // go to listRespone. They are replayed only in OnApplicationPause, not here.
         yield return new WaitForSeconds(0.2f);
         MPHelper.DebugLog("isFinishLoad");
-        OnApplicationPause(false);
+        isFinishLoad = true;
         if (_MatchManager.GameId == (int)GameID.xito || _MatchManager.GameId == (int)GameID.samloc || _MatchManager.GameId == (int)GameID.tienlen)
         {
             if (MiniGame != null)

@@ -164,8 +164,8 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
             _MatchManager.TienLenComponent = null;
         }
 
-        // Responses still waiting in listRespone are replayed here in arrival order, then dropped
-        // so they are not applied twice.
+        // Responses that arrived before loading finished are replayed here in arrival order, then
+        // dropped so they are not applied twice.
         if (listRespone.Count > 0)
         {
             foreach (IDictionary respone in listRespone)
