@@ -136,6 +136,7 @@ public class BaseGameController : MonoBehaviour {
 		if (popupLoading != null) {
 			popupLoading.GetComponent<LoadingController> ().ShowLoading (false);
 			Destroy (popupLoading, 0.5f);
+			popupLoading = null;
 		}
 	}
 
@@ -143,6 +144,7 @@ public class BaseGameController : MonoBehaviour {
 		if (popupLoading != null) {
 			popupLoading.GetComponent<LoadingController> ().ShowLoading (false);
 			Destroy (popupLoading, 0.5f);
+			popupLoading = null;
 		}
 		if (autoLoadingRoutine != null) {
 			StopCoroutine (autoLoadingRoutine);
@@ -304,8 +306,8 @@ public class BaseGameController : MonoBehaviour {
 					appConfig.gameConFig.percentSafe = an;
 				}
 			Task.Run (() => {
-				ListShop.Clear ();
 				UnityMainThreadDispatcher.Instance().Enqueue(() => {
+					ListShop.Clear ();
 					if (response ["j"] == null) {
 						return;
 					}
@@ -642,6 +644,7 @@ public class BaseGameController : MonoBehaviour {
 	}
 	IEnumerator OpenFacebookPage(){
 		yield return true;
+		leftApp = false;
 		Application.OpenURL ("fb://page/000000000000000");
 		yield return new WaitForSeconds (1f);
 		if (leftApp) {
@@ -745,6 +748,7 @@ public class BaseGameController : MonoBehaviour {
 			MPHelper.DebugLog ("WWW Error: "+ postRequest.error);
 			showNotificationmsg("Có lỗi xảy ra, vui lòng thử lại sau.");
 		}
+		postRequest.Dispose ();
 	}
 
 	public void TaiXiuAction(){

@@ -552,10 +552,13 @@ public class BaseViewController : MonoBehaviour {
 	IEnumerator DownloadImage(Image image, string url) {
 		WWW www = new WWW(url);
 		yield return www;
+		// Each read of www.texture makes a new texture, so it is read once.
+		Texture2D texture = www.texture;
+		www.Dispose();
 		// Crops a square from the bottom-left corner with the shorter side. For example, 400x300
 		// gives 300x300 at (0,0).
-		int size = (www.texture.width < www.texture.height) ? www.texture.width : www.texture.height;
-		image.sprite = Sprite.Create(www.texture, new Rect(0, 0, size, size), new Vector2(0.5f, 0.5f));
+		int size = (texture.width < texture.height) ? texture.width : texture.height;
+		image.sprite = Sprite.Create(texture, new Rect(0, 0, size, size), new Vector2(0.5f, 0.5f));
 	}
 
 	/// <summary>

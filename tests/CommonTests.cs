@@ -170,6 +170,12 @@ public class CommonTests
 		Assert.True(BaseGameController.popupLoading.activeSelf);
 		Play.Run(0.8f);
 		Assert.True(BaseGameController.popupLoading == null);
+		// Shown again within the half second a hidden one has left: a loading shows and stays.
+		c.showProgressLoading("Đang tải");
+		c.hideProgressLoading();
+		c.showProgressLoading("Vào bàn...");
+		Play.Run(0.6f);
+		Assert.True(BaseGameController.popupLoading.activeSelf);
 
 		c.TaiXiuAction();
 		GameObject taiXiu = BaseGameController.PopupTaiXiu;

@@ -124,6 +124,7 @@ namespace UnityEngine
 		object IEnumerator.Current { get { return null; } }
 		bool IEnumerator.MoveNext() { return !done; }
 		void IEnumerator.Reset() { }
+		public void Dispose() { }
 	}
 
 	// The Android bridge of the device stand-in: records "className.method(arg1,arg2)" in StandIn.AndroidCalls.
