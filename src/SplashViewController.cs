@@ -152,22 +152,20 @@ public class SplashViewController : BaseGameController
         // cap.
         if (appConfig.gameConFig.HasUpdate)
         {
-            UnityMainThreadDispatcher.Instance().Enqueue(delegate () {
-                GameObject popup = Instantiate(GameUIInstance.GetPopup());
-                popup.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().setNotificationText("Đã có phiên bản mới bạn có muốn update không ?");
-                popup.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
-                Button btn1 = popup.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
-                btn1.onClick.AddListener(delegate {
-                    OpenUpdateUrl();
-                });
-                btn1.GetComponentInChildren<Text>().text = "Cập nhật";
-
-                Button btnClose = popup.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btnClose.GetComponent<Button>();
-                btnClose.onClick.AddListener(delegate {
-                    goToScecen("LoginScene");
-                });
-                btnClose.GetComponentInChildren<Text>().text = "Bỏ qua";
+            GameObject popup = Instantiate(GameUIInstance.GetPopup());
+            popup.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().setNotificationText("Đã có phiên bản mới bạn có muốn update không ?");
+            popup.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
+            Button btn1 = popup.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
+            btn1.onClick.AddListener(delegate {
+                OpenUpdateUrl();
             });
+            btn1.GetComponentInChildren<Text>().text = "Cập nhật";
+
+            Button btnClose = popup.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btnClose.GetComponent<Button>();
+            btnClose.onClick.AddListener(delegate {
+                goToScecen("LoginScene");
+            });
+            btnClose.GetComponentInChildren<Text>().text = "Bỏ qua";
             return;
         }
 
