@@ -37,6 +37,7 @@ public class MiniPokerController : BaseGameController {
 	private int numberCouter;
 	private float delayCounter;
 	private bool testSpin;
+	private Coroutine testSpinRoutine;
 
 	protected override void Start()
 	{
@@ -67,9 +68,11 @@ public class MiniPokerController : BaseGameController {
 		if (response ["9"] == null)
 			return;
 		int type = Convert.ToInt32 ( response ["9"].ToString ());
-		// Type 0 and type 2 replies end here without being dispatched by command; type 2 also
-		// opens the money popup.
+		// Type 0 and type 2 replies end here without being dispatched by command (a refused spin
+		// only frees the spin button and back again); type 2 also opens the money popup.
 		if (type == 0 || type == 2) {
+			if (short.Parse (command) == 15)
+				isSpinning = false;
 			if (type == 2) {
 				MoneyPopupAction ();
 			}
@@ -164,6 +167,7 @@ public class MiniPokerController : BaseGameController {
 		GameObject _currentChip = ChipController.CurrentChipObject;
 		if (_currentChip.GetComponent<MiniPokerChipcomonent> () != null) {
 			MPHelper.DebugLog ("selectchip: " + _currentChip.GetComponent<MiniPokerChipcomonent> ().betModel.idBet);
+			isSpinning = true;
 			UDPConnection.getInstance ().sendRequest (RequestDataModel.SpinMinipoker (_currentChip.GetComponent<MiniPokerChipcomonent> ().betModel.idBet));
 		}
     }
@@ -249,11 +253,11 @@ public class MiniPokerController : BaseGameController {
 	private void loadUIMiniPoker()
 	{
 		// Destroy takes effect at the end of the frame, so old cells are still children while this
-		// loop runs; listCellPriceObj is not cleared here, so references to the destroyed cells
-		// stay in it.
+		// loop runs; listCellPriceObj is cleared so it holds only the new cells.
 		foreach (Transform child in listPriceUI.transform) {
 			Destroy (child.gameObject);
 		}
+		listCellPriceObj.Clear ();
 		for (int i = 0; i < _minipokerModel.listPriceModel.Count; i++) {
 			GameObject cell = Instantiate (priceCell) as GameObject;
 			cell.transform.SetParent (listPriceUI.transform);
@@ -287,10 +291,12 @@ public class MiniPokerController : BaseGameController {
 	{
 		string[] separator = new [] { "#" };
 		string[] list_card = _minipokerSpinModel.card.Split(separator, System.StringSplitOptions.None);  
-		if (list_card.Length != 5)
+		if (list_card.Length != 5) {
+			isSpinning = false;
 			return;
-		// isSpinning becomes true only once a valid five-card result has arrived, and finishSpin
-		// clears it again; if the result is malformed, the flag stays false.
+		}
+		// isSpinning is set when the spin is sent and again once a valid five-card result has
+		// arrived, and finishSpin clears it; a malformed result clears it at once.
 		isSpinning = true;
 		GameObject _currentChip = ChipController.CurrentChipObject;
 		// The bet is taken off the displayed balance only when it can be covered, so the display
@@ -313,7 +319,7 @@ public class MiniPokerController : BaseGameController {
 			if (numberCouter >= 0)
 				txtNumber.text = numberCouter.ToString ();
 			if (numberCouter > 0) {
-				StartCoroutine(startTestSpin ());
+				testSpinRoutine = StartCoroutine(startTestSpin ());
 			}
 			// In test mode the cards are set instantly and finishSpin is called directly, because
 			// the Card5 finishChangeCard event is never raised here.
@@ -368,8 +374,8 @@ public class MiniPokerController : BaseGameController {
 	}
 
 	/// <summary>
-	/// Leaving is blocked while a spin is animating, so finishSpin cannot run against a torn-down
-	/// screen.
+	/// Leaving is blocked while a spin awaits its result or is animating, so finishSpin cannot run
+	/// against a torn-down screen.
 	/// </summary>
 	public override void BackAction ()
 	{
@@ -421,11 +427,10 @@ public class MiniPokerController : BaseGameController {
 		// later round; for example, a delay of "1.5" gives one request every 1.5 s after each
 		// result.
 		delayCounter = 0f;
-		// StopCoroutine with a freshly created enumerator does not match the running instance, so
-		// any earlier test-spin wait keeps running; only the numberCouter check in showDetailSpin
-		// ends the chain.
-		StopCoroutine (startTestSpin ());
-		StartCoroutine (startTestSpin ());
+		// Any earlier test-spin wait is stopped before the new one starts.
+		if (testSpinRoutine != null)
+			StopCoroutine (testSpinRoutine);
+		testSpinRoutine = StartCoroutine (startTestSpin ());
 		// The count is set after the coroutine starts, which works only because the coroutine's
 		// first step is a yield; short.Parse throws on text that is not a number or is outside the
 		// short range.
@@ -435,10 +440,12 @@ public class MiniPokerController : BaseGameController {
 
 	public void StopSpintestAction()
 	{
-		// Setting -1 stops the chain at the next result, because showDetailSpin schedules another
-		// round only while the count is above zero and updates the text field only while it is
-		// zero or more.
+		// The waiting round is stopped, and setting -1 stops the chain at a result still on its way,
+		// because showDetailSpin schedules another round only while the count is above zero and
+		// updates the text field only while it is zero or more.
 		numberCouter = -1;
-		StopCoroutine (startTestSpin ());
+		if (testSpinRoutine != null)
+			StopCoroutine (testSpinRoutine);
+		testSpin = false;
 	}
 }

@@ -136,6 +136,7 @@ public class MiniPokerTests
 		Scene s = Open();
 		Play.Answer(15, Spin("1#14#27#40#2", 1, 50000, 40100));
 		s.Game.StartSpinAction();
+		s.Game.StartSpinAction();
 		Assert.True(Play.Until(() => s.Cards[4].GetComponent<Animator>().Calls.Count == 1));
 		Assert.Equal("1", Play.Sent(15).Single()["7"].ToString());
 		Assert.Equal("900", s.Money.text);
@@ -164,6 +165,9 @@ public class MiniPokerTests
 	public void AnUncoveredBetStaysShownALossSaysNextTimeAndBadCardsSpinNothing()
 	{
 		Scene s = Open();
+		GameObject oldCell = s.Prices.transform.GetChild(0).gameObject;
+		Play.Reply(Table);
+		Assert.True(Play.Until(() => oldCell == null));
 		StandIn.Click(s.Chips[1]);
 		Play.Answer(15, Spin("3#4#5#6#8", 0, 1000, 0));
 		s.Game.StartSpinAction();
@@ -225,7 +229,7 @@ public class MiniPokerTests
 		Assert.True(Play.Until(() => s.Number.text == "4"));
 		s.Game.StopSpintestAction();
 		Play.Run(4);
-		Assert.Equal(4, Play.Sent(15).Length);
+		Assert.Equal(3, Play.Sent(15).Length);
 		Assert.Equal("4", s.Number.text);
 		Assert.Empty(Play.Errors());
 	}
@@ -234,8 +238,11 @@ public class MiniPokerTests
 	public void ATypeTwoReplyOpensTheShopAndHelpOpensTheHelpPage()
 	{
 		Scene s = Open();
+		s.Game.StartSpinAction();
 		Play.Reply("{\"0\":15,\"9\":2}");
 		Assert.True(Play.Until(() => Play.Popup("NotificationOutGame") != null));
+		s.Game.StartSpinAction();
+		Assert.Equal(2, Play.Sent(15).Length);
 		Assert.Equal("Không tải được mệnh giá NẠP, vui lòng khởi động lại GAME!",
 			Play.Popup("NotificationOutGame").GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().contentText.text);
 		s.Game.HelpAction();
