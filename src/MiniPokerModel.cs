@@ -9,7 +9,7 @@ public class MiniPokerModel {
     public List<MiniPokerBetModel> listBetModel = new List<MiniPokerBetModel>();
     public List<MiniPokerPriceModel> listPriceModel = new List<MiniPokerPriceModel>();
     /// <summary>
-    /// Lists are appended, not cleared, so calling this twice duplicates entries.
+    /// Each list given in the reply replaces the previous one, so calling this twice duplicates nothing.
     /// </summary>
     public void PasterData(IDictionary respone)
     {
@@ -21,6 +21,7 @@ public class MiniPokerModel {
         if (respone["a"]!=null)
         {
             IList listChat = (IList)respone["a"];
+            listBetModel.Clear();
             for (int i = 0; i < listChat.Count; i++)
             {
                 MiniPokerBetModel item = new MiniPokerBetModel();
@@ -33,6 +34,7 @@ public class MiniPokerModel {
         if (respone["l"] != null)
         {
             IList listPrice = (IList)respone["l"];
+            listPriceModel.Clear();
             for (int i = 0; i < listPrice.Count; i++)
             {
                 MiniPokerPriceModel item = new MiniPokerPriceModel();

@@ -153,66 +153,66 @@ public class TopMiniPokerController : MonoBehaviour
         switch (Int16.Parse(notificationID))
         {
             case 16:
-                // The list is filled and the UI rebuilt on the main thread, because Unity objects may
-                // only be touched there and a later reply must not change the list while it is read.
-                Task.Run(() =>
+                // The list is filled on the main thread, where the UI rebuild reads it, because
+                // Unity objects may only be touched there.
+                UnityMainThreadDispatcher.Instance().Enqueue(() =>
                 {
+                    // The list is cleared before refilling, so each reply replaces the previous
+                    // contents rather than appending.
+                    ListHistoryObj.Clear();
+                    IList listChat = (IList)response["l"];
+                    for (int i = 0; i < listChat.Count; i++)
+                    {
+                        HistoryMiniPokerModel data = new HistoryMiniPokerModel();
+                        data.PasterData((IDictionary)listChat[i]);
+                        ListHistoryObj.Add(data);
+                    }
+
                     UnityMainThreadDispatcher.Instance().Enqueue(() =>
                     {
-                        // The list is cleared before refilling, so each reply replaces the previous
-                        // contents rather than appending.
-                        ListHistoryObj.Clear();
-                        IList listChat = (IList)response["l"];
-                        for (int i = 0; i < listChat.Count; i++)
-                        {
-                            HistoryMiniPokerModel data = new HistoryMiniPokerModel();
-                            data.PasterData((IDictionary)listChat[i]);
-                            ListHistoryObj.Add(data);
-                        }
-
                         LoadHistoryUI();
                     });
-                }, 0);
+                });
                 break;
             case 93:
-                Task.Run(() =>
+                UnityMainThreadDispatcher.Instance().Enqueue(() =>
                 {
+                    ListTopUserObj.Clear();
+                    IList listChat = (IList)response["d"];
+                    for (int i = 0; i < listChat.Count; i++)
+                    {
+                        IDictionary dicChat = (IDictionary)listChat[i];
+                        TopUserModel data = new TopUserModel();
+                        data.PasterDataInGame(dicChat, 0);
+                        ListTopUserObj.Add(data);
+                    }
+
                     UnityMainThreadDispatcher.Instance().Enqueue(() =>
                     {
-                        ListTopUserObj.Clear();
-                        IList listChat = (IList)response["d"];
-                        for (int i = 0; i < listChat.Count; i++)
-                        {
-                            IDictionary dicChat = (IDictionary)listChat[i];
-                            TopUserModel data = new TopUserModel();
-                            data.PasterDataInGame(dicChat, 0);
-                            ListTopUserObj.Add(data);
-                        }
-
                         LoadTopUserUI();
                        
                     });
-                }, 0);
+                });
                 break;
             case 23:
-                Task.Run(() =>
+                UnityMainThreadDispatcher.Instance().Enqueue(() =>
                 {
+                    ListHuVangWinObj.Clear();
+                    IList listHuThuong = (IList)response["d"];
+                    for (int i = 0; i < listHuThuong.Count; i++)
+                    {
+                        IDictionary dicChat = (IDictionary)listHuThuong[i];
+                        MiniPokerHuVangWinModel data = new MiniPokerHuVangWinModel();
+                        data.PasterData(dicChat);
+                        ListHuVangWinObj.Add(data);
+                    }
+
                     UnityMainThreadDispatcher.Instance().Enqueue(() =>
                     {
-                        ListHuVangWinObj.Clear();
-                        IList listHuThuong = (IList)response["d"];
-                        for (int i = 0; i < listHuThuong.Count; i++)
-                        {
-                            IDictionary dicChat = (IDictionary)listHuThuong[i];
-                            MiniPokerHuVangWinModel data = new MiniPokerHuVangWinModel();
-                            data.PasterData(dicChat);
-                            ListHuVangWinObj.Add(data);
-                        }
-
                         LoadHuVangWinUI();
 
                     });
-                }, 0);
+                });
                 break;
         }
     }

@@ -168,6 +168,7 @@ public class MiniPokerTests
 		GameObject oldCell = s.Prices.transform.GetChild(0).gameObject;
 		Play.Reply(Table);
 		Assert.True(Play.Until(() => oldCell == null));
+		Assert.Equal(3, s.Prices.transform.childCount);
 		StandIn.Click(s.Chips[1]);
 		Play.Answer(15, Spin("3#4#5#6#8", 0, 1000, 0));
 		s.Game.StartSpinAction();

@@ -95,7 +95,7 @@ public class ModelTests
 	}
 
 	[Fact]
-	public void MiniPokerTablePutsTheJackpotFirstAndAppends()
+	public void MiniPokerTablePutsTheJackpotFirstAndASecondReplyReplacesIt()
 	{
 		string json = "{'b':'http://help','a':[{'3':1,'6':100},{'3':2,'6':1000}],'l':[{'3':1,'6':5,'a':'Thung'},{'3':2,'6':-1,'a':'No hu'},{'3':3,'6':50,'a':'Tu quy'}]}";
 		var table = new MiniPokerModel();
@@ -105,7 +105,7 @@ public class ModelTests
 		Assert.Equal(new[] { "No hu", "Tu quy", "Thung" }, table.listPriceModel.ConvertAll(p => p.name));
 		Assert.Equal(100000, table.listPriceModel[0].rate);
 		table.PasterData(J(json));
-		Assert.Equal((4, 6), (table.listBetModel.Count, table.listPriceModel.Count));
+		Assert.Equal((2, 3), (table.listBetModel.Count, table.listPriceModel.Count));
 
 		var bet = new MiniPokerBetModel();
 		bet.PasterData(J("{'3':2,'6':1000}"));
