@@ -153,9 +153,9 @@ public class TopMiniPokerController : MonoBehaviour
         switch (Int16.Parse(notificationID))
         {
             case 16:
-                // Parsing runs off the main thread; the UI rebuild is queued back to the main
-                // thread because Unity objects may only be touched there.
-                Task.Run(() =>
+                // The list is filled on the main thread, where the UI rebuild reads it, because
+                // Unity objects may only be touched there.
+                UnityMainThreadDispatcher.Instance().Enqueue(() =>
                 {
                     // The list is cleared before refilling, so each reply replaces the previous
                     // contents rather than appending.
@@ -172,10 +172,10 @@ public class TopMiniPokerController : MonoBehaviour
                     {
                         LoadHistoryUI();
                     });
-                }, 0);
+                });
                 break;
             case 93:
-                Task.Run(() =>
+                UnityMainThreadDispatcher.Instance().Enqueue(() =>
                 {
                     ListTopUserObj.Clear();
                     IList listChat = (IList)response["d"];
@@ -192,10 +192,10 @@ public class TopMiniPokerController : MonoBehaviour
                         LoadTopUserUI();
                        
                     });
-                }, 0);
+                });
                 break;
             case 23:
-                Task.Run(() =>
+                UnityMainThreadDispatcher.Instance().Enqueue(() =>
                 {
                     ListHuVangWinObj.Clear();
                     IList listHuThuong = (IList)response["d"];
@@ -212,7 +212,7 @@ public class TopMiniPokerController : MonoBehaviour
                         LoadHuVangWinUI();
 
                     });
-                }, 0);
+                });
                 break;
         }
     }
