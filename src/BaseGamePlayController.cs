@@ -74,6 +74,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
             DialogManager dialog = popupLoading.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>();
             dialog.CloseAction();
             Destroy(popupLoading, 0.4f);
+            popupLoading = null;
         }
     }
 

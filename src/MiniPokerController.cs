@@ -440,9 +440,8 @@ public class MiniPokerController : BaseGameController {
 
 	public void StopSpintestAction()
 	{
-		// The waiting round is stopped, and setting -1 stops the chain at a result still on its way,
-		// because showDetailSpin schedules another round only while the count is above zero and
-		// updates the text field only while it is zero or more.
+		// The waiting round is stopped and test mode ends, so a result still on its way is shown as
+		// a normal spin and schedules no other round.
 		numberCouter = -1;
 		if (testSpinRoutine != null)
 			StopCoroutine (testSpinRoutine);

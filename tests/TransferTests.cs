@@ -24,10 +24,10 @@ public class TransferTests
 		transfer.NguoiNhan.text = "binh";
 		StandIn.Click(StandIn.Find("BtnVerify"));
 		Assert.True(Play.Said("Người nhận và số tiền chuyển không được để trống."));
-		Play.Answer(20, "{\"0\":20,\"9\":1,\"s\":1,\"6\":20000001,\"5\":30000000,\"f\":10,\"o\":\"4321\"}");
+		Play.Answer(20, "{\"0\":20,\"9\":1,\"s\":1,\"6\":20000001,\"5\":30000000,\"f\":10,\"o\":\"A17\"}");
 		transfer.SoTienChuyen.text = "20000001";
 		StandIn.Click(StandIn.Find("BtnVerify"));
-		Assert.True(Play.Until(() => Field<Text>(transfer, "IdOTP1").text == "4321"));
+		Assert.True(Play.Until(() => Field<Text>(transfer, "IdOTP1").text == "A17"));
 		Assert.Equal("SetTrigger(Toggle)", Field<GameObject>(transfer, "OTP").GetComponent<Animator>().Calls[0]);
 		Assert.Equal("binh|20,000,001|10|30,000,000", string.Join("|", new[] { "NguoiNhanTien", "SoTienDaChuyen", "PhiGD", "SoDuHienTai" }.Select(f => Field<Text>(transfer, f).text)));
 		StandIn.Click(StandIn.Find("BtnComplete"));
