@@ -379,9 +379,9 @@ public class RoomController : BaseGameController {
 				break;
 			// Get Sample Wait List cho Admin
 			case 30:
-				Task.Run(() =>
+				UnityMainThreadDispatcher.Instance().Enqueue(() =>
 				{
-					List<RoomModel> rooms = new List<RoomModel>();
+					ListMatchAdmin.Clear();
 					IList _Rooms = (IList)response["l"];
 					for (var i = 0; i < _Rooms.Count; i++)
 					{
@@ -393,20 +393,18 @@ public class RoomController : BaseGameController {
                         {
 							_invited.Capacity = appConfig.GetCapacityGame(appConfig.gameID);
 						}
-						rooms.Add(_invited);
+						ListMatchAdmin.Add(_invited);
 					}
 					// The second sort replaces the first one's order; because OrderByDescending is
 					// stable, rows with the same player count stay in ascending min-bet order.
-					rooms = rooms.OrderBy(go => go.MinBet).ToList();
-					rooms = rooms.OrderByDescending(go => go.NumberPlayer).ToList();
+					ListMatchAdmin = ListMatchAdmin.OrderBy(go => go.MinBet).ToList();
+					ListMatchAdmin = ListMatchAdmin.OrderByDescending(go => go.NumberPlayer).ToList();
 			
-					// The list the main thread draws from is replaced only on the main thread.
 					UnityMainThreadDispatcher.Instance().Enqueue(() =>
 					{
-						ListMatchAdmin = rooms;
 						StartCoroutine(LoadUIListMatchAdmin());
 					});
-				}, 0);
+				});
 				break;
 				
 			//get Detail match for Admin
