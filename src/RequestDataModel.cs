@@ -17,14 +17,14 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject loginData(string userName, string pass)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 1);
-		jSONObject.AddField("a", userName);
-		jSONObject.AddField("c", pass);
-		jSONObject.AddField("e", BaseGameController.appConfig.ClientType);
-		jSONObject.AddField("b", BaseGameController.appConfig.PartnerID);
-		jSONObject.AddField("f", 0);
-		jSONObject.AddField("d", BaseGameController.appConfig.Version.ToString());
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 1);
+		data.AddField("a", userName);
+		data.AddField("c", pass);
+		data.AddField("e", BaseGameController.appConfig.ClientType);
+		data.AddField("b", BaseGameController.appConfig.PartnerID);
+		data.AddField("f", 0);
+		data.AddField("d", BaseGameController.appConfig.Version.ToString());
 		// DateTime.Now.Ticks counts 100-nanosecond steps of local time, so each call gives a new
 		// value. The same text is hashed and also sent as "t", so both must come from this one
 		// read.
@@ -34,49 +34,49 @@ public class RequestDataModel
 		// and ends with the device id. Changing the order, the salt or the device id source
 		// changes every signature.
 		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		jSONObject.AddField("s", value);
-		jSONObject.AddField("t", text);
-		return jSONObject;
+		data.AddField("s", value);
+		data.AddField("t", text);
+		return data;
 	}
 
 	public static JSONObject loginWithOpenID(string openID, string name)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 1);
-		jSONObject.AddField("e", BaseGameController.appConfig.ClientType);
-		jSONObject.AddField("b", BaseGameController.appConfig.PartnerID);
-		jSONObject.AddField("f", 1);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 1);
+		data.AddField("e", BaseGameController.appConfig.ClientType);
+		data.AddField("b", BaseGameController.appConfig.PartnerID);
+		data.AddField("f", 1);
 		// This login sends Application.version, while the other logins send
 		// appConfig.Version.ToString().
-		jSONObject.AddField("d", Application.version);
-		jSONObject.AddField("g", openID);
-		jSONObject.AddField("h", name);
-		jSONObject.AddField("i", BaseGameController.appConfig.DeviceId);
+		data.AddField("d", Application.version);
+		data.AddField("g", openID);
+		data.AddField("h", name);
+		data.AddField("i", BaseGameController.appConfig.DeviceId);
 		string text = DateTime.Now.Ticks.ToString();
 		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		jSONObject.AddField("s", value);
-		jSONObject.AddField("t", text);
-		return jSONObject;
+		data.AddField("s", value);
+		data.AddField("t", text);
+		return data;
 	}
 
 	public static JSONObject QuickPlayLogin(string userName, string pass, bool quickPlay)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 1);
-		jSONObject.AddField("e", BaseGameController.appConfig.ClientType);
-		jSONObject.AddField("b", BaseGameController.appConfig.PartnerID);
-		jSONObject.AddField("f", 3);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 1);
+		data.AddField("e", BaseGameController.appConfig.ClientType);
+		data.AddField("b", BaseGameController.appConfig.PartnerID);
+		data.AddField("f", 3);
 		// "h" holds Unity's SystemInfo.deviceUniqueIdentifier, and "g" holds the configured
 		// DeviceId. The signature below is built only from the configured one.
-		jSONObject.AddField("h", SystemInfo.deviceUniqueIdentifier);
-		jSONObject.AddField("d", BaseGameController.appConfig.Version.ToString());
-		jSONObject.AddField("g", BaseGameController.appConfig.DeviceId);
-		jSONObject.AddField("i", BaseGameController.appConfig.CapCha);
+		data.AddField("h", SystemInfo.deviceUniqueIdentifier);
+		data.AddField("d", BaseGameController.appConfig.Version.ToString());
+		data.AddField("g", BaseGameController.appConfig.DeviceId);
+		data.AddField("i", BaseGameController.appConfig.CapCha);
 		string text = DateTime.Now.Ticks.ToString();
 		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		jSONObject.AddField("s", value);
-		jSONObject.AddField("t", text);
-		return jSONObject;
+		data.AddField("s", value);
+		data.AddField("t", text);
+		return data;
 	}
 
 	/// <summary>
@@ -85,33 +85,33 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject RegisterAccount(string userName, string pass)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 2);
-		jSONObject.AddField("a", userName);
-		jSONObject.AddField("b", pass);
-		jSONObject.AddField("c", BaseGameController.appConfig.ClientType);
-		jSONObject.AddField("d", BaseGameController.appConfig.PartnerID);
-		jSONObject.AddField("e", BaseGameController.appConfig.DeviceId);
-		jSONObject.AddField("f", BaseGameController.appConfig.Version.ToString());
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 2);
+		data.AddField("a", userName);
+		data.AddField("b", pass);
+		data.AddField("c", BaseGameController.appConfig.ClientType);
+		data.AddField("d", BaseGameController.appConfig.PartnerID);
+		data.AddField("e", BaseGameController.appConfig.DeviceId);
+		data.AddField("f", BaseGameController.appConfig.Version.ToString());
 		string text = DateTime.Now.Ticks.ToString();
 		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		jSONObject.AddField("s", value);
-		jSONObject.AddField("t", text);
-		return jSONObject;
+		data.AddField("s", value);
+		data.AddField("t", text);
+		return data;
 	}
 
 	public static JSONObject PingToServer()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 0);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 0);
+		return data;
 	}
 
 	public static JSONObject PingToServer2()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 0);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 0);
+		return data;
 	}
 
 	/// <summary>
@@ -120,13 +120,13 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject GetWaitingList(int type, int gameID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 83);
-		jSONObject.AddField("zone", gameID.ToString());
-		jSONObject.AddField("level", type.ToString());
-		jSONObject.AddField("v", "1");
-		jSONObject.AddField("page", "1");
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 83);
+		data.AddField("zone", gameID.ToString());
+		data.AddField("level", type.ToString());
+		data.AddField("v", "1");
+		data.AddField("page", "1");
+		return data;
 	}
 
 	/// <summary>
@@ -135,24 +135,24 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject JoinGame(bool quickPlay, string matchID, int gameID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 59);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 59);
 		// The bool goes over the wire as 1 or 0, not as a JSON boolean.
-		jSONObject.AddField("b", quickPlay ? 1 : 0);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", gameID.ToString());
-		return jSONObject;
+		data.AddField("b", quickPlay ? 1 : 0);
+		data.AddField("8", matchID);
+		data.AddField("a", gameID.ToString());
+		return data;
 	}
 
 	public static JSONObject JoinGame2(bool quickPlay, string matchID, int gameID, string money)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 59);
-		jSONObject.AddField("b", quickPlay ? 1 : 0);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", gameID.ToString());
-		jSONObject.AddField("6", money);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 59);
+		data.AddField("b", quickPlay ? 1 : 0);
+		data.AddField("8", matchID);
+		data.AddField("a", gameID.ToString());
+		data.AddField("6", money);
+		return data;
 	}
 
 	/// <summary>
@@ -161,21 +161,21 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject QuickPlayGame(bool quickPlay, string matchID, int gameID, double money)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 59);
-		jSONObject.AddField("b", quickPlay ? 1 : 0);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid.ToString());
-		jSONObject.AddField("a", gameID.ToString());
-		jSONObject.AddField("6", money.ToString());
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 59);
+		data.AddField("b", quickPlay ? 1 : 0);
+		data.AddField("3", BaseGameController.myPlayer.Uid.ToString());
+		data.AddField("a", gameID.ToString());
+		data.AddField("6", money.ToString());
+		return data;
 	}
 
 	public static JSONObject GetTopUserInGame()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 93);
-		jSONObject.AddField("a", BaseGameController.appConfig.gameID);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 93);
+		data.AddField("a", BaseGameController.appConfig.gameID);
+		return data;
 	}
 
 	/// <summary>
@@ -184,11 +184,11 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject GetTopUserInGame(int GameID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 93);
-		jSONObject.AddField("a", GameID);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 93);
+		data.AddField("a", GameID);
+		data.AddField("3", BaseGameController.myPlayer.Uid);
+		return data;
 	}
 
 	/// <summary>
@@ -196,46 +196,46 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject NewJoinGame(bool quickPlay, string matchID, int gameID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 59);
-		jSONObject.AddField("b", quickPlay ? 1 : 0);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid.ToString());
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("d", gameID.ToString());
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 59);
+		data.AddField("b", quickPlay ? 1 : 0);
+		data.AddField("3", BaseGameController.myPlayer.Uid.ToString());
+		data.AddField("8", matchID);
+		data.AddField("d", gameID.ToString());
+		return data;
 	}
 
 	public static JSONObject ReadyAction(string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 61);
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 61);
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	public static JSONObject GetProfile(int uid)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 67);
-		jSONObject.AddField("3", uid);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 67);
+		data.AddField("3", uid);
+		return data;
 	}
 
 	public static JSONObject KickOutAction(string matchID, int uid)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 63);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("3", uid);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 63);
+		data.AddField("8", matchID);
+		data.AddField("3", uid);
+		return data;
 	}
 
 	public static JSONObject StartMatchAction(string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 62);
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 62);
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	/// <summary>
@@ -244,19 +244,19 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject TaiXiuQuitMatch(string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 6);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("v", 18);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 6);
+		data.AddField("8", matchID);
+		data.AddField("v", 18);
+		return data;
 	}
 
 	public static JSONObject QuitMatch(string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 6);
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 6);
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	/// <summary>
@@ -266,66 +266,66 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject OpenXiToCard(string card, string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 4);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("d", card);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 4);
+		data.AddField("8", matchID);
+		data.AddField("d", card);
+		return data;
 	}
 
 	public static JSONObject XiToCallAction(long money, string matchID, bool fold)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 4);
-		jSONObject.AddField("8", matchID);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 4);
+		data.AddField("8", matchID);
 		if (fold)
 		{
-			jSONObject.AddField("b", 1);
+			data.AddField("b", 1);
 		}
 		else
 		{
-			jSONObject.AddField("b", 0);
+			data.AddField("b", 0);
 		}
-		jSONObject.AddField("6", money.ToString());
-		return jSONObject;
+		data.AddField("6", money.ToString());
+		return data;
 	}
 
 	public static JSONObject XocDiaBetAction(string matchID, int action)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 4);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 4);
 		// The bet value joins match id and action with '#'. Match "123" with action 2 gives
 		// "123#2". The match id also goes separately under "8".
 		string value = matchID + "#" + action;
-		jSONObject.AddField("a", value);
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		data.AddField("a", value);
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	public static JSONObject CallBossAction(string matchID, bool giveUp)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 78);
-		jSONObject.AddField("8", matchID);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 78);
+		data.AddField("8", matchID);
 		if (giveUp)
 		{
-			jSONObject.AddField("a", 1);
+			data.AddField("a", 1);
 		}
 		else
 		{
-			jSONObject.AddField("a", 0);
+			data.AddField("a", 0);
 		}
-		return jSONObject;
+		return data;
 	}
 
 	public static JSONObject DealerAction(string matchID, int type, int action)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 81);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", type);
-		jSONObject.AddField("1", action);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 81);
+		data.AddField("8", matchID);
+		data.AddField("a", type);
+		data.AddField("1", action);
+		return data;
 	}
 
 	/// <summary>
@@ -334,84 +334,84 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject DealerSellPot(string matchID, int type, int action)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 79);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", type);
-		jSONObject.AddField("1", action);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 79);
+		data.AddField("8", matchID);
+		data.AddField("a", type);
+		data.AddField("1", action);
+		return data;
 	}
 
 	public static JSONObject PlayerBuyPot(string matchID, int type, int action)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 79);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", type);
-		jSONObject.AddField("1", action);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 79);
+		data.AddField("8", matchID);
+		data.AddField("a", type);
+		data.AddField("1", action);
+		return data;
 	}
 
 	public static JSONObject BauCuaBetAction(string matchID, int action)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 4);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 4);
 		string value = matchID + "#" + action;
-		jSONObject.AddField("a", value);
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		data.AddField("a", value);
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	public static JSONObject GetShopList()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 51);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 51);
 		// Uid is a JSON number here, but the version is sent as a string.
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid);
-		jSONObject.AddField("c", BaseGameController.appConfig.Version.ToString());
-		return jSONObject;
+		data.AddField("3", BaseGameController.myPlayer.Uid);
+		data.AddField("c", BaseGameController.appConfig.Version.ToString());
+		return data;
 	}
 
 	public static JSONObject LogOutGame()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 71);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 71);
+		return data;
 	}
 
 	public static JSONObject GetNumberSpin()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 65);
-		jSONObject.AddField("1", 2);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 65);
+		data.AddField("1", 2);
+		return data;
 	}
 
 	public static JSONObject GetFreeCoinSpin(double money)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 66);
-		jSONObject.AddField("1", 2);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 66);
+		data.AddField("1", 2);
 		// The amount is converted with the current culture's double formatting.
-		jSONObject.AddField("5", money.ToString());
-		return jSONObject;
+		data.AddField("5", money.ToString());
+		return data;
 	}
 
 	public static JSONObject PlayerPlayCard(string matchID, string cards, bool isGiveup)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 4);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", cards);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 4);
+		data.AddField("8", matchID);
+		data.AddField("a", cards);
 		if (isGiveup)
 		{
-			jSONObject.AddField("b", 1);
+			data.AddField("b", 1);
 		}
 		else
 		{
-			jSONObject.AddField("b", 0);
+			data.AddField("b", 0);
 		}
-		return jSONObject;
+		return data;
 	}
 
 	/// <summary>
@@ -420,27 +420,27 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject GetPlayerCard(string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 4);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("1", 2);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 4);
+		data.AddField("8", matchID);
+		data.AddField("1", 2);
+		return data;
 	}
 
 	public static JSONObject GetBaoSam(string match_id, bool SamCall)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 4);
-		jSONObject.AddField("8", match_id);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 4);
+		data.AddField("8", match_id);
 		if (SamCall)
 		{
-			jSONObject.AddField("c", 1);
+			data.AddField("c", 1);
 		}
 		else
 		{
-			jSONObject.AddField("c", 0);
+			data.AddField("c", 0);
 		}
-		return jSONObject;
+		return data;
 	}
 
 	/// <summary>
@@ -449,65 +449,65 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject UserChat(string msg)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 92);
-		jSONObject.AddField("a", msg);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 92);
+		data.AddField("a", msg);
+		return data;
 	}
 
 	public static JSONObject UserChat(string matchID, string msg)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 70);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("2", msg);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 70);
+		data.AddField("8", matchID);
+		data.AddField("2", msg);
+		return data;
 	}
 
 	public static JSONObject TaiXiuBetAction(string matchID, long money)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 17);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", money.ToString());
-		jSONObject.AddField("uid", BaseGameController.myPlayer.Uid.ToString());
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 17);
+		data.AddField("8", matchID);
+		data.AddField("a", money.ToString());
+		data.AddField("uid", BaseGameController.myPlayer.Uid.ToString());
+		return data;
 	}
 
 	public static JSONObject TaiXiuMatchInfo(string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 48);
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 48);
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	public static JSONObject GetCapCha()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 98);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 98);
+		return data;
 	}
 
 	public static JSONObject GetHistoryTaiXiu(string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 95);
-		jSONObject.AddField("a", 18);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid.ToString());
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 95);
+		data.AddField("a", 18);
+		data.AddField("8", matchID);
+		data.AddField("3", BaseGameController.myPlayer.Uid.ToString());
+		return data;
 	}
 
 	public static JSONObject GetAppConfig()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 50);
-		jSONObject.AddField("a", BaseGameController.appConfig.PartnerID);
-		jSONObject.AddField("b", BaseGameController.appConfig.ClientType);
-		jSONObject.AddField("c", BaseGameController.appConfig.Version.ToString());
-		jSONObject.AddField("g", 2);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 50);
+		data.AddField("a", BaseGameController.appConfig.PartnerID);
+		data.AddField("b", BaseGameController.appConfig.ClientType);
+		data.AddField("c", BaseGameController.appConfig.Version.ToString());
+		data.AddField("g", 2);
+		return data;
 	}
 
 	/// <summary>
@@ -540,11 +540,11 @@ public class RequestDataModel
 
 	public static JSONObject GetOnHandCardPlayer(string MatchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 4);
-		jSONObject.AddField("8", MatchID);
-		jSONObject.AddField("1", 1);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 4);
+		data.AddField("8", MatchID);
+		data.AddField("1", 1);
+		return data;
 	}
 
 	/// <summary>
@@ -552,37 +552,37 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject EnterZone(int zoneID, bool QuitZone)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 57);
-		jSONObject.AddField("a", zoneID);
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 57);
+		data.AddField("a", zoneID);
 		if (QuitZone)
 		{
-			jSONObject.AddField("b", 1);
+			data.AddField("b", 1);
 		}
-		jSONObject.AddField("v", "1");
-		return jSONObject;
+		data.AddField("v", "1");
+		return data;
 	}
 
 	public static JSONObject PhomJoinGame(bool quickPlay, string matchID, int gameID, string money)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 59);
-		jSONObject.AddField("b", quickPlay ? 1 : 0);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", gameID.ToString());
-		jSONObject.AddField("6", money);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 59);
+		data.AddField("b", quickPlay ? 1 : 0);
+		data.AddField("8", matchID);
+		data.AddField("a", gameID.ToString());
+		data.AddField("6", money);
+		return data;
 	}
 
 	public static JSONObject JoinGame(bool quickPlay, string matchID, int gameID, string money)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 59);
-		jSONObject.AddField("b", quickPlay ? 1 : 0);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", gameID.ToString());
-		jSONObject.AddField("6", money);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 59);
+		data.AddField("b", quickPlay ? 1 : 0);
+		data.AddField("8", matchID);
+		data.AddField("a", gameID.ToString());
+		data.AddField("6", money);
+		return data;
 	}
 
 	/// <summary>
@@ -590,73 +590,73 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject JoinGameTaiXiu(bool quickPlay, string matchID, int gameID, string money)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 59);
-		jSONObject.AddField("b", quickPlay ? 1 : 0);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", gameID.ToString());
-		jSONObject.AddField("6", money);
-		jSONObject.AddField("d", 1);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 59);
+		data.AddField("b", quickPlay ? 1 : 0);
+		data.AddField("8", matchID);
+		data.AddField("a", gameID.ToString());
+		data.AddField("6", money);
+		data.AddField("d", 1);
+		return data;
 	}
 
 	public static JSONObject PhomDanhBai(string matchID, string cards)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 4);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", cards);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 4);
+		data.AddField("8", matchID);
+		data.AddField("a", cards);
+		return data;
 	}
 
 	public static JSONObject PhomBocBai(string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 40);
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 40);
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	public static JSONObject PhomAnBai(string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 41);
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 41);
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	public static JSONObject PhomHaBai(string matchID, string cards)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 42);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", cards);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 42);
+		data.AddField("8", matchID);
+		data.AddField("a", cards);
+		return data;
 	}
 
 	public static JSONObject PhomU(string matchID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 44);
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 44);
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	public static JSONObject PhomGuiBai(string matchID, string cards)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 43);
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("a", cards);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 43);
+		data.AddField("8", matchID);
+		data.AddField("a", cards);
+		return data;
 	}
 
 	public static JSONObject ReadMsgBox(int idMsg)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 75);
-		jSONObject.AddField("7", idMsg);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 75);
+		data.AddField("7", idMsg);
+		return data;
 	}
 
 	/// <summary>
@@ -665,37 +665,37 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject GetListRoomAdmin(int zoneID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 30);
-		jSONObject.AddField("a", zoneID);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid.ToString());
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 30);
+		data.AddField("a", zoneID);
+		data.AddField("3", BaseGameController.myPlayer.Uid.ToString());
+		return data;
 	}
 
 	public static JSONObject GetDetailMatchAdmin(string matchID, int zoneID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 31);
-		jSONObject.AddField("a", zoneID);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid.ToString());
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 31);
+		data.AddField("a", zoneID);
+		data.AddField("3", BaseGameController.myPlayer.Uid.ToString());
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	public static JSONObject CancelMatch(string matchID, int zoneID)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 32);
-		jSONObject.AddField("a", zoneID);
-		jSONObject.AddField("8", matchID);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 32);
+		data.AddField("a", zoneID);
+		data.AddField("8", matchID);
+		return data;
 	}
 
 	public static JSONObject TaiXiuGetDetail()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 12);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 12);
+		return data;
 	}
 
 	/// <summary>
@@ -704,34 +704,34 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject JoinGameInvited(bool quickPlay, string matchID, int gameID, bool invited)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 59);
-		jSONObject.AddField("b", quickPlay ? 1 : 0);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid.ToString());
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("d", gameID.ToString());
-		jSONObject.AddField("c", (!invited) ? 0 : 1);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 59);
+		data.AddField("b", quickPlay ? 1 : 0);
+		data.AddField("3", BaseGameController.myPlayer.Uid.ToString());
+		data.AddField("8", matchID);
+		data.AddField("d", gameID.ToString());
+		data.AddField("c", (!invited) ? 0 : 1);
+		return data;
 	}
 
 	public static JSONObject JoinGamePhomInvited(bool quickPlay, string matchID, int gameID, bool invited)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 59);
-		jSONObject.AddField("b", quickPlay ? 1 : 0);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid.ToString());
-		jSONObject.AddField("8", matchID);
-		jSONObject.AddField("d", gameID.ToString());
-		jSONObject.AddField("c", (!invited) ? 0 : 1);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 59);
+		data.AddField("b", quickPlay ? 1 : 0);
+		data.AddField("3", BaseGameController.myPlayer.Uid.ToString());
+		data.AddField("8", matchID);
+		data.AddField("d", gameID.ToString());
+		data.AddField("c", (!invited) ? 0 : 1);
+		return data;
 	}
 
 	public static JSONObject GetListMiniPokerPrice()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 13);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid.ToString());
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 13);
+		data.AddField("3", BaseGameController.myPlayer.Uid.ToString());
+		return data;
 	}
 
 	/// <summary>
@@ -739,33 +739,33 @@ public class RequestDataModel
 	/// </summary>
 	public static JSONObject GetHuVangMinipoker(int betid)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 14);
-		jSONObject.AddField("7", betid);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 14);
+		data.AddField("7", betid);
+		return data;
 	}
 
 	public static JSONObject SpinMinipoker(int betid)
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 15);
-		jSONObject.AddField("7", betid);
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 15);
+		data.AddField("7", betid);
+		return data;
 	}
 
 	public static JSONObject GetHistoryMiniPoker()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 16);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid.ToString());
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 16);
+		data.AddField("3", BaseGameController.myPlayer.Uid.ToString());
+		return data;
 	}
 
 	public static JSONObject GetHuVangMiniPokerWin()
 	{
-		JSONObject jSONObject = new JSONObject(JSONObject.Type.OBJECT);
-		jSONObject.AddField("0", 23);
-		jSONObject.AddField("3", BaseGameController.myPlayer.Uid.ToString());
-		return jSONObject;
+		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
+		data.AddField("0", 23);
+		data.AddField("3", BaseGameController.myPlayer.Uid.ToString());
+		return data;
 	}
 }
