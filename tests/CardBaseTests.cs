@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 11: the card table base (CardBaseGame), library-style, through a minimal table of the test's own.</summary>
+/// <summary>The card table base (CardBaseGame), library-style, through a minimal table of the test's own.</summary>
 public class CardBaseTests
 {
 	class Table : CardBaseGame

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 4 and 5: BaseGameController's common replies, popups and actions.</summary>
+/// <summary>BaseGameController's common replies, popups and actions.</summary>
 public class CommonTests
 {
 	static OutGamePlayerController ui;

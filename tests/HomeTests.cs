@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 6 and 17: the home screen and invitations.</summary>
+/// <summary>The home screen and invitations.</summary>
 public class HomeTests
 {
 	static Text headline, unread, rate;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 7 and 8: the mini-game bar with its Tai Xiu countdown, and the Tai Xiu popup.</summary>
+/// <summary>The mini-game bar with its Tai Xiu countdown, and the Tai Xiu popup.</summary>
 public class MiniGameTests
 {
 	// The home scene's controller and the mini-game overlay: Tai Xiu, wheel and fishing on, Mini Poker off, Cao Thap unlisted.

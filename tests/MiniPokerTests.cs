@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 12-13: Mini Poker (price table, chips, jackpot, spins, auto and test spin) and its top lists.</summary>
+/// <summary>Mini Poker (price table, chips, jackpot, spins, auto and test spin) and its top lists.</summary>
 public class MiniPokerTests
 {
 	const string Help = "http://127.0.0.1/help";

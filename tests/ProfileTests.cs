@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 14, the profile, and job 18, the popups that routed replies reach.</summary>
+/// <summary>The profile, and the popups that routed replies reach.</summary>
 public class ProfileTests
 {
 	const string Profile = "{\"0\":67,\"9\":1,\"3\":42,\"4\":\"an\",\"5\":1000,\"i\":\"150\",\"a\":\"An\",\"b\":\"an@mail.vn\",\"c\":\"0912345678\",\"d\":\"123\",\"g\":1}";

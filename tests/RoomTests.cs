@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 9: the game room.</summary>
+/// <summary>The game room.</summary>
 public class RoomTests
 {
 	static Text Label(GameObject parent, string name = "Text")

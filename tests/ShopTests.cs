@@ -5,7 +5,7 @@ using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 15: the shop and top-up.</summary>
+/// <summary>The shop and top-up.</summary>
 public class ShopTests
 {
 	const string Card = "{\"a\":2,\"l\":[{\"7\":1,\"d\":\"Thẻ 10K\",\"6\":10000,\"e\":100000,\"a\":10}]}";

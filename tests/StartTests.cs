@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1-3: the splash and app config, the server connection, the login reply.</summary>
+/// <summary>The splash and app config, the server connection, the login reply.</summary>
 public class StartTests
 {
 	const string Config = "{\"0\":50,\"9\":1,\"v\":3,\"c\":\"http://127.0.0.1/download\",\"d\":\"Gold\"";

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 10: the Tien Len table (PlayTienLenController on BaseGamePlayController, the seats, hands and centre).</summary>
+/// <summary>The Tien Len table (PlayTienLenController on BaseGamePlayController, the seats, hands and centre).</summary>
 public class TienLenTests
 {
 	static BaseGamePlayController<IngamePlayerController> view;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 16: the money transfer.</summary>
+/// <summary>The money transfer.</summary>
 public class TransferTests
 {
 	static MoveMoneyController Open(BaseGameController host)

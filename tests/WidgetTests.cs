@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 19: the row and widget components, each run on objects built here as the screens call them.</summary>
+/// <summary>The row and widget components, each run on objects built here as the screens call them.</summary>
 public class WidgetTests
 {
 	static Text T(GameObject parent = null) { return Play.Add<Text>(Play.Obj("Text", parent)); }

@@ -67,7 +67,7 @@ namespace UnityEngine
 	{
 	}
 
-	// Builds a prefab asset (outside the world) from its JSON file (DESIGN.md section 4).
+	// Builds a prefab asset (outside the world) from its JSON file.
 	static class Prefab
 	{
 		const BindingFlags Members = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
