@@ -261,7 +261,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                 GameObject _player = this.ListPlayerUI[i];
                 _player.GetComponent<T>().UserUI.SetActive(true);
                 _player.GetComponent<T>().UpdateData(_MatchManager.ListPlayer[i]);
-                _MatchManager.ListPlayer[i].PlayerUI = _player as GameObject;
+                _MatchManager.ListPlayer[i].PlayerUI = _player;
             }
         }
         UpdateMyPlayerStatus();
@@ -281,7 +281,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
 
     public void ShowNotificatonOnGame(string content)
     {
-        var noi = (GameObject)Instantiate(notification, notification.transform.position, Quaternion.identity);
+        var noi = Instantiate(notification, notification.transform.position, Quaternion.identity);
         noi.SetActive(true);
         noi.transform.SetParent(notification.transform.parent.transform);
         noi.GetComponent<NotificationController>().ChangeContent(content);
@@ -964,7 +964,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                             if (CounterStartGame == null)
                             {
                                 GameObject counterTime = Resources.Load("UI/CounterTime") as GameObject;
-                                CounterStartGame = UnityEngine.Object.Instantiate(counterTime) as GameObject;
+                                CounterStartGame = UnityEngine.Object.Instantiate(counterTime);
                                 CounterStartGame.GetComponent<CanvasManager>().Dialog.GetComponent<AutoStartGameComponent>().ShowCouterTime<T>(time, true, this);
                             }
                             else
@@ -982,7 +982,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                         if (CounterStartGame == null)
                         {
                             GameObject counterTime = Resources.Load("UI/CounterTime") as GameObject;
-                            CounterStartGame = UnityEngine.Object.Instantiate(counterTime) as GameObject;
+                            CounterStartGame = UnityEngine.Object.Instantiate(counterTime);
                             CounterStartGame.GetComponent<CanvasManager>().Dialog.GetComponent<AutoStartGameComponent>().ShowWaittingText();
                         }
                         else
@@ -1032,7 +1032,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
 
     public override void BackAction()
     {
-        GameObject popupConfirm = Instantiate(GameUIInstance.GetPopup()) as GameObject;
+        GameObject popupConfirm = Instantiate(GameUIInstance.GetPopup());
         popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().setNotificationText("Bạn có muốn thoát game không?");
         popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
         Button btnTemp = popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
@@ -1086,7 +1086,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
         MPHelper.DebugLog("win money:  " + moneyWin);
         string resourceUrl = "prefab/money_text";
         GameObject moneyPref = Resources.Load(resourceUrl) as GameObject;
-        var money = (GameObject)Instantiate(moneyPref, _gameObject.transform.position, Quaternion.identity);
+        var money = Instantiate(moneyPref, _gameObject.transform.position, Quaternion.identity);
         money.name = "money_text";
         money.SetActive(true);
         money.transform.SetParent(_gameObject.transform);
@@ -1103,7 +1103,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
         {
             case InGameTag.TagBack:
                 {
-                    GameObject popupConfirm = Instantiate(GameUIInstance.GetPopup()) as GameObject;
+                    GameObject popupConfirm = Instantiate(GameUIInstance.GetPopup());
                     popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().setNotificationText("Bạn có muốn thoát game không?");
                     popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
                     Button btnTemp = popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
@@ -1136,7 +1136,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                 }
             case InGameTag.TagSetting:
                 {
-                    GameObject popupSetting = Instantiate(GameUIInstance.GetPopupSetting()) as GameObject;
+                    GameObject popupSetting = Instantiate(GameUIInstance.GetPopupSetting());
                     popupSetting.SetActive(true);
                     popupSetting.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
                     break;

@@ -144,7 +144,7 @@ public abstract class CardBaseGame : BaseGameController
     {
         // The clone goes under the template's parent at the template's position, and only the
         // clone is activated.
-        GameObject newNotification = (GameObject)Instantiate(notification, notification.transform.position, Quaternion.identity);
+        GameObject newNotification = Instantiate(notification, notification.transform.position, Quaternion.identity);
         newNotification.SetActive(true);
         newNotification.transform.SetParent(notification.transform.parent.transform);
         newNotification.GetComponent<NotificationController>().ChangeContent(content);
