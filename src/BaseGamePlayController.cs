@@ -281,10 +281,10 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
 
     public void ShowNotificatonOnGame(string content)
     {
-        var noi = Instantiate(notification, notification.transform.position, Quaternion.identity);
-        noi.SetActive(true);
-        noi.transform.SetParent(notification.transform.parent.transform);
-        noi.GetComponent<NotificationController>().ChangeContent(content);
+        var newNotification = Instantiate(notification, notification.transform.position, Quaternion.identity);
+        newNotification.SetActive(true);
+        newNotification.transform.SetParent(notification.transform.parent.transform);
+        newNotification.GetComponent<NotificationController>().ChangeContent(content);
     }
 
     //for User join after
@@ -1035,8 +1035,8 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
         GameObject popupConfirm = Instantiate(GameUIInstance.GetPopup());
         popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().setNotificationText("Bạn có muốn thoát game không?");
         popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
-        Button btnTemp = popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
-        btnTemp.onClick.AddListener(delegate ()
+        Button btnOK = popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
+        btnOK.onClick.AddListener(delegate ()
         {
             this.QuitMatch();
         });
@@ -1074,7 +1074,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
         dialog.contentText.text = msg;
     }
 
-    public IEnumerator ShowWinMoney(Int64 moneyWin, GameObject _gameObject, float delay)
+    public IEnumerator ShowWinMoney(Int64 moneyWin, GameObject target, float delay)
     {
         // A zero amount shows nothing. A nonzero amount appears after the delay, as a child of the
         // target, and is destroyed 4 seconds later.
@@ -1086,10 +1086,10 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
         MPHelper.DebugLog("win money:  " + moneyWin);
         string resourceUrl = "prefab/money_text";
         GameObject moneyPref = Resources.Load(resourceUrl) as GameObject;
-        var money = Instantiate(moneyPref, _gameObject.transform.position, Quaternion.identity);
+        var money = Instantiate(moneyPref, target.transform.position, Quaternion.identity);
         money.name = "money_text";
         money.SetActive(true);
-        money.transform.SetParent(_gameObject.transform);
+        money.transform.SetParent(target.transform);
         money.GetComponent<NumberController>().Init(moneyWin);
         Destroy(money,4);
     }
@@ -1098,16 +1098,16 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
     {
         // The int comes from UI bindings and is cast straight to InGameTag. Values that match no
         // case are ignored.
-        InGameTag x = (InGameTag)_action;
-        switch (x)
+        InGameTag inGameTag = (InGameTag)_action;
+        switch (inGameTag)
         {
             case InGameTag.TagBack:
                 {
                     GameObject popupConfirm = Instantiate(GameUIInstance.GetPopup());
                     popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().setNotificationText("Bạn có muốn thoát game không?");
                     popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
-                    Button btnTemp = popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
-                    btnTemp.onClick.AddListener(delegate ()
+                    Button btnOK = popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
+                    btnOK.onClick.AddListener(delegate ()
                     {
                         this.QuitMatch();
                     });
