@@ -619,13 +619,11 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                             {
                                 if (response["5"] != null)
                                 {
-                                    long money_ = long.Parse(response["5"].ToString());
-                                    myPlayer.Money = money_;
+                                    myPlayer.Money = long.Parse(response["5"].ToString());
                                 }
                                 else if (response["6"] != null)
                                 {
-                                    long money_ = long.Parse(response["6"].ToString());
-                                    myPlayer.Money = money_;
+                                    myPlayer.Money = long.Parse(response["6"].ToString());
                                 }
                                 SceneManager.LoadScene("RoomScene");
                             });

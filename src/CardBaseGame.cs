@@ -88,8 +88,7 @@ public abstract class CardBaseGame : BaseGameController
         {
             return null;
         }
-        string[] splitedData = cardData.Split(new[] {"#"}, System.StringSplitOptions.RemoveEmptyEntries);
-        return splitedData;
+        return cardData.Split(new[] {"#"}, System.StringSplitOptions.RemoveEmptyEntries);
     }
 
     /// <summary>
