@@ -107,7 +107,7 @@ public class MatchManager {
         OwnerID = int.Parse(respone["a"].ToString());
 
         //xoc dia
-        if (GameId == 17)
+        if (GameId == (int)GameID.xocdia)
         {
             XocdiaComponent = new XocDiaComponent();
             XocdiaComponent.pasterDataMatch(respone);
@@ -119,7 +119,7 @@ public class MatchManager {
             }
         }
 
-        if (GameId == 10)
+        if (GameId == (int)GameID.baucua)
         {
             BauCuaComponent = new BauCuaComponentData();
             BauCuaComponent.pasterDataMatch(respone);
@@ -131,7 +131,7 @@ public class MatchManager {
 
         // The card parts are built only while a round is playing; otherwise any part from a
         // previous match is left as is.
-        if (GameId == 8 || GameId == 7 || GameId == 12)
+        if (GameId == (int)GameID.tienlen || GameId == 7 || GameId == (int)GameID.samloc)
         {
             if (IsPlaying)
             {
@@ -140,7 +140,7 @@ public class MatchManager {
             }
         }
 
-        if (GameId == 2 || GameId == 1 || GameId == 13)
+        if (GameId == (int)GameID.xito || GameId == 1 || GameId == 13)
         {
 
             if (IsPlaying)
@@ -176,7 +176,7 @@ public class MatchManager {
 
         // Both branches build the player list the same way; only the else branch zeroes bets for
         // game 1 before a round has started.
-        if (GameId == 10)
+        if (GameId == (int)GameID.baucua)
         {
             // Key "t" must be present and a list; a missing key makes the cast yield null and the
             // Count access throw.
@@ -309,7 +309,7 @@ public class MatchManager {
         this.ListPlayer.Remove(_quitPlayer);
         _quitPlayer.PlayerUI.GetComponent<IngamePlayerController>().ResetUI();
         _quitPlayer.PlayerUI.GetComponent<IngamePlayerController>().UserUI.SetActive(false);
-		if (GameId == 4) {
+		if (GameId == (int)GameID.phom) {
 			_quitPlayer.PlayerUI.GetComponent<PhomPlayerController> ().ResetPhomPlayer ();
 		}
     }

@@ -726,7 +726,7 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
 
 
                 //Get Status Endgame Ken
-                if (_MatchManager.GameId != 8)
+                if (_MatchManager.GameId != (int)GameID.tienlen)
                 {
                     _userModel.PlayerUI.GetComponent<IngamePlayerController>().EndgameStatus(_endResult.money);
                 }
