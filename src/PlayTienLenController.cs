@@ -273,12 +273,12 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
     public override void pasterDataResponse(IDictionary response)
     {
         base.pasterDataResponse(response);
-        if (response["9"] == null)
+        if (response[EventParams.SENDER] == null)
         {
             return;
         }
-        string Command = response["0"].ToString();
-        int reasonCode = Convert.ToInt32(response["9"].ToString());
+        string Command = response[EventParams.ID_EVENT].ToString();
+        int reasonCode = Convert.ToInt32(response[EventParams.SENDER].ToString());
         if (reasonCode == 0)
         {
             sendData = false;
@@ -290,7 +290,7 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
         }
         switch (int.Parse(Command))
         {
-            case 3:
+            case (int)EventID.MATCH_START:
                 {
                     MPHelper.DebugLog("GET_POKER: ");
                     // Parsing happens on a worker task. All scene changes go through the
@@ -369,7 +369,7 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
                     });
                     break;
                 }
-            case 5:
+            case (int)EventID.MATCH_ENDED:
                 {
                     Task.Run(() =>
                     {
