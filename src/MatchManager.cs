@@ -362,8 +362,7 @@ public class MatchManager {
         for (int i = 0; i < Order.Count; i++)
         {
             IDictionary uOrder = (IDictionary)Order[i];
-            int uId = 0;
-            uId = int.Parse(uOrder["7"].ToString());
+            int uId = int.Parse(uOrder["7"].ToString());
             UserModel U = GetPlayerByUid(uId);
             U.Seat = i;
             U.IsObserve = false;
@@ -444,7 +443,7 @@ public class MatchManager {
             List<int> cardInt = new List<int>();
             for (int i = 0; i < cardStr.Length; i++)
             {
-                cardInt.Add((int)short.Parse(cardStr[i]));
+                cardInt.Add(short.Parse(cardStr[i]));
             }
             cardInt.Sort();
 
