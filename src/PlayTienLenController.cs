@@ -341,15 +341,15 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
                 {
                     Task.Run(() =>
                     {
-                        int re = 0;
-                        // If field "1" is missing, re counts as 0 and the reply is treated as a
+                        int action = 0;
+                        // If field "1" is missing, action counts as 0 and the reply is treated as a
                         // normal turn.
                         if (response["1"] != null)
                         {
-                            re = short.Parse(response["1"].ToString());
+                            action = short.Parse(response["1"].ToString());
                         }
-                        // re equal to 2 is the admin reply that carries opponents' full hands.
-                        if (re == 2)
+                        // action equal to 2 is the admin reply that carries opponents' full hands.
+                        if (action == 2)
                         {
                             UnityMainThreadDispatcher.Instance().Enqueue(() =>
                            {
@@ -817,10 +817,10 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
         UserModel myPlayers = _MatchManager.GetPlayerByUid(myPlayer.Uid);
         int numberCardOnHand = myPlayers.PlayerUI.GetComponent<IngamePlayerController>().OnHandCardView.GetComponent<OnhandCardController>().ListCard.Count;
         UpdateMyPlayerStatus();
-        char[] charsToTrim = { '#' };
+        char[] separators = { '#' };
         // Cards are separated by '#'. Empty entries are dropped, so leading, trailing or repeated
         // separators do not count as cards.
-        string[] listCardReceive = _turnModel.cards.Split(charsToTrim, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] listCardReceive = _turnModel.cards.Split(separators, System.StringSplitOptions.RemoveEmptyEntries);
         if (numberCardOnHand < listCardReceive.Length)
         {
             myPlayers.PlayerUI.GetComponent<IngamePlayerController>().OnHandCardView.GetComponent<OnhandCardController>().ClearOnHandCard();
@@ -847,10 +847,10 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
     {
         if (respone["a"] != null)
         {
-            IList a = (IList)respone["a"];
-            for (int i = 0; i < a.Count; i++)
+            IList userList = (IList)respone["a"];
+            for (int i = 0; i < userList.Count; i++)
             {
-                IDictionary pUser = (IDictionary)a[i];
+                IDictionary pUser = (IDictionary)userList[i];
                 int uid = int.Parse(pUser["3"].ToString());
                 if (uid != myPlayer.Uid)
                 {
