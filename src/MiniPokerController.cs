@@ -212,7 +212,7 @@ public class MiniPokerController : BaseGameController {
         // idPrice 1 starts an extra full-screen animation, whose copy destroys itself after 5
         // seconds.
         if (_minipokerSpinModel.idPrice == 1) {
-            var clonePrefab = (GameObject)Instantiate(_nohuAnimation, _nohuAnimation.transform.position, Quaternion.identity);
+            var clonePrefab = Instantiate(_nohuAnimation, _nohuAnimation.transform.position, Quaternion.identity);
             clonePrefab.SetActive(true);
             clonePrefab.transform.localScale = new Vector3(1, 1, 1);
             Destroy(clonePrefab, 5.0f);
@@ -259,7 +259,7 @@ public class MiniPokerController : BaseGameController {
 		}
 		listCellPriceObj.Clear ();
 		for (int i = 0; i < _minipokerModel.listPriceModel.Count; i++) {
-			GameObject cell = Instantiate (priceCell) as GameObject;
+			GameObject cell = Instantiate (priceCell);
 			cell.transform.SetParent (listPriceUI.transform);
 			cell.transform.localScale = new Vector3 (1, 1, 1);
 			cell.GetComponent<MiniPokerPriceComponent> ().setData (_minipokerModel.listPriceModel [i]);
