@@ -202,8 +202,8 @@ public class MiniPokerController : BaseGameController {
 			_cellTemd = null;
 		for(int i=0; i<listCellPriceObj.Count; i++)
 		{
-			var obj = listCellPriceObj[i].GetComponent<MiniPokerPriceComponent> ();
-			if (obj.priceModel.idPrice == _minipokerSpinModel.idPrice) {
+			var priceComponent = listCellPriceObj[i].GetComponent<MiniPokerPriceComponent> ();
+			if (priceComponent.priceModel.idPrice == _minipokerSpinModel.idPrice) {
 				_cellTemd = listCellPriceObj [i];
 			}
 		}
