@@ -20,12 +20,12 @@ public class MiniPokerModel {
         //-------List Bet Value--------
         if (respone["a"]!=null)
         {
-            IList listChat = (IList)respone["a"];
+            IList listBet = (IList)respone["a"];
             listBetModel.Clear();
-            for (int i = 0; i < listChat.Count; i++)
+            for (int i = 0; i < listBet.Count; i++)
             {
                 MiniPokerBetModel item = new MiniPokerBetModel();
-                item.PasterData((IDictionary)listChat[i]);
+                item.PasterData((IDictionary)listBet[i]);
 
                 listBetModel.Add(item);
             }

@@ -160,11 +160,11 @@ public class TopMiniPokerController : MonoBehaviour
                     // The list is cleared before refilling, so each reply replaces the previous
                     // contents rather than appending.
                     ListHistoryObj.Clear();
-                    IList listChat = (IList)response["l"];
-                    for (int i = 0; i < listChat.Count; i++)
+                    IList listHistory = (IList)response["l"];
+                    for (int i = 0; i < listHistory.Count; i++)
                     {
                         HistoryMiniPokerModel data = new HistoryMiniPokerModel();
-                        data.PasterData((IDictionary)listChat[i]);
+                        data.PasterData((IDictionary)listHistory[i]);
                         ListHistoryObj.Add(data);
                     }
 
@@ -178,12 +178,12 @@ public class TopMiniPokerController : MonoBehaviour
                 UnityMainThreadDispatcher.Instance().Enqueue(() =>
                 {
                     ListTopUserObj.Clear();
-                    IList listChat = (IList)response["d"];
-                    for (int i = 0; i < listChat.Count; i++)
+                    IList listTopUser = (IList)response["d"];
+                    for (int i = 0; i < listTopUser.Count; i++)
                     {
-                        IDictionary dicChat = (IDictionary)listChat[i];
+                        IDictionary dicTopUser = (IDictionary)listTopUser[i];
                         TopUserModel data = new TopUserModel();
-                        data.PasterDataInGame(dicChat, 0);
+                        data.PasterDataInGame(dicTopUser, 0);
                         ListTopUserObj.Add(data);
                     }
 
@@ -201,9 +201,9 @@ public class TopMiniPokerController : MonoBehaviour
                     IList listHuThuong = (IList)response["d"];
                     for (int i = 0; i < listHuThuong.Count; i++)
                     {
-                        IDictionary dicChat = (IDictionary)listHuThuong[i];
+                        IDictionary dicHuThuong = (IDictionary)listHuThuong[i];
                         MiniPokerHuVangWinModel data = new MiniPokerHuVangWinModel();
-                        data.PasterData(dicChat);
+                        data.PasterData(dicHuThuong);
                         ListHuVangWinObj.Add(data);
                     }
 
