@@ -217,7 +217,7 @@ public class MoveMoneyController : MonoBehaviour
 
         for (int i = 0; i < ListAgency.Count; i++)
         {
-            GameObject _agencyCellUI = (GameObject)Instantiate(AgencyCell, AgencyCell.transform.position, Quaternion.identity);
+            GameObject _agencyCellUI = Instantiate(AgencyCell, AgencyCell.transform.position, Quaternion.identity);
             _agencyCellUI.GetComponent<AgencyCellComponent>().setDataTopUser(ListAgency[i]);
             _agencyCellUI.transform.SetParent(ListAgencyUI.transform);
             _agencyCellUI.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -237,7 +237,7 @@ public class MoveMoneyController : MonoBehaviour
 
         for (int i = 0; i < ListHis.Count; i++)
         {
-            GameObject _hisCellUI = (GameObject)Instantiate(HisCell, HisCell.transform.position, Quaternion.identity);
+            GameObject _hisCellUI = Instantiate(HisCell, HisCell.transform.position, Quaternion.identity);
             _hisCellUI.GetComponent<HisMoneyCellComponent>().setDataTopUser(ListHis[i]);
             _hisCellUI.transform.SetParent(ListHisUI.transform);
             _hisCellUI.transform.localScale = new Vector3(1f, 1f, 1f);

@@ -224,7 +224,7 @@ public class ShopController : MonoBehaviour
 	/// </summary>
 	void CheckViettelSim (int type, ShopCellCompoment itemSelect)
 	{
-		GameObject _popup = (GameObject)Instantiate (GameUIInstance.GetPrefab ("Popups/PopUpChonMang"));
+		GameObject _popup = Instantiate (GameUIInstance.GetPrefab ("Popups/PopUpChonMang"));
 		_popup.GetComponent<CanvasManager> ().Dialog.GetComponent<DialogManager> ().showDialog (true);
 
 		Button btnViettel = _popup.GetComponent<CanvasManager> ().Dialog.GetComponent<SelectNetworkConponent> ().viettel;
