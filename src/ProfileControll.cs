@@ -328,7 +328,7 @@ public class ProfileControll : BaseGameController
         
         switch (int.Parse(eventCode))
         {
-            case 67:
+            case (int)EventID.GET_PROFILE:
                 // The parsing and the UI work are queued onto the main thread through the
                 // dispatcher, where the tabs also read profileModel.
                 Task.Run(() =>
