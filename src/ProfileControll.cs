@@ -127,10 +127,10 @@ public class ProfileControll : BaseGameController
                     sercurityMobile = sercurityMobile + "*";
                 }
 
-                // Despite the name, this takes the last three characters, which stay visible after
+                // This takes the last three characters, which stay visible after
                 // the stars.
-                string firstPart = oldMobilePhone.Substring(oldMobilePhone.Length - 3, 3);
-                sercurityMobile += firstPart;
+                string lastThree = oldMobilePhone.Substring(oldMobilePhone.Length - 3, 3);
+                sercurityMobile += lastThree;
                 BtnMobileCheck.GetComponentInChildren<Text>().text = sercurityMobile;
             }
         }
