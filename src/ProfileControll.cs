@@ -364,11 +364,11 @@ public class ProfileControll : BaseGameController
             case 29:
 
                 if (popupChangeVipPoint != null) {
-                    CashOutController popupChanegeVippoint = popupChangeVipPoint.GetComponent<CanvasManager>().Dialog.GetComponent<CashOutController>();
-                    if (popupChanegeVippoint == null) {
+                    CashOutController cashOutController = popupChangeVipPoint.GetComponent<CanvasManager>().Dialog.GetComponent<CashOutController>();
+                    if (cashOutController == null) {
                        break;
                     }
-                    popupChanegeVippoint.pasterDataResponse(response);
+                    cashOutController.pasterDataResponse(response);
                 }
 
                 break;
