@@ -21,9 +21,9 @@ public class ItemMenhGia : MonoBehaviour {
     /// Coin amount adds the bonus percentage, e.g. VirtualAmt 100000 with percentRate 10 gives
     /// 110000.
     /// </summary>
-    public void setDataShop(ItemShopModel userData)
+    public void setDataShop(ItemShopModel item)
     {
-        the.text = MPHelper.FormatGameMoney(userData.Money) + " VNĐ";
-        menhGia.text = MPHelper.FormatGameMoney((userData.VirtualAmt + (userData.VirtualAmt) * userData.percentRate/100f)) + " " + BaseGameController.appConfig.gameConFig.Currency;
+        the.text = MPHelper.FormatGameMoney(item.Money) + " VNĐ";
+        menhGia.text = MPHelper.FormatGameMoney((item.VirtualAmt + (item.VirtualAmt) * item.percentRate/100f)) + " " + BaseGameController.appConfig.gameConFig.Currency;
     }
 }
