@@ -261,7 +261,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                 GameObject _player = this.ListPlayerUI[i];
                 _player.GetComponent<T>().UserUI.SetActive(true);
                 _player.GetComponent<T>().UpdateData(_MatchManager.ListPlayer[i]);
-                _MatchManager.ListPlayer[i].PlayerUI = _player as GameObject;
+                _MatchManager.ListPlayer[i].PlayerUI = _player;
             }
         }
         UpdateMyPlayerStatus();
@@ -281,10 +281,10 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
 
     public void ShowNotificatonOnGame(string content)
     {
-        var noi = (GameObject)Instantiate(notification, notification.transform.position, Quaternion.identity);
-        noi.SetActive(true);
-        noi.transform.SetParent(notification.transform.parent.transform);
-        noi.GetComponent<NotificationController>().ChangeContent(content);
+        var newNotification = Instantiate(notification, notification.transform.position, Quaternion.identity);
+        newNotification.SetActive(true);
+        newNotification.transform.SetParent(notification.transform.parent.transform);
+        newNotification.GetComponent<NotificationController>().ChangeContent(content);
     }
 
     //for User join after
@@ -619,13 +619,11 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                             {
                                 if (response["5"] != null)
                                 {
-                                    long money_ = long.Parse(response["5"].ToString());
-                                    myPlayer.Money = money_;
+                                    myPlayer.Money = long.Parse(response["5"].ToString());
                                 }
                                 else if (response["6"] != null)
                                 {
-                                    long money_ = long.Parse(response["6"].ToString());
-                                    myPlayer.Money = money_;
+                                    myPlayer.Money = long.Parse(response["6"].ToString());
                                 }
                                 SceneManager.LoadScene("RoomScene");
                             });
@@ -964,7 +962,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                             if (CounterStartGame == null)
                             {
                                 GameObject counterTime = Resources.Load("UI/CounterTime") as GameObject;
-                                CounterStartGame = UnityEngine.Object.Instantiate(counterTime) as GameObject;
+                                CounterStartGame = UnityEngine.Object.Instantiate(counterTime);
                                 CounterStartGame.GetComponent<CanvasManager>().Dialog.GetComponent<AutoStartGameComponent>().ShowCouterTime<T>(time, true, this);
                             }
                             else
@@ -982,7 +980,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                         if (CounterStartGame == null)
                         {
                             GameObject counterTime = Resources.Load("UI/CounterTime") as GameObject;
-                            CounterStartGame = UnityEngine.Object.Instantiate(counterTime) as GameObject;
+                            CounterStartGame = UnityEngine.Object.Instantiate(counterTime);
                             CounterStartGame.GetComponent<CanvasManager>().Dialog.GetComponent<AutoStartGameComponent>().ShowWaittingText();
                         }
                         else
@@ -1032,11 +1030,11 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
 
     public override void BackAction()
     {
-        GameObject popupConfirm = Instantiate(GameUIInstance.GetPopup()) as GameObject;
+        GameObject popupConfirm = Instantiate(GameUIInstance.GetPopup());
         popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().setNotificationText("Bạn có muốn thoát game không?");
         popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
-        Button btnTemp = popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
-        btnTemp.onClick.AddListener(delegate ()
+        Button btnOK = popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
+        btnOK.onClick.AddListener(delegate ()
         {
             this.QuitMatch();
         });
@@ -1074,7 +1072,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
         dialog.contentText.text = msg;
     }
 
-    public IEnumerator ShowWinMoney(Int64 moneyWin, GameObject _gameObject, float delay)
+    public IEnumerator ShowWinMoney(Int64 moneyWin, GameObject target, float delay)
     {
         // A zero amount shows nothing. A nonzero amount appears after the delay, as a child of the
         // target, and is destroyed 4 seconds later.
@@ -1086,10 +1084,10 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
         MPHelper.DebugLog("win money:  " + moneyWin);
         string resourceUrl = "prefab/money_text";
         GameObject moneyPref = Resources.Load(resourceUrl) as GameObject;
-        var money = (GameObject)Instantiate(moneyPref, _gameObject.transform.position, Quaternion.identity);
+        var money = Instantiate(moneyPref, target.transform.position, Quaternion.identity);
         money.name = "money_text";
         money.SetActive(true);
-        money.transform.SetParent(_gameObject.transform);
+        money.transform.SetParent(target.transform);
         money.GetComponent<NumberController>().Init(moneyWin);
         Destroy(money,4);
     }
@@ -1098,16 +1096,16 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
     {
         // The int comes from UI bindings and is cast straight to InGameTag. Values that match no
         // case are ignored.
-        InGameTag x = (InGameTag)_action;
-        switch (x)
+        InGameTag inGameTag = (InGameTag)_action;
+        switch (inGameTag)
         {
             case InGameTag.TagBack:
                 {
-                    GameObject popupConfirm = Instantiate(GameUIInstance.GetPopup()) as GameObject;
+                    GameObject popupConfirm = Instantiate(GameUIInstance.GetPopup());
                     popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().setNotificationText("Bạn có muốn thoát game không?");
                     popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
-                    Button btnTemp = popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
-                    btnTemp.onClick.AddListener(delegate ()
+                    Button btnOK = popupConfirm.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().btn1.GetComponent<Button>();
+                    btnOK.onClick.AddListener(delegate ()
                     {
                         this.QuitMatch();
                     });
@@ -1136,7 +1134,7 @@ public class BaseGamePlayController<T> : BaseGameController where T : IngamePlay
                 }
             case InGameTag.TagSetting:
                 {
-                    GameObject popupSetting = Instantiate(GameUIInstance.GetPopupSetting()) as GameObject;
+                    GameObject popupSetting = Instantiate(GameUIInstance.GetPopupSetting());
                     popupSetting.SetActive(true);
                     popupSetting.GetComponent<CanvasManager>().Dialog.GetComponent<DialogManager>().showDialog(true);
                     break;

@@ -273,12 +273,12 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
     public override void pasterDataResponse(IDictionary response)
     {
         base.pasterDataResponse(response);
-        if (response["9"] == null)
+        if (response[EventParams.SENDER] == null)
         {
             return;
         }
-        string Command = response["0"].ToString();
-        int reasonCode = Convert.ToInt32(response["9"].ToString());
+        string Command = response[EventParams.ID_EVENT].ToString();
+        int reasonCode = Convert.ToInt32(response[EventParams.SENDER].ToString());
         if (reasonCode == 0)
         {
             sendData = false;
@@ -290,7 +290,7 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
         }
         switch (int.Parse(Command))
         {
-            case 3:
+            case (int)EventID.MATCH_START:
                 {
                     MPHelper.DebugLog("GET_POKER: ");
                     // Parsing happens on a worker task. All scene changes go through the
@@ -341,15 +341,15 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
                 {
                     Task.Run(() =>
                     {
-                        int re = 0;
-                        // If field "1" is missing, re counts as 0 and the reply is treated as a
+                        int action = 0;
+                        // If field "1" is missing, action counts as 0 and the reply is treated as a
                         // normal turn.
                         if (response["1"] != null)
                         {
-                            re = short.Parse(response["1"].ToString());
+                            action = short.Parse(response["1"].ToString());
                         }
-                        // re equal to 2 is the admin reply that carries opponents' full hands.
-                        if (re == 2)
+                        // action equal to 2 is the admin reply that carries opponents' full hands.
+                        if (action == 2)
                         {
                             UnityMainThreadDispatcher.Instance().Enqueue(() =>
                            {
@@ -369,7 +369,7 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
                     });
                     break;
                 }
-            case 5:
+            case (int)EventID.MATCH_ENDED:
                 {
                     Task.Run(() =>
                     {
@@ -726,7 +726,7 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
 
 
                 //Get Status Endgame Ken
-                if (_MatchManager.GameId != 8)
+                if (_MatchManager.GameId != (int)GameID.tienlen)
                 {
                     _userModel.PlayerUI.GetComponent<IngamePlayerController>().EndgameStatus(_endResult.money);
                 }
@@ -817,10 +817,10 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
         UserModel myPlayers = _MatchManager.GetPlayerByUid(myPlayer.Uid);
         int numberCardOnHand = myPlayers.PlayerUI.GetComponent<IngamePlayerController>().OnHandCardView.GetComponent<OnhandCardController>().ListCard.Count;
         UpdateMyPlayerStatus();
-        char[] charsToTrim = { '#' };
+        char[] separators = { '#' };
         // Cards are separated by '#'. Empty entries are dropped, so leading, trailing or repeated
         // separators do not count as cards.
-        string[] listCardReceive = _turnModel.cards.Split(charsToTrim, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] listCardReceive = _turnModel.cards.Split(separators, System.StringSplitOptions.RemoveEmptyEntries);
         if (numberCardOnHand < listCardReceive.Length)
         {
             myPlayers.PlayerUI.GetComponent<IngamePlayerController>().OnHandCardView.GetComponent<OnhandCardController>().ClearOnHandCard();
@@ -847,10 +847,10 @@ public class PlayTienLenController : BaseGamePlayController<IngamePlayerControll
     {
         if (respone["a"] != null)
         {
-            IList a = (IList)respone["a"];
-            for (int i = 0; i < a.Count; i++)
+            IList userList = (IList)respone["a"];
+            for (int i = 0; i < userList.Count; i++)
             {
-                IDictionary pUser = (IDictionary)a[i];
+                IDictionary pUser = (IDictionary)userList[i];
                 int uid = int.Parse(pUser["3"].ToString());
                 if (uid != myPlayer.Uid)
                 {

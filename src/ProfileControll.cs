@@ -127,10 +127,10 @@ public class ProfileControll : BaseGameController
                     sercurityMobile = sercurityMobile + "*";
                 }
 
-                // Despite the name, this takes the last three characters, which stay visible after
+                // This takes the last three characters, which stay visible after
                 // the stars.
-                string firstPart = oldMobilePhone.Substring(oldMobilePhone.Length - 3, 3);
-                sercurityMobile += firstPart;
+                string lastThree = oldMobilePhone.Substring(oldMobilePhone.Length - 3, 3);
+                sercurityMobile += lastThree;
                 BtnMobileCheck.GetComponentInChildren<Text>().text = sercurityMobile;
             }
         }
@@ -328,7 +328,7 @@ public class ProfileControll : BaseGameController
         
         switch (int.Parse(eventCode))
         {
-            case 67:
+            case (int)EventID.GET_PROFILE:
                 // The parsing and the UI work are queued onto the main thread through the
                 // dispatcher, where the tabs also read profileModel.
                 Task.Run(() =>
@@ -364,11 +364,11 @@ public class ProfileControll : BaseGameController
             case 29:
 
                 if (popupChangeVipPoint != null) {
-                    CashOutController popupChanegeVippoint = popupChangeVipPoint.GetComponent<CanvasManager>().Dialog.GetComponent<CashOutController>();
-                    if (popupChanegeVippoint == null) {
+                    CashOutController cashOutController = popupChangeVipPoint.GetComponent<CanvasManager>().Dialog.GetComponent<CashOutController>();
+                    if (cashOutController == null) {
                        break;
                     }
-                    popupChanegeVippoint.pasterDataResponse(response);
+                    cashOutController.pasterDataResponse(response);
                 }
 
                 break;
