@@ -86,10 +86,10 @@ public class AutoScroll : MonoBehaviour
     {
         // This is the distance from item to half the strip width. If it is not positive, one
         // layout width is added so the target lies ahead.
-        float num = item.transform.localPosition.x - GetComponent<RectTransform>().sizeDelta.x / 2;
-        if (num <= 0)
+        float distance = item.transform.localPosition.x - GetComponent<RectTransform>().sizeDelta.x / 2;
+        if (distance <= 0)
         {
-            num += Layout.sizeDelta.x;
+            distance += Layout.sizeDelta.x;
         }
 
         do
@@ -97,8 +97,8 @@ public class AutoScroll : MonoBehaviour
             // This uses the constant-deceleration stop distance, a = v²/(2d). With a negative
             // speed, every pass adds a lap, and the loop ends once a ≤ |speed|/3, so the stop
             // takes at least 3 seconds. For example, speed = -300 needs d ≥ 450.
-            a = speed * speed / (2 * num);
-            num += Layout.sizeDelta.x;
+            a = speed * speed / (2 * distance);
+            distance += Layout.sizeDelta.x;
         }
         while (a > -speed / 3);
         isStartScroll = false;
