@@ -220,23 +220,23 @@ public class BaseViewController : MonoBehaviour {
 
 	//public
 	public void setScaleX(float x) {
-		Vector3 position = getScale();
-		position.x = x;
-		setScale(position);
+		Vector3 scale = getScale();
+		scale.x = x;
+		setScale(scale);
 	}
 
 	//public
 	public void setScaleY(float y) {
-		Vector3 position = getScale();
-		position.y = y;
-		setScale(position);
+		Vector3 scale = getScale();
+		scale.y = y;
+		setScale(scale);
 	}
 
 	//public
 	public void setScaleZ(float z) {
-		Vector3 position = getScale();
-		position.z = z;
-		setScale(position);
+		Vector3 scale = getScale();
+		scale.z = z;
+		setScale(scale);
 	}
 
 	/**
@@ -259,23 +259,23 @@ public class BaseViewController : MonoBehaviour {
 	
 	//public
 	public void setRotationX(float x) {
-		Vector3 position = getRotation();
-		position.x = x;
-		setRotation(position);
+		Vector3 rotation = getRotation();
+		rotation.x = x;
+		setRotation(rotation);
 	}
 
 	//public
 	public void setRotationY(float y) {
-		Vector3 position = getRotation();
-		position.y = y;
-		setRotation(position);
+		Vector3 rotation = getRotation();
+		rotation.y = y;
+		setRotation(rotation);
 	}
 
 	//public
 	public void setRotationZ(float z) {
-		Vector3 position = getRotation();
-		position.z = z;
-		setRotation(position);
+		Vector3 rotation = getRotation();
+		rotation.z = z;
+		setRotation(rotation);
 	}
 
 	/**
