@@ -705,7 +705,7 @@ public class BaseGameController : MonoBehaviour {
 	#region OUTGAMECONTROLLER
 	public static void ShowCoin(GameObject Canvas, GameObject From, GameObject To, Vector3 deltaPos){
 		float uiScale = Canvas.GetComponent<RectTransform>().localScale.x;
-		GameObject item = Instantiate(GameUIInstance.GetCoinGroup(), From.transform.position + deltaPos * uiScale, Quaternion.identity) as GameObject;
+		GameObject item = Instantiate(GameUIInstance.GetCoinGroup(), From.transform.position + deltaPos * uiScale, Quaternion.identity);
 		item.transform.SetParent(Canvas.transform);
 		item.transform.localScale =  Vector3.one;
 		CoinAnim script = item.GetComponent<CoinAnim> ();

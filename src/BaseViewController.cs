@@ -457,7 +457,7 @@ public class BaseViewController : MonoBehaviour {
 	//public
 	public GameObject AddView(GameObject gameObject) {
 		// The copy has no parent, so use AddChild or SetParent to place it.
-		return (GameObject) Instantiate(gameObject);
+		return Instantiate(gameObject);
 	}
 
 	//public
