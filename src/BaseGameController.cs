@@ -260,14 +260,14 @@ public class BaseGameController : MonoBehaviour {
 					} else {
 						_matchManager.GameId = appConfig.gameID;
 					}
-					if (_matchManager.GameId == 4) {
+					if (_matchManager.GameId == (int)GameID.phom) {
 						_matchManager.PasterDataPhomJoin (response);
 					} else {
 						_matchManager.pasterDataMatch (response);
 					}
 
 					onChangeScene = true;
-					if (_matchManager.GameId != 10 && _matchManager.GameId != 17 ) {
+					if (_matchManager.GameId != (int)GameID.baucua && _matchManager.GameId != (int)GameID.xocdia ) {
 						_matchManager.ReSortPlayer ();
 					}
 					GlobalData.matchManager = _matchManager;
@@ -280,7 +280,7 @@ public class BaseGameController : MonoBehaviour {
 							if(loadSceneAsync != null){
 								loadSceneAsync.allowSceneActivation = true;
 								loadSceneAsync = null;
-							}else if(SceneManager.GetActiveScene().name == "Xi To" && _matchManager.GameId == 2){
+							}else if(SceneManager.GetActiveScene().name == "Xi To" && _matchManager.GameId == (int)GameID.xito){
 								PlayXiToViewController tempController = gameObject.GetComponent<PlayXiToViewController>();
 								if(tempController != null){
 									tempController.ReDrawXiToGame(_matchManager);
