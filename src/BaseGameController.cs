@@ -355,7 +355,7 @@ public class BaseGameController : MonoBehaviour {
 				
 			break;
 
-		case 97: //Receive Giftcode
+		case (int)EventID.POPUP_MONEY: //Receive Giftcode
 			Task.Run (() => {
 				long cash = long.Parse (response ["5"].ToString ());
 				long MoneyAdd = long.Parse (response ["6"].ToString ());
