@@ -301,9 +301,9 @@ public class BaseGameController : MonoBehaviour {
 		case 51: //Event
 				if (response ["a"] != null) {
 					string message = response ["2"].ToString ();
-					float an = float.Parse (response ["a"].ToString ());
+					float percentSafe = float.Parse (response ["a"].ToString ());
 					appConfig.gameConFig.msgEventSafe = message;
-					appConfig.gameConFig.percentSafe = an;
+					appConfig.gameConFig.percentSafe = percentSafe;
 				}
 			Task.Run (() => {
 				UnityMainThreadDispatcher.Instance().Enqueue(() => {
