@@ -199,9 +199,7 @@ public class SplashViewController : BaseGameController
             return;
         }
 
-        int cmd = int.Parse(_cmdId + string.Empty);
-
-        switch (cmd)
+        switch (_cmdId)
         {
             case 50: // Get Config Info From Server
                 LoadAppconfigData(response);
