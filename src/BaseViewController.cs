@@ -349,14 +349,14 @@ public class BaseViewController : MonoBehaviour {
 
 	//public
 	public void moveCenterTo(float duration, Vector3 position, UITweener.Method ease) {
-		Vector3 tmp = getPosition();
-		tmp.x = getCenterRect();
-		tmp.y = getMidRect();
+		Vector3 center = getPosition();
+		center.x = getCenterRect();
+		center.y = getMidRect();
 
 		Vector3 deltaPosition = new Vector3();
-		deltaPosition.x = position.x - tmp.x;
-		deltaPosition.y = position.y - tmp.y;
-		deltaPosition.z = position.z - tmp.z;
+		deltaPosition.x = position.x - center.x;
+		deltaPosition.y = position.y - center.y;
+		deltaPosition.z = position.z - center.z;
 
 		moveBy(duration, deltaPosition, ease);
 	}
