@@ -28,14 +28,14 @@ public class RequestDataModel
 		// DateTime.Now.Ticks counts 100-nanosecond steps of local time, so each call gives a new
 		// value. The same text is hashed and also sent as "t", so both must come from this one
 		// read.
-		string text = DateTime.Now.Ticks.ToString();
+		string ticks = DateTime.Now.Ticks.ToString();
 		// The signature is SHA-1 over ticks + the fixed salt + DeviceId, joined in that order with
 		// no separators. With ticks "638000000000000000", the input starts "638000000000000000"
 		// and ends with the device id. Changing the order, the salt or the device id source
 		// changes every signature.
-		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		data.AddField("s", value);
-		data.AddField("t", text);
+		string signature = TDCClientUtil.HashSHA1(ticks + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
+		data.AddField("s", signature);
+		data.AddField("t", ticks);
 		return data;
 	}
 
@@ -52,10 +52,10 @@ public class RequestDataModel
 		data.AddField("g", openID);
 		data.AddField("h", name);
 		data.AddField("i", BaseGameController.appConfig.DeviceId);
-		string text = DateTime.Now.Ticks.ToString();
-		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		data.AddField("s", value);
-		data.AddField("t", text);
+		string ticks = DateTime.Now.Ticks.ToString();
+		string signature = TDCClientUtil.HashSHA1(ticks + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
+		data.AddField("s", signature);
+		data.AddField("t", ticks);
 		return data;
 	}
 
@@ -72,10 +72,10 @@ public class RequestDataModel
 		data.AddField("d", BaseGameController.appConfig.Version.ToString());
 		data.AddField("g", BaseGameController.appConfig.DeviceId);
 		data.AddField("i", BaseGameController.appConfig.CapCha);
-		string text = DateTime.Now.Ticks.ToString();
-		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		data.AddField("s", value);
-		data.AddField("t", text);
+		string ticks = DateTime.Now.Ticks.ToString();
+		string signature = TDCClientUtil.HashSHA1(ticks + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
+		data.AddField("s", signature);
+		data.AddField("t", ticks);
 		return data;
 	}
 
@@ -93,10 +93,10 @@ public class RequestDataModel
 		data.AddField("d", BaseGameController.appConfig.PartnerID);
 		data.AddField("e", BaseGameController.appConfig.DeviceId);
 		data.AddField("f", BaseGameController.appConfig.Version.ToString());
-		string text = DateTime.Now.Ticks.ToString();
-		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		data.AddField("s", value);
-		data.AddField("t", text);
+		string ticks = DateTime.Now.Ticks.ToString();
+		string signature = TDCClientUtil.HashSHA1(ticks + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
+		data.AddField("s", signature);
+		data.AddField("t", ticks);
 		return data;
 	}
 
