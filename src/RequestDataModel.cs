@@ -516,26 +516,25 @@ public class RequestDataModel
 	/// </summary>
 	public static string GetStringHttpRequest(JSONObject jsonData)
 	{
-		string text = string.Empty;
+		string query = string.Empty;
 		for (int i = 0; i < jsonData.keys.Count; i++)
 		{
-			string text2 = string.Empty;
 			// keys[i] and list[i] are read by the same index, so each key must line up with its
 			// value in the JSONObject's parallel lists.
-			text2 = jsonData.keys[i] + "=" + jsonData.list[i];
+			string pair = jsonData.keys[i] + "=" + jsonData.list[i];
 			if (i == 0)
 			{
-				text = text2;
+				query = pair;
 			}
 			else
 			{
-				text = text + "&" + text2;
+				query = query + "&" + pair;
 			}
 		}
 		// Removes every double quote from the result, including any inside values, so string
 		// values lose their JSON quoting. Nothing is URL-escaped, so a '&' or '=' inside a value
 		// passes through as is.
-		return text.Replace("\"", string.Empty);
+		return query.Replace("\"", string.Empty);
 	}
 
 	public static JSONObject GetOnHandCardPlayer(string MatchID)
