@@ -296,8 +296,8 @@ public class RequestDataModel
 		data.AddField("0", 4);
 		// The bet value joins match id and action with '#'. Match "123" with action 2 gives
 		// "123#2". The match id also goes separately under "8".
-		string value = matchID + "#" + action;
-		data.AddField("a", value);
+		string betValue = matchID + "#" + action;
+		data.AddField("a", betValue);
 		data.AddField("8", matchID);
 		return data;
 	}
@@ -356,8 +356,8 @@ public class RequestDataModel
 	{
 		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
 		data.AddField("0", 4);
-		string value = matchID + "#" + action;
-		data.AddField("a", value);
+		string betValue = matchID + "#" + action;
+		data.AddField("a", betValue);
 		data.AddField("8", matchID);
 		return data;
 	}
