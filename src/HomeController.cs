@@ -146,7 +146,7 @@ public class HomeController : BaseGameController
         // Half-second delay before opening the news panel, so it appears after the lobby has
         // started up.
         yield return new WaitForSeconds(0.5f);
-        OutGameAction(6);
+        OutGameAction((int)GameTagAction.TagEvent);
     }
     // Update is called once per frame
     protected override void Update()
