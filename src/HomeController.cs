@@ -80,7 +80,7 @@ public class HomeController : BaseGameController
                 TaiXiuAction();
                 myPlayer.MatchReJoined = -1;
             }
-            else if (myPlayer.channel == 4)
+            else if (myPlayer.channel == (int)GameID.phom)
             {
                 MPHelper.DebugLog("select Match: " + myPlayer.MatchReJoined);
                 appConfig.gameID = myPlayer.channel;

@@ -26,7 +26,7 @@ public class InvitedCellComponent : MonoBehaviour
     {
         BaseGameController.topController.showProgressLoading("Đang tải dữ liệu ...");
         // Game 4 joins through its own invite request; every other game uses the generic one.
-        if (_InvitedModel.gameId == 4)
+        if (_InvitedModel.gameId == (int)GameID.phom)
         {
             UDPConnection.getInstance().sendRequest(RequestDataModel.JoinGamePhomInvited(false, _InvitedModel.matchId, _InvitedModel.gameId, true));
         }

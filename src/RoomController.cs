@@ -316,7 +316,7 @@ public class RoomController : BaseGameController {
             else
             {
                 // Game ID 4 uses its own join request; every other game uses the generic one.
-                if(appConfig.gameID == 4)
+                if(appConfig.gameID == (int)GameID.phom)
                     UDPConnection.getInstance().sendRequest(RequestDataModel.PhomJoinGame(false, "0", appConfig.gameID, Money)); 
                 else
                     UDPConnection.getInstance().sendRequest(RequestDataModel.JoinGame(false, "0", appConfig.gameID, Money));
@@ -327,7 +327,7 @@ public class RoomController : BaseGameController {
 
 	public void QuickPlayAction()
 	{
-        if (appConfig.gameID == 4)
+        if (appConfig.gameID == (int)GameID.phom)
             UDPConnection.getInstance().sendRequest(RequestDataModel.QuickPlayGame(true, string.Empty, appConfig.gameID,0));
         else
             UDPConnection.getInstance().sendRequest(RequestDataModel.JoinGame(true, "0", appConfig.gameID));
