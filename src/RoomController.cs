@@ -385,15 +385,15 @@ public class RoomController : BaseGameController {
 					IList _Rooms = (IList)response["l"];
 					for (var i = 0; i < _Rooms.Count; i++)
 					{
-						RoomModel _invited = new RoomModel();
-						_invited.PasterDataAdminTool((IDictionary)_Rooms[i]);
+						RoomModel _room = new RoomModel();
+						_room.PasterDataAdminTool((IDictionary)_Rooms[i]);
 						// A capacity of 0 from the server is replaced with the game's configured
 						// capacity.
-						if(_invited.Capacity == 0)
+						if(_room.Capacity == 0)
                         {
-							_invited.Capacity = appConfig.GetCapacityGame(appConfig.gameID);
+							_room.Capacity = appConfig.GetCapacityGame(appConfig.gameID);
 						}
-						ListMatchAdmin.Add(_invited);
+						ListMatchAdmin.Add(_room);
 					}
 					// The second sort replaces the first one's order; because OrderByDescending is
 					// stable, rows with the same player count stay in ascending min-bet order.
