@@ -277,10 +277,10 @@ public class RoomController : BaseGameController {
 				_matchCell.transform.SetParent(ListMatchUI.transform);
 				_matchCell.transform.localScale = new Vector3(1, 1, 1);
 				Button tempButton = _matchCell.GetComponent<Button>();
-				double tempInt = _matchData.Money;
+				double bet = _matchData.Money;
 				// The button name holds the bet amount, and selectCell reads that name rather than
 				// its own argument.
-				tempButton.name = tempInt.ToString();
+				tempButton.name = bet.ToString();
 				// Levels outside the server's min/max are faded but can still be clicked; only the
 				// min bound is enforced when joining.
 				if (_matchData.Money < minbet || _matchData.Money > maxbet)
@@ -289,7 +289,7 @@ public class RoomController : BaseGameController {
 				}
 				tempButton.onClick.AddListener(() =>
 				{
-					selectCell(tempInt.ToString());
+					selectCell(bet.ToString());
 				});
 			}
 		}
@@ -466,13 +466,13 @@ public class RoomController : BaseGameController {
 				_matchCell.transform.SetParent(ListMatchUI.transform);
 				_matchCell.transform.localScale = new Vector3(1, 1, 1);
 				Button tempButton = _matchCell.GetComponent<Button>();
-				int tempInt = _matchData.MatchID;
+				int matchID = _matchData.MatchID;
 				// Admin cells put the match ID in the button name, and selectCell sends that ID as
 				// its detail request.
-				tempButton.name = tempInt.ToString();
+				tempButton.name = matchID.ToString();
 				tempButton.onClick.AddListener(() =>
 				{
-					selectCell(tempInt.ToString());
+					selectCell(matchID.ToString());
 				});
 			}
 		}
