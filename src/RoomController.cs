@@ -268,7 +268,6 @@ public class RoomController : BaseGameController {
 
 		if (ListMatch.Count > 0)
 		{
-			RoomCellModel _match = ListMatch[0];
 			for (var i = 0; i < ListMatch.Count; i++)
 			{
 				RoomCellModel _matchData = ListMatch[i];
