@@ -260,14 +260,14 @@ public class BaseGameController : MonoBehaviour {
 					} else {
 						_matchManager.GameId = appConfig.gameID;
 					}
-					if (_matchManager.GameId == 4) {
+					if (_matchManager.GameId == (int)GameID.phom) {
 						_matchManager.PasterDataPhomJoin (response);
 					} else {
 						_matchManager.pasterDataMatch (response);
 					}
 
 					onChangeScene = true;
-					if (_matchManager.GameId != 10 && _matchManager.GameId != 17 ) {
+					if (_matchManager.GameId != (int)GameID.baucua && _matchManager.GameId != (int)GameID.xocdia ) {
 						_matchManager.ReSortPlayer ();
 					}
 					GlobalData.matchManager = _matchManager;
@@ -280,7 +280,7 @@ public class BaseGameController : MonoBehaviour {
 							if(loadSceneAsync != null){
 								loadSceneAsync.allowSceneActivation = true;
 								loadSceneAsync = null;
-							}else if(SceneManager.GetActiveScene().name == "Xi To" && _matchManager.GameId == 2){
+							}else if(SceneManager.GetActiveScene().name == "Xi To" && _matchManager.GameId == (int)GameID.xito){
 								PlayXiToViewController tempController = gameObject.GetComponent<PlayXiToViewController>();
 								if(tempController != null){
 									tempController.ReDrawXiToGame(_matchManager);
@@ -301,9 +301,9 @@ public class BaseGameController : MonoBehaviour {
 		case 51: //Event
 				if (response ["a"] != null) {
 					string message = response ["2"].ToString ();
-					float an = float.Parse (response ["a"].ToString ());
+					float percentSafe = float.Parse (response ["a"].ToString ());
 					appConfig.gameConFig.msgEventSafe = message;
-					appConfig.gameConFig.percentSafe = an;
+					appConfig.gameConFig.percentSafe = percentSafe;
 				}
 			Task.Run (() => {
 				UnityMainThreadDispatcher.Instance().Enqueue(() => {
@@ -355,7 +355,7 @@ public class BaseGameController : MonoBehaviour {
 				
 			break;
 
-		case 97: //Receive Giftcode
+		case (int)EventID.POPUP_MONEY: //Receive Giftcode
 			Task.Run (() => {
 				long cash = long.Parse (response ["5"].ToString ());
 				long MoneyAdd = long.Parse (response ["6"].ToString ());
@@ -705,7 +705,7 @@ public class BaseGameController : MonoBehaviour {
 	#region OUTGAMECONTROLLER
 	public static void ShowCoin(GameObject Canvas, GameObject From, GameObject To, Vector3 deltaPos){
 		float uiScale = Canvas.GetComponent<RectTransform>().localScale.x;
-		GameObject item = Instantiate(GameUIInstance.GetCoinGroup(), From.transform.position + deltaPos * uiScale, Quaternion.identity) as GameObject;
+		GameObject item = Instantiate(GameUIInstance.GetCoinGroup(), From.transform.position + deltaPos * uiScale, Quaternion.identity);
 		item.transform.SetParent(Canvas.transform);
 		item.transform.localScale =  Vector3.one;
 		CoinAnim script = item.GetComponent<CoinAnim> ();

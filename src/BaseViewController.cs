@@ -220,23 +220,23 @@ public class BaseViewController : MonoBehaviour {
 
 	//public
 	public void setScaleX(float x) {
-		Vector3 position = getScale();
-		position.x = x;
-		setScale(position);
+		Vector3 scale = getScale();
+		scale.x = x;
+		setScale(scale);
 	}
 
 	//public
 	public void setScaleY(float y) {
-		Vector3 position = getScale();
-		position.y = y;
-		setScale(position);
+		Vector3 scale = getScale();
+		scale.y = y;
+		setScale(scale);
 	}
 
 	//public
 	public void setScaleZ(float z) {
-		Vector3 position = getScale();
-		position.z = z;
-		setScale(position);
+		Vector3 scale = getScale();
+		scale.z = z;
+		setScale(scale);
 	}
 
 	/**
@@ -259,23 +259,23 @@ public class BaseViewController : MonoBehaviour {
 	
 	//public
 	public void setRotationX(float x) {
-		Vector3 position = getRotation();
-		position.x = x;
-		setRotation(position);
+		Vector3 rotation = getRotation();
+		rotation.x = x;
+		setRotation(rotation);
 	}
 
 	//public
 	public void setRotationY(float y) {
-		Vector3 position = getRotation();
-		position.y = y;
-		setRotation(position);
+		Vector3 rotation = getRotation();
+		rotation.y = y;
+		setRotation(rotation);
 	}
 
 	//public
 	public void setRotationZ(float z) {
-		Vector3 position = getRotation();
-		position.z = z;
-		setRotation(position);
+		Vector3 rotation = getRotation();
+		rotation.z = z;
+		setRotation(rotation);
 	}
 
 	/**
@@ -349,14 +349,14 @@ public class BaseViewController : MonoBehaviour {
 
 	//public
 	public void moveCenterTo(float duration, Vector3 position, UITweener.Method ease) {
-		Vector3 tmp = getPosition();
-		tmp.x = getCenterRect();
-		tmp.y = getMidRect();
+		Vector3 center = getPosition();
+		center.x = getCenterRect();
+		center.y = getMidRect();
 
 		Vector3 deltaPosition = new Vector3();
-		deltaPosition.x = position.x - tmp.x;
-		deltaPosition.y = position.y - tmp.y;
-		deltaPosition.z = position.z - tmp.z;
+		deltaPosition.x = position.x - center.x;
+		deltaPosition.y = position.y - center.y;
+		deltaPosition.z = position.z - center.z;
 
 		moveBy(duration, deltaPosition, ease);
 	}
@@ -457,7 +457,7 @@ public class BaseViewController : MonoBehaviour {
 	//public
 	public GameObject AddView(GameObject gameObject) {
 		// The copy has no parent, so use AddChild or SetParent to place it.
-		return (GameObject) Instantiate(gameObject);
+		return Instantiate(gameObject);
 	}
 
 	//public

@@ -80,7 +80,7 @@ public class HomeController : BaseGameController
                 TaiXiuAction();
                 myPlayer.MatchReJoined = -1;
             }
-            else if (myPlayer.channel == 4)
+            else if (myPlayer.channel == (int)GameID.phom)
             {
                 MPHelper.DebugLog("select Match: " + myPlayer.MatchReJoined);
                 appConfig.gameID = myPlayer.channel;
@@ -146,7 +146,7 @@ public class HomeController : BaseGameController
         // Half-second delay before opening the news panel, so it appears after the lobby has
         // started up.
         yield return new WaitForSeconds(0.5f);
-        OutGameAction(6);
+        OutGameAction((int)GameTagAction.TagEvent);
     }
     // Update is called once per frame
     protected override void Update()

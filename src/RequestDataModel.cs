@@ -28,14 +28,14 @@ public class RequestDataModel
 		// DateTime.Now.Ticks counts 100-nanosecond steps of local time, so each call gives a new
 		// value. The same text is hashed and also sent as "t", so both must come from this one
 		// read.
-		string text = DateTime.Now.Ticks.ToString();
+		string ticks = DateTime.Now.Ticks.ToString();
 		// The signature is SHA-1 over ticks + the fixed salt + DeviceId, joined in that order with
 		// no separators. With ticks "638000000000000000", the input starts "638000000000000000"
 		// and ends with the device id. Changing the order, the salt or the device id source
 		// changes every signature.
-		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		data.AddField("s", value);
-		data.AddField("t", text);
+		string signature = TDCClientUtil.HashSHA1(ticks + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
+		data.AddField("s", signature);
+		data.AddField("t", ticks);
 		return data;
 	}
 
@@ -52,10 +52,10 @@ public class RequestDataModel
 		data.AddField("g", openID);
 		data.AddField("h", name);
 		data.AddField("i", BaseGameController.appConfig.DeviceId);
-		string text = DateTime.Now.Ticks.ToString();
-		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		data.AddField("s", value);
-		data.AddField("t", text);
+		string ticks = DateTime.Now.Ticks.ToString();
+		string signature = TDCClientUtil.HashSHA1(ticks + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
+		data.AddField("s", signature);
+		data.AddField("t", ticks);
 		return data;
 	}
 
@@ -72,10 +72,10 @@ public class RequestDataModel
 		data.AddField("d", BaseGameController.appConfig.Version.ToString());
 		data.AddField("g", BaseGameController.appConfig.DeviceId);
 		data.AddField("i", BaseGameController.appConfig.CapCha);
-		string text = DateTime.Now.Ticks.ToString();
-		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		data.AddField("s", value);
-		data.AddField("t", text);
+		string ticks = DateTime.Now.Ticks.ToString();
+		string signature = TDCClientUtil.HashSHA1(ticks + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
+		data.AddField("s", signature);
+		data.AddField("t", ticks);
 		return data;
 	}
 
@@ -93,10 +93,10 @@ public class RequestDataModel
 		data.AddField("d", BaseGameController.appConfig.PartnerID);
 		data.AddField("e", BaseGameController.appConfig.DeviceId);
 		data.AddField("f", BaseGameController.appConfig.Version.ToString());
-		string text = DateTime.Now.Ticks.ToString();
-		string value = TDCClientUtil.HashSHA1(text + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
-		data.AddField("s", value);
-		data.AddField("t", text);
+		string ticks = DateTime.Now.Ticks.ToString();
+		string signature = TDCClientUtil.HashSHA1(ticks + "HASH_SALT_PLACEHOLDER" + BaseGameController.appConfig.DeviceId);
+		data.AddField("s", signature);
+		data.AddField("t", ticks);
 		return data;
 	}
 
@@ -296,8 +296,8 @@ public class RequestDataModel
 		data.AddField("0", 4);
 		// The bet value joins match id and action with '#'. Match "123" with action 2 gives
 		// "123#2". The match id also goes separately under "8".
-		string value = matchID + "#" + action;
-		data.AddField("a", value);
+		string betValue = matchID + "#" + action;
+		data.AddField("a", betValue);
 		data.AddField("8", matchID);
 		return data;
 	}
@@ -356,8 +356,8 @@ public class RequestDataModel
 	{
 		JSONObject data = new JSONObject(JSONObject.Type.OBJECT);
 		data.AddField("0", 4);
-		string value = matchID + "#" + action;
-		data.AddField("a", value);
+		string betValue = matchID + "#" + action;
+		data.AddField("a", betValue);
 		data.AddField("8", matchID);
 		return data;
 	}
@@ -516,26 +516,25 @@ public class RequestDataModel
 	/// </summary>
 	public static string GetStringHttpRequest(JSONObject jsonData)
 	{
-		string text = string.Empty;
+		string query = string.Empty;
 		for (int i = 0; i < jsonData.keys.Count; i++)
 		{
-			string text2 = string.Empty;
 			// keys[i] and list[i] are read by the same index, so each key must line up with its
 			// value in the JSONObject's parallel lists.
-			text2 = jsonData.keys[i] + "=" + jsonData.list[i];
+			string pair = jsonData.keys[i] + "=" + jsonData.list[i];
 			if (i == 0)
 			{
-				text = text2;
+				query = pair;
 			}
 			else
 			{
-				text = text + "&" + text2;
+				query = query + "&" + pair;
 			}
 		}
 		// Removes every double quote from the result, including any inside values, so string
 		// values lose their JSON quoting. Nothing is URL-escaped, so a '&' or '=' inside a value
 		// passes through as is.
-		return text.Replace("\"", string.Empty);
+		return query.Replace("\"", string.Empty);
 	}
 
 	public static JSONObject GetOnHandCardPlayer(string MatchID)

@@ -268,7 +268,6 @@ public class RoomController : BaseGameController {
 
 		if (ListMatch.Count > 0)
 		{
-			RoomCellModel _match = ListMatch[0];
 			for (var i = 0; i < ListMatch.Count; i++)
 			{
 				RoomCellModel _matchData = ListMatch[i];
@@ -277,10 +276,10 @@ public class RoomController : BaseGameController {
 				_matchCell.transform.SetParent(ListMatchUI.transform);
 				_matchCell.transform.localScale = new Vector3(1, 1, 1);
 				Button tempButton = _matchCell.GetComponent<Button>();
-				double tempInt = _matchData.Money;
+				double bet = _matchData.Money;
 				// The button name holds the bet amount, and selectCell reads that name rather than
 				// its own argument.
-				tempButton.name = tempInt.ToString();
+				tempButton.name = bet.ToString();
 				// Levels outside the server's min/max are faded but can still be clicked; only the
 				// min bound is enforced when joining.
 				if (_matchData.Money < minbet || _matchData.Money > maxbet)
@@ -289,7 +288,7 @@ public class RoomController : BaseGameController {
 				}
 				tempButton.onClick.AddListener(() =>
 				{
-					selectCell(tempInt.ToString());
+					selectCell(bet.ToString());
 				});
 			}
 		}
@@ -316,7 +315,7 @@ public class RoomController : BaseGameController {
             else
             {
                 // Game ID 4 uses its own join request; every other game uses the generic one.
-                if(appConfig.gameID == 4)
+                if(appConfig.gameID == (int)GameID.phom)
                     UDPConnection.getInstance().sendRequest(RequestDataModel.PhomJoinGame(false, "0", appConfig.gameID, Money)); 
                 else
                     UDPConnection.getInstance().sendRequest(RequestDataModel.JoinGame(false, "0", appConfig.gameID, Money));
@@ -327,7 +326,7 @@ public class RoomController : BaseGameController {
 
 	public void QuickPlayAction()
 	{
-        if (appConfig.gameID == 4)
+        if (appConfig.gameID == (int)GameID.phom)
             UDPConnection.getInstance().sendRequest(RequestDataModel.QuickPlayGame(true, string.Empty, appConfig.gameID,0));
         else
             UDPConnection.getInstance().sendRequest(RequestDataModel.JoinGame(true, "0", appConfig.gameID));
@@ -385,15 +384,15 @@ public class RoomController : BaseGameController {
 					IList _Rooms = (IList)response["l"];
 					for (var i = 0; i < _Rooms.Count; i++)
 					{
-						RoomModel _invited = new RoomModel();
-						_invited.PasterDataAdminTool((IDictionary)_Rooms[i]);
+						RoomModel _room = new RoomModel();
+						_room.PasterDataAdminTool((IDictionary)_Rooms[i]);
 						// A capacity of 0 from the server is replaced with the game's configured
 						// capacity.
-						if(_invited.Capacity == 0)
+						if(_room.Capacity == 0)
                         {
-							_invited.Capacity = appConfig.GetCapacityGame(appConfig.gameID);
+							_room.Capacity = appConfig.GetCapacityGame(appConfig.gameID);
 						}
-						ListMatchAdmin.Add(_invited);
+						ListMatchAdmin.Add(_room);
 					}
 					// The second sort replaces the first one's order; because OrderByDescending is
 					// stable, rows with the same player count stay in ascending min-bet order.
@@ -466,13 +465,13 @@ public class RoomController : BaseGameController {
 				_matchCell.transform.SetParent(ListMatchUI.transform);
 				_matchCell.transform.localScale = new Vector3(1, 1, 1);
 				Button tempButton = _matchCell.GetComponent<Button>();
-				int tempInt = _matchData.MatchID;
+				int matchID = _matchData.MatchID;
 				// Admin cells put the match ID in the button name, and selectCell sends that ID as
 				// its detail request.
-				tempButton.name = tempInt.ToString();
+				tempButton.name = matchID.ToString();
 				tempButton.onClick.AddListener(() =>
 				{
-					selectCell(tempInt.ToString());
+					selectCell(matchID.ToString());
 				});
 			}
 		}
