@@ -331,15 +331,15 @@ public class HomeController : BaseGameController
     public override void pasterDataResponse(IDictionary response)
     {
         base.pasterDataResponse(response);
-        // Key "0" carries the opcode and key "9" the channel; a missing channel or channel 0 skips
+        // Key "0" carries the opcode and key "9" the status; a missing status or status 0 skips
         // handling.
         string opcode = response["0"].ToString();
         if (response["9"] == null)
         {
             return;
         }
-        int chanel = Convert.ToInt32(response["9"].ToString());
-        if (chanel == 0)
+        int status = Convert.ToInt32(response["9"].ToString());
+        if (status == 0)
         {
             return;
         }
