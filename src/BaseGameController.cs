@@ -764,10 +764,10 @@ public class BaseGameController : MonoBehaviour {
 		DontDestroyOnLoad (PopupTaiXiu);
 	}
 	public void ShowNotifiSlowNetwork(int _ping){
-		GameObject notifi = Resources.Load("UI/NotifiSlowNetWork")as GameObject;
-		GameObject Notifi = Instantiate (notifi);
-		Notifi.GetComponent<DialogManager> ().contentText.text = "Kết nối mạng chậm("+_ping+"ms), vui lòng kiểm tra lại kết nối của bạn";
-		Destroy (Notifi, 3);
+		GameObject prefab = Resources.Load("UI/NotifiSlowNetWork")as GameObject;
+		GameObject notifi = Instantiate (prefab);
+		notifi.GetComponent<DialogManager> ().contentText.text = "Kết nối mạng chậm("+_ping+"ms), vui lòng kiểm tra lại kết nối của bạn";
+		Destroy (notifi, 3);
 	}
 
 	public void showPopupInvited(InvitedModel _invited){
